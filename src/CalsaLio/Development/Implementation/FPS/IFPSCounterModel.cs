@@ -1,0 +1,10 @@
+namespace CalsaLio.Development.Implementation.FPS
+{
+    /// <summary>
+    /// Frames per second as measured at runtime.
+    /// </summary>
+    public interface IFPSCounterModel
+    {
+        float FPS { get; }
+    }
+}

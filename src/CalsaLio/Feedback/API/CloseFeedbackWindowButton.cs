@@ -1,0 +1,11 @@
+using CalsaLio.Windows;
+
+namespace CalsaLio.Feedback.API
+{
+	/// <summary>
+	/// Marker type so the feedback window's close button can get its own mediators.
+	/// </summary>
+	public class CloseFeedbackWindowButton : CloseWindowButton
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using CalsaLio.Utils.UI;
+
+namespace CalsaLio.GDPR.API
+{
+	/// <summary>
+	/// Button that opens the terms of use link.
+	/// </summary>
+	public class TermsOfUseButton : VariableUrlButton
+	{
+	}
+}

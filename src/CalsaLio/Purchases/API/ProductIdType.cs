@@ -1,0 +1,12 @@
+namespace CalsaLio.Purchases.API
+{
+    /// <summary>
+    /// Kinds of product id the purchase model works with.
+    /// </summary>
+    public enum ProductIdType
+    {
+        Custom,
+        RemoveAds,
+        PaidItem
+    }
+}

@@ -1,0 +1,13 @@
+namespace CalsaLio.Purchases.API
+{
+    /// <summary>
+    /// Purchase status of a product for display.
+    /// </summary>
+    public enum PurchaseState
+    {
+        AvailableToPurchase,
+        NotAvailableToPurchase,
+        NotEnabled,
+        Purchased
+    }
+}

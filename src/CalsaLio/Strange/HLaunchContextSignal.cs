@@ -1,0 +1,9 @@
+namespace CalsaLio.Strange
+{
+    /// <summary>
+    /// Dispatched by HContext after Launch completes.
+    /// </summary>
+    public class HLaunchContextSignal : HSignal
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using CalsaLio.Strange;
+
+using UnityEngine;
+
+namespace CalsaLio.Windows {
+	public class CloseWindowButtonMediator : HButtonMediator<HButton> {
+		[Inject] private IWindowModel window;
+
+		protected override void OnClick() {
+			Window parentWindow = GetParentWindow();
+			if (parentWindow != null) {
+				// The window model hides the window, not the button itself.
+				window.Hide(parentWindow);
+			}
+			else {
+				Debug.LogWarningFormat(this, "Cant find parent window");
+			}
+		}
+
+		private Window GetParentWindow() => GetComponentInParent<Window>();
+	}
+}

@@ -1,0 +1,15 @@
+using CalsaLio.Strange;
+
+namespace CalsaLio.Windows.Commands {
+	/// <summary>
+	/// Initialises the window model before windows are used.
+	/// </summary>
+	public class InitWindowModelCommand : HCommand {
+		[Inject]
+		private IWindowModel window;
+		
+		public override void Execute() {
+			window.Init();
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace ChooChoo
+{
+    /// <summary>
+    /// Adds a designer block and moves this button down the list.
+    /// </summary>
+    public class LevelDesignAddBlock : MonoBehaviour {
+        private Vector3 currentPosition;
+
+        public void Click()
+        {
+            DesignSchemeManager.Instance.SpawnBlock();
+            currentPosition = transform.localPosition;
+            // Moves up 200 local units per added block, so the button stays below the newest one.
+            currentPosition.y += 200;
+            transform.localPosition = currentPosition;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace SRDebugger
+{
+    /// <summary>
+    /// Called with the canvas created for pinned items.
+    /// </summary>
+    public delegate void PinnedUiCanvasCreated(RectTransform canvasTransform);
+}
