@@ -22,7 +22,7 @@ namespace CalsaLio.Strange
         {
             // T must have a public constructor taking this view as its single argument, or
             // creation throws at runtime.
-            context = (T) Activator.CreateInstance(typeof(T), this);
+            context = (T) Activator.CreateInstance(typeof(T), (object)this);
         }
 
         /// <summary>

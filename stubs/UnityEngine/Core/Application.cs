@@ -1,0 +1,112 @@
+// Stand-in for UnityEngine.Application, RuntimePlatform, SystemInfo, Screen and SleepTimeout: a fixed
+// Android phone (1080x1920, 420 dpi); Quit() asks the host to stop, OpenURL prints the address.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform
+    {
+        OSXEditor = 0,
+        OSXPlayer = 1,
+        WindowsPlayer = 2,
+        WindowsEditor = 7,
+        IPhonePlayer = 8,
+        Android = 11,
+        LinuxPlayer = 13,
+        LinuxEditor = 16,
+        WebGLPlayer = 17,
+    }
+
+    public static class Application
+    {
+        public static bool isEditor => false;
+
+        public static bool isPlaying => true;
+
+        public static RuntimePlatform platform => RuntimePlatform.Android;
+
+        public static string identifier => "com.calsalio.choochoo";
+
+        public static string version => "1.0";
+
+        public static string productName => "ChooChoo";
+
+        public static string companyName => "CalsaLio";
+
+        public static string persistentDataPath { get; internal set; } = "";
+
+        public static int targetFrameRate { get; set; } = -1;
+
+        public static bool runInBackground { get; set; }
+
+        public static void Quit() => Engine.RequestQuit();
+
+        public static void Quit(int exitCode) => Engine.RequestQuit();
+
+        public static void OpenURL(string url) => Console.Out.WriteLine("OpenURL: " + url);
+    }
+
+    public static class SystemInfo
+    {
+        private static string deviceId;
+
+        internal static void Reset() => deviceId = null;
+
+        // A generated id kept in the player data folder, so it stays the same from run to run.
+        public static string deviceUniqueIdentifier
+        {
+            get
+            {
+                if (deviceId != null)
+                {
+                    return deviceId;
+                }
+                var file = Path.Combine(Application.persistentDataPath, "device-id.txt");
+                if (File.Exists(file))
+                {
+                    deviceId = File.ReadAllText(file).Trim();
+                }
+                if (string.IsNullOrEmpty(deviceId))
+                {
+                    deviceId = Guid.NewGuid().ToString("N");
+                    try
+                    {
+                        File.WriteAllText(file, deviceId);
+                    }
+                    catch (IOException)
+                    {
+                    }
+                }
+                return deviceId;
+            }
+        }
+
+        public static string deviceModel => "Stand-in Phone";
+
+        public static string deviceName => "Stand-in Phone";
+
+        public static string operatingSystem => "Android OS 10 / API-29";
+    }
+
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+        public const int SystemSetting = -2;
+    }
+
+    public static class Screen
+    {
+        public static int width => 1080;
+
+        public static int height => 1920;
+
+        public static float dpi => 420f;
+
+        public static Rect safeArea => new Rect(0f, 0f, width, height);
+
+        public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+
+        internal static void Reset() => sleepTimeout = SleepTimeout.SystemSetting;
+    }
+}
