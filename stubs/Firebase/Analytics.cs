@@ -1,0 +1,59 @@
+// Stand-in for Firebase Analytics (Firebase.Analytics). An analytics service, so a plain stand-in: each
+// event is printed as one line, "[Firebase] name {param=value, ...}", with its parameters as the SDK
+// would send them (numbers in invariant culture). Null entries in the parameter array are skipped.
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+
+namespace Firebase.Analytics
+{
+    public static class FirebaseAnalytics
+    {
+        private static readonly List<string> Sent = new List<string>();
+
+        // Stand-in only: the lines printed since the last engine reset (for tests).
+        public static IReadOnlyList<string> SentEvents
+        {
+            get
+            {
+                FirebaseLoop.Use();
+                return Sent.ToList();
+            }
+        }
+
+        public static void LogEvent(string name, params Parameter[] parameters)
+        {
+            FirebaseLoop.Use();
+            string line = "[Firebase] " + name + " {" + string.Join(", ", (parameters ?? new Parameter[0])
+                .Where(p => p != null).Select(p => p.Name + "=" + p.Text)) + "}";
+            Sent.Add(line);
+            UnityEngine.Debug.Log(line);
+        }
+
+        internal static void Forget() => Sent.Clear();
+    }
+
+    public sealed class Parameter
+    {
+        internal readonly string Name;
+        internal readonly string Text;
+
+        public Parameter(string name, string value)
+        {
+            Name = name;
+            Text = value ?? "null";
+        }
+
+        public Parameter(string name, long value)
+        {
+            Name = name;
+            Text = value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        public Parameter(string name, double value)
+        {
+            Name = name;
+            Text = value.ToString("R", CultureInfo.InvariantCulture);
+        }
+    }
+}

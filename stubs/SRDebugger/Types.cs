@@ -1,0 +1,86 @@
+// Stand-in for the SRDebugger types that the project's copied service interfaces (src/SRDebugger) name:
+// PinAlignment, BugReport, CircularBuffer<T>, IConsoleService.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace SRDebugger
+{
+    public enum PinAlignment
+    {
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight,
+        CenterLeft,
+        CenterRight,
+        TopCenter,
+        BottomCenter,
+    }
+
+    public class BugReport
+    {
+        public string Email;
+        public string UserDescription;
+        public Dictionary<string, Dictionary<string, object>> SystemInformation;
+    }
+
+    // Keeps the last Capacity items; pushing onto a full buffer drops the oldest.
+    public class CircularBuffer<T> : IEnumerable<T>
+    {
+        private readonly T[] items;
+        private int start;
+
+        public CircularBuffer(int capacity)
+        {
+            items = new T[capacity];
+        }
+
+        public int Count { get; private set; }
+
+        public T this[int index] =>
+            index >= 0 && index < Count ? items[(start + index) % items.Length] : throw new ArgumentOutOfRangeException(nameof(index));
+
+        public void PushBack(T item)
+        {
+            if (items.Length == 0)
+            {
+                return;
+            }
+            if (Count == items.Length)
+            {
+                items[start] = item;
+                start = (start + 1) % items.Length;
+            }
+            else
+            {
+                items[(start + Count) % items.Length] = item;
+                Count++;
+            }
+        }
+
+        public IEnumerator<T> GetEnumerator()
+        {
+            for (var i = 0; i < Count; i++)
+            {
+                yield return this[i];
+            }
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+}
+
+namespace SRDebugger.Services
+{
+    public interface IConsoleService
+    {
+        int ErrorCount { get; }
+
+        int WarningCount { get; }
+
+        int InfoCount { get; }
+
+        void Clear();
+    }
+}
