@@ -76,7 +76,7 @@ namespace ChooChoo
                 
                 CurrentPreset = TunnelTime()
                     ? TunnelPresets[UnityEngine.Random.Range(0, TunnelPresets.Count)]
-                    : LevelPresets[Randomized ? randomNumberProvider.NextNumber() : currentLevelPresetIndex];
+                    : LevelPresets[Randomized ? randomNumberProvider.NextNumber() : currentLevelPresetIndex % LevelPresets.Count];
                 
                 return NextBlockPreset();
             }

@@ -18,7 +18,7 @@ namespace ChooChoo
             // Relies on a BlockInfo on this object or one of its parents.
             var block = gameObject.GetComponentInParent<BlockInfo>();
             Debug.Log("Death at " + block.LevelPresetName);
-            GameController.Instance.GameOver(gameEnded: true, levelName: block.LevelPresetName);
+            GameController.Instance.GameOver(isGameOver: true, levelCode: block.LevelPresetName);
         }
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using TMPro;
 using ChooChoo.Audio;
 using ChooChoo.QuestSystem;
-using CustomAnalytics;
+using static ChooChoo.CustomAnalytics;
 
 
 namespace ChooChoo

@@ -120,12 +120,11 @@ namespace ChooChoo
         }
 
         /// <summary>
-        /// Compares the start point with the offset, not with the finger's position, so the result
-        /// depends on where the touch began.
+        /// The finger has moved at least swipeDistance from where the touch began.
         /// </summary>
         private bool IsSwiping()
         {
-            if(Mathf.Abs(Vector2.Distance(initialTouchPosition, currentTouchPosition)) < swipeDistance)
+            if(currentTouchPosition.magnitude < swipeDistance)
             {
                 return false;
             }

@@ -187,6 +187,8 @@ namespace strange.extensions.mediation.impl
             var list = new List<Mediator>();
             mediated[view] = list;
             var extras = new Dictionary<Type, object> { [view.GetType()] = view, [binding.viewType] = view };
+            // Views are injected before their mediators, as in StrangeIoC.
+            ((InjectionBinder)injectionBinder).InjectWith(view, null);
             foreach (var type in binding.mediators.ToArray())
             {
                 // A mediator component copied along with the view (Instantiate of a live object) is reused.

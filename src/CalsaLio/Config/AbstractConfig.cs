@@ -30,7 +30,13 @@ namespace CalsaLio.Config
         public void ApplyJson(string json)
         {
             JsonUtility.FromJsonOverwrite(json, this);
+            ValidateConfig();
             OnChanged.Dispatch(this);
         }
+
+        /// <summary>
+        /// Checks the values and logs errors for bad ones.
+        /// </summary>
+        public virtual void ValidateConfig() { }
     }
 }

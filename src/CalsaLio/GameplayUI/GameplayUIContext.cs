@@ -1,4 +1,3 @@
-using CalsaLio.Analytics.Signals;
 using CalsaLio.Economy.Bonuses.Currency.Commands;
 using CalsaLio.GameplayUI.BottomMenu;
 using CalsaLio.GameplayUI.Content;

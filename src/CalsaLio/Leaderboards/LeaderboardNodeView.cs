@@ -27,11 +27,10 @@ namespace CalsaLio.Leaderboards
 
         /// <summary>
         /// The place comes from the sibling index, so row order in the hierarchy decides which
-        /// entry a row shows. The first sibling has place 0 and index -1, so it is never filled
-        /// with data.
+        /// entry a row shows: the first sibling has place 1 and index 0.
         /// </summary>
         public int Index => Place - 1;
-        private int Place => transform.GetSiblingIndex();
+        private int Place => transform.GetSiblingIndex() + 1;
 
         protected override void Awake()
         {

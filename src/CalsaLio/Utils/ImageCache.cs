@@ -103,7 +103,8 @@ namespace CalsaLio.Utils
                 return null;
             }
 
-            return url;
+            // A relative path is a file shipped with the app.
+            return Path.Combine(Application.streamingAssetsPath, url);
         }
     }
 }

@@ -36,6 +36,9 @@ namespace UnityEngine
 
         public static string persistentDataPath { get; internal set; } = "";
 
+        // Files shipped beside the program: the content folder that holds Resources/ and Scenes/.
+        public static string streamingAssetsPath => Resources.ContentRoot;
+
         public static int targetFrameRate { get; set; } = -1;
 
         public static bool runInBackground { get; set; }

@@ -1,3 +1,4 @@
+using CalsaLio.Analytics.Extensions;
 using CalsaLio.Config;
 using CalsaLio.Economy;
 using CalsaLio.Economy.AdItems.API;

@@ -21,7 +21,7 @@ namespace CalsaLio.Analytics.Services
             if (!includedServices.EnumHasFlag(Type))
                 return;
             
-            Firebase.Analytics.FirebaseAnalytics.LogEvent(e.EventName, GetParameters(e));
+            global::Firebase.Analytics.FirebaseAnalytics.LogEvent(e.EventName, GetParameters(e));
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace CalsaLio.Analytics.Services
             if (!includedServices.EnumHasFlag(Type))
                 return;
 
-            Firebase.Analytics.FirebaseAnalytics.LogEvent(e.EventName, GetParameters(e));
+            global::Firebase.Analytics.FirebaseAnalytics.LogEvent(e.EventName, GetParameters(e));
         }
 
         /// <summary>

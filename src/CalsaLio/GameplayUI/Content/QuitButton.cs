@@ -1,4 +1,3 @@
-using CalsaLio.Analytics.Views.Actions;
 using CalsaLio.Core.Signals;
 using CalsaLio.Quit;
 using CalsaLio.Strange;

@@ -6,6 +6,8 @@ namespace CalsaLio.LetterCollection.API
     public enum LettersWindowState
     {
         Letters,
-        Timer
+        Timer,
+        Collect = Letters,
+        InDevelopment = Letters
     }
 }

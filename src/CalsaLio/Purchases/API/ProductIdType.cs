@@ -7,6 +7,10 @@ namespace CalsaLio.Purchases.API
     {
         Custom,
         RemoveAds,
-        PaidItem
+        PaidItem,
+        /// <summary>
+        /// Products the game sells through HPurchases; only these raise its events.
+        /// </summary>
+        HBI
     }
 }

@@ -2,6 +2,7 @@ using CalsaLio.GDPR.API;
 using CalsaLio.Settings.API;
 using CalsaLio.Settings.Implementation;
 using CalsaLio.Strange;
+using PrivacyPolicyButton = CalsaLio.Settings.API.PrivacyPolicyButton;
 using CalsaLio.Strange.Audio;
 
 namespace CalsaLio.Settings.ContextBinding

@@ -1,6 +1,7 @@
 using CalsaLio.GDPR.API;
 using CalsaLio.Settings.API;
 using CalsaLio.Strange;
+using PrivacyPolicyButton = CalsaLio.Settings.API.PrivacyPolicyButton;
 using CalsaLio.Windows.Factory;
 
 namespace CalsaLio.Settings.Implementation

@@ -30,7 +30,7 @@ namespace CalsaLio.Windows.Commands {
 			mediationBinder.GetMediationBinding<AdsConsentSwitch>().ToMediator<AdsConsentAnalyticsMediator>();
 			mediationBinder.GetMediationBinding<AboutButton>().ToMediator<AboutButtonAnalyticsMediator>();
 			mediationBinder.GetMediationBinding<ContactButton>().ToMediator<ContactButtonAnalyticsMediator>();
-			mediationBinder.GetMediationBinding<PrivacyPolicyButton>().ToMediator<PrivacyPolicyButtonAnalyticsMediator>();
+			mediationBinder.GetMediationBinding<Settings.API.PrivacyPolicyButton>().ToMediator<PrivacyPolicyButtonAnalyticsMediator>();
 			mediationBinder.GetMediationBinding<TermsAndConditionsWindow>().ToMediator<TermsAndConditionsWindowAnalyticsMediator>();
 			mediationBinder.GetMediationBinding<RestorePurchasesButton>().ToMediator<RestorePurchasesAnalyticsMediator>();
 			mediationBinder.GetMediationBinding<FreeLetterButton>().ToMediator<FreeLetterButtonAnalyticsMediator>();

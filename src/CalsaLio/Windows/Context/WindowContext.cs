@@ -37,7 +37,20 @@ namespace CalsaLio.Windows.Context
 			// Each part binds its window views here, in order; BindWindowsAnalyticsCommand goes last,
 			// as it adds mediators to the bindings made before it.
 			commandBinder.Bind<HMapContextBindingsSignal>()
+				.To<Profile.Avatars.BindAvatarsWindowCommand>()
+				.To<Economy.Bonuses.Currency.Commands.BindCurrencyBonusWindowCommand>()
+				.To<Economy.BindCustomizationWindowCommand>()
+				.To<Feedback.ContextBinding.BindFeedbackWindowCommand>()
+				.To<Leaderboards.BindLeaderboardsWindowCommand>()
+				.To<LetterCollection.ContextBinding.BindLettersWindowCommand>()
 				.To<BindQuitWindowCommand>()
+				.To<Rate.ContextBinding.BindRaterWindowCommand>()
+				.To<Purchases.Commands.BindRemoveAdsWindowButtonCommand>()
+				.To<Purchases.Commands.BindRestorePurchasesButtonCommand>()
+				.To<Result.ContextBinding.BindResultWindowCommand>()
+				.To<Settings.ContextBinding.BindSettingsWindowCommand>()
+				.To<Challenges.ContextBinding.BindChallengesWindowCommand>()
+				.To<BindWindowsAnalyticsCommand>()
 				.InSequence();
 
 			commandBinder.Bind<HPostContextBindingsSignal>()

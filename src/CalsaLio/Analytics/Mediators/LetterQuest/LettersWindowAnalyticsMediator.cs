@@ -1,4 +1,5 @@
 using CalsaLio.Analytics.Models;
+using CalsaLio.LetterCollection.API;
 using CalsaLio.LetterCollection.API.View;
 using CalsaLio.Analytics.Mediators.Base;
 

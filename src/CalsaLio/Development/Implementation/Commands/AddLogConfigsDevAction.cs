@@ -31,6 +31,7 @@ namespace CalsaLio.Development.Implementation.Commands
             var configs = Resources.FindObjectsOfTypeAll<AbstractConfig>()
                 .OrderBy(x => x.ConfigID)
                 .ToArray();
+            configsWindow.Show();
             configsWindow.PopulateConfigs(configs);
             var lastFetchTimeValue = lastConfigFetchTime.Value;
             configsWindow.SetLastFetch(lastFetchTimeValue);
@@ -40,8 +41,6 @@ namespace CalsaLio.Development.Implementation.Commands
                 string msg = $"{config.name}: {JsonUtility.ToJson(config, true)}\n\n";
                 Debug.Log(msg);
             }
-            
-            configsWindow.Show();
         }
 
         #endregion

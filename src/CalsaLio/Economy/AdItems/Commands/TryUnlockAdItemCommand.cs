@@ -1,8 +1,6 @@
 using CalsaLio.Ads.API.Data;
-using CalsaLio.Analytics.Types;
 using CalsaLio.API;
 using CalsaLio.Economy.API;
-using CalsaLio.Economy.API.Data;
 using CalsaLio.Economy.AdItems.API;
 using CalsaLio.Strange;
 
@@ -17,7 +15,7 @@ namespace CalsaLio.Economy.AdItems.Commands
         {
             // Only a successful ad from the AdItem placement counts; other placements and results
             // do nothing.
-            if (resultData.placement == AdPlacement.AdItem && resultData.result == AdResult.Successfull)
+            if (resultData.placement == AdPlacement.AdItem && resultData.result == AdResult.Finished)
             {
                 adItemsModel.TryUnlockCurrentItem(false);
             }

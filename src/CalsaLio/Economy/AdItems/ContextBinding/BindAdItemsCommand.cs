@@ -1,4 +1,3 @@
-using CalsaLio.Analytics.Types;
 using CalsaLio.Economy.AdItems.API;
 using CalsaLio.Economy.AdItems.Implementation;
 using CalsaLio.Strange;

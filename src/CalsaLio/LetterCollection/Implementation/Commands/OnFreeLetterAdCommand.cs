@@ -26,8 +26,8 @@ namespace CalsaLio.LetterCollection.Implementation.Commands
         public override void Execute()
         {
             // TryGetLetter runs last, so a letter is requested only after both ad checks pass.
-            if (resultData.placement == AdPlacement.FreeLetter && resultData.result == AdResult.Completed
-                && lettersModel.TryGetLetter(out var letter, isFreeLetter:true))
+            if (resultData.placement == AdPlacement.FreeLetter && resultData.result == AdResult.Finished
+                && lettersModel.TryGetLetter(out var letter, force:true))
             {
                 // The free-letter counter is increased before the letter is collected.
                 lettersModel.LetterData.FreeLettersCount++;

@@ -26,7 +26,7 @@ namespace CalsaLio.LetterCollection.Implementation.Commands
         public override void Execute()
         {
             if (lettersModel.IsEnabled && resultData.placement == AdPlacement.SpeedUpWordTimer 
-                && resultData.result == AdResult.Completed)
+                && resultData.result == AdResult.Finished)
             {
                 lettersModel.WordData.SkipWordTime();
                 onSpeedItUpExecuted.Dispatch();

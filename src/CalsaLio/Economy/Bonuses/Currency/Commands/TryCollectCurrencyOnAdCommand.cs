@@ -6,8 +6,8 @@ using CalsaLio.Windows;
 namespace CalsaLio.Economy.Bonuses.Currency.Commands
 {
 	/// <summary>
-	/// Finishes the currency bonus after a successful Currency ad: it collects, hides the window
-	/// and restarts the game.
+	/// Finishes the currency bonus after a successful Currency ad: it hides the windows, collects
+	/// (which opens the bonus window) and restarts the game.
 	/// </summary>
 	public class TryCollectCurrencyOnAdCommand : HCommand
 	{
@@ -19,10 +19,10 @@ namespace CalsaLio.Economy.Bonuses.Currency.Commands
 		public override void Execute()
 		{
 			// Results from other placements, and failed results, are ignored.
-			if (resultData.placement == AdPlacement.Currency && resultData.result == AdResult.Success)
+			if (resultData.placement == AdPlacement.Currency && resultData.result == AdResult.Finished)
 			{
-				currencyBonus.Collect();
 				windowModel.Hide();
+				currencyBonus.Collect();
 				gameRestartSignal.Dispatch();
 			}
 		}

@@ -1,0 +1,126 @@
+using CalsaLio.Ads.API.Data;
+using CalsaLio.Ads.API.Models;
+using CalsaLio.Ads.API.Signals;
+using CalsaLio.Core.Signals;
+using CalsaLio.GDPR.API;
+using CalsaLio.Loader;
+using CalsaLio.Purchases.API;
+using CalsaLio.Purchases.Implementation;
+using CalsaLio.Purchases.Implementation.Signals;
+using CalsaLio.Statistics.API;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Purchasing;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests.Ads
+{
+    public class AdsTests : EngineTest
+    {
+        [Fact]
+        public void RestartAdWaitsForTimeAndDeathsSinceTheLastAd()
+        {
+            var context = AdsContext.Create();
+            var session = context.Get<ISessionStatistics>();
+            var restart = context.Get<GameRestartSignal>();
+            int shown = 0;
+            context.Get<OnAdShowSignal>().AddListener(_ => shown++);
+
+            session.DeathsAndLevelsCount = 3;
+            restart.Dispatch();
+            Engine.Run(60f);
+            session.DeathsAndLevelsCount = 2;
+            restart.Dispatch();
+            Assert.Equal(0, shown);
+
+            session.DeathsAndLevelsCount = 3;
+            restart.Dispatch();
+            Engine.Run(1.5f);
+            Assert.Equal(1, shown);
+            Assert.Equal(1, context.Get<ILifetimeStatistics>().AdsDisplayedCount);
+
+            session.DeathsAndLevelsCount = 5;
+            restart.Dispatch();
+            Engine.Run(45f);
+            restart.Dispatch();
+            Assert.Equal(2, shown);
+        }
+
+        [Fact]
+        public void RewardedAdIsWatchedThenReloaded()
+        {
+            var context = AdsContext.Create();
+            var ads = context.Get<IAdsEnabledModel>();
+            bool? rewarded = null;
+
+            context.Get<ShowCustomAdSignal>().Dispatch(result => rewarded = result);
+            Assert.False(ads.IsAdReady(AdPlacement.Custom));
+            Engine.Run(1.5f);
+            Assert.True(rewarded);
+            Engine.Run(3.5f);
+            Assert.True(ads.IsAdReady(AdPlacement.Custom));
+        }
+
+        [Fact]
+        public void RemovedAdsHideOrFreeRewardedPlacements()
+        {
+            var context = AdsContext.Create();
+            var ads = context.Get<IAdsEnabledModel>();
+            AdResultData completed = null;
+            context.Get<OnAdCompleteSignal>().AddListener(result => completed = result);
+            Assert.True(ads.ShouldShowRewardedPlacement(AdPlacement.Currency));
+
+            ads.EnableAds(false);
+
+            Assert.False(ads.ShouldShowRewardedPlacement(AdPlacement.Currency));
+            Assert.True(ads.ShouldShowRewardedPlacement(AdPlacement.Continue));
+            Assert.True(ads.IsAdReady(AdPlacement.Restart));
+            Assert.True(ads.TryShowAd(AdPlacement.Continue));
+            Assert.Equal((AdPlacement.Continue, AdResult.Finished), (completed.placement, completed.result));
+            Assert.True(ads.IsAdReady(AdPlacement.AdItem));
+            Assert.True(ads.TryShowAd(AdPlacement.AdItem));
+            Assert.Equal(AdPlacement.Continue, completed.placement);
+        }
+
+        [Fact]
+        public void RemoveAdsStaysUnpaid()
+        {
+            var context = AdsContext.Create();
+            var purchases = context.Get<IPurchasesModel>();
+            ProductInfo cancelled = null, bought = null;
+            context.Get<OnPurchaseCancelSignal>().AddListener(product => cancelled = product);
+            context.Get<OnProductBoughtOrRestoredSignal>().AddListener(product => bought = product);
+            Assert.True(purchases.IsProductAvailable(ProductIdType.RemoveAds));
+
+            purchases.BuyProduct(ProductIdType.RemoveAds);
+            Engine.Run(0.1f);
+            Assert.Equal(ProductIdType.RemoveAds, cancelled.idType);
+
+            StandInStore.ApproveNextPurchase();
+            purchases.BuyProduct(ProductIdType.RemoveAds);
+            Engine.Run(0.1f);
+
+            Assert.Null(bought);
+            Assert.True(context.Get<IAdsEnabledModel>().AreAdsEnabled);
+        }
+
+        [Fact]
+        public void AcceptedTermsAreNotAskedAgain()
+        {
+            Engine.LoadFirstScene(SceneName.SPLASH);
+            Engine.Run(2f);
+            var accept = Object.FindObjectOfType<AcceptTermsButton>().gameObject;
+            ExecuteEvents.Execute(accept, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+            Engine.Run(2f);
+            Assert.True(PlayerConsents.GetGDPRConsent() && PlayerConsents.GetAdsConsent());
+            Assert.True(SceneManager.GetSceneByName(SceneName.CORE).isLoaded);
+
+            Engine.Reset(DataPath, false);
+            Engine.LoadFirstScene(SceneName.SPLASH);
+            Engine.Run(2f);
+            Assert.Null(Object.FindObjectOfType<TermsAndConditionsWindow>());
+            Assert.True(SceneManager.GetSceneByName(SceneName.CORE).isLoaded);
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using CalsaLio.Analytics;
+using CalsaLio.API;
+using CalsaLio.Analytics.Services;
+using CalsaLio.Config;
+using CalsaLio.Core.Signals;
+using CalsaLio.Economy.Bonuses.RetentionBonus;
+using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
+using CalsaLio.Score;
+using CalsaLio.Statistics.API;
+using CalsaLio.Statistics.Implementation;
+using CalsaLio.Utils.PlayerPrefs;
+using Firebase.Analytics;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Analytics
+{
+    public class AnalyticsTests : EngineTest
+    {
+        private static readonly string[] Shared =
+        {
+            "sku", "id", "id_type", "sessions", "avatar_id", "nickname", "online", "chips", "best_score", "taps",
+            "games", "gifts_claimed", "chips_added", "chips_spent", "display_rewards", "ads_status", "level", "stage"
+        };
+
+        [Fact]
+        public void FactoryEventCarriesSharedParamsAndReachesTheProvidersOfTheMask()
+        {
+            var context = AnalyticsContext.Create();
+            var factory = context.Get<AnalyticsEventFactory>();
+            var analytics = context.Get<IAnalyticsService>();
+
+            string all = Capture(() => analytics.LogEvent(factory.CreateEvent("test_event").ST1("gameplay").Value(2)));
+            string line = FirebaseAnalytics.SentEvents.Single();
+            var keys = line.Substring(line.IndexOf('{') + 1).TrimEnd('}').Split(", ").Select(p => p.Split('=')[0]);
+            Assert.Subset(keys.ToHashSet(), Shared.ToHashSet());
+            Assert.Contains("sessions=1", line);
+            Assert.EndsWith("st1=gameplay, value=2}", line);
+            Assert.Contains("[AppsFlyer] test_event {sku=train-game", all);
+            Assert.Contains("[HBI] train-game " + context.Get<IAnalyticsUserID>().UserId + " test_event {sku=", all);
+
+            string some = Capture(() => analytics.LogEvent(factory.CreateEvent("fb_only"), AnalyticsServiceType.Firebase));
+            Assert.Contains("[Firebase] fb_only {", some);
+            Assert.DoesNotContain("[AppsFlyer]", some);
+            Assert.DoesNotContain("[HBI]", some);
+        }
+
+        [Fact]
+        public void GameEventsSentThroughHApiCarryTheirParameters()
+        {
+            var context = AnalyticsContext.Create();
+            var utils = new HUtils(context.injectionBinder);
+            context.Get<ILifetimeStatistics>().GamesPlayed = 4;
+
+            string output = Capture(() => utils.SendAnalyticsEvent("goal_screen_ok", new AnalyticsParamData("st1", "gameplay"),
+                new AnalyticsParamData("ratio", 0.5f), new AnalyticsParamData("count", 3u), new AnalyticsParamData("name", null)));
+
+            Assert.Equal(4, utils.GetGamesPlayedCount());
+            string line = FirebaseAnalytics.SentEvents.Single();
+            Assert.Contains(", games=4, ", line);
+            Assert.EndsWith(", st1=gameplay, ratio=0.5, count=3}", line);
+            Assert.Contains("Wrong parameter type: name", output);
+            Assert.DoesNotContain("Incorrect type", output);
+        }
+
+        [Fact]
+        public void StatisticsKeepTheirCountsAcrossAReload()
+        {
+            new LongPP("CalsaLio.Statistics.timeSpentInGame").Value = 90;
+            var context = AnalyticsContext.Create();
+            Engine.QueueTouch(Vector2.zero, Vector2.one, 3);
+            Engine.Run(0.2f);
+            context.Get<GameEndSignal>().Dispatch();
+
+            Engine.Reset(DataPath, false);
+
+            var reloaded = new LifetimeStatisticsModel();
+            Assert.Equal((1, 1, 1u), (reloaded.SessionsCount, reloaded.GamesPlayed, reloaded.TapsCount));
+            Assert.True(new TimeSpentStatisticsModel().GetTime() >= 90);
+        }
+
+        [Fact]
+        public void HighScoreMilestonesAreSentOncePerDevice()
+        {
+            var bestScore = AnalyticsContext.Create().Get<OnBestScoreChangeSignal>();
+            bestScore.Dispatch(60);
+            bestScore.Dispatch(60);
+            bestScore.Dispatch(120);
+            Assert.Equal(new[] { "10", "25", "50", "75", "100" }, Milestones());
+
+            Engine.Reset(DataPath, false);
+            bestScore = AnalyticsContext.Create().Get<OnBestScoreChangeSignal>();
+            bestScore.Dispatch(120);
+            bestScore.Dispatch(150);
+            Assert.Equal(new[] { "150" }, Milestones());
+        }
+
+        [Fact]
+        public void ClaimedGiftIsCountedBeforeItsEventIsSent()
+        {
+            var context = AnalyticsContext.Create();
+            context.Get<RetentionBonusCollectedSignal>().Dispatch(new SoftCurrencyBonusData());
+            Engine.Run(0.1f);
+
+            Assert.Equal(1, context.Get<IEconomyStatistics>().RetentionBonusesClaimed);
+            Assert.Contains(", gifts_claimed=1, ", FirebaseAnalytics.SentEvents.Single(l => l.StartsWith("[Firebase] gift_claimed ")));
+        }
+
+        [Fact]
+        public void ClearDataGivesANewUserIdThatIsKept()
+        {
+            var context = AnalyticsContext.Create();
+            var user = context.Get<IAnalyticsUserID>();
+            context.Get<IAnalyticsService>().LogEvent(AnalyticsEvent.Create("first"));
+            string before = user.UserId;
+
+            ((IClearData)user).ClearData();
+            string after = user.UserId;
+            Assert.NotEqual(before, after);
+
+            Engine.Reset(DataPath, false);
+            Assert.Equal(after, new HBIAnalyticsService(new HBIAnalyticsConfig()).UserId);
+        }
+
+        private static string[] Milestones() => FirebaseAnalytics.SentEvents.Where(l => l.StartsWith("[Firebase] hscore_"))
+            .Select(l => l.Substring(18, l.IndexOf(' ', 11) - 18)).ToArray();
+
+        private static string Capture(Action action)
+        {
+            var old = Console.Out;
+            var writer = new StringWriter();
+            Console.SetOut(writer);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(old);
+            }
+            return writer.ToString();
+        }
+    }
+}

@@ -1,0 +1,204 @@
+using System.Collections.Generic;
+using CalsaLio.API;
+using CalsaLio.Challenges.API;
+using CalsaLio.Challenges.API.Models;
+using CalsaLio.Challenges.API.Signals;
+using CalsaLio.Config;
+using CalsaLio.Economy;
+using CalsaLio.Economy.AdItems.API;
+using CalsaLio.Economy.Bonuses.Api;
+using CalsaLio.Economy.Bonuses.Currency;
+using CalsaLio.Economy.Bonuses.RetentionBonus;
+using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
+using CalsaLio.LetterCollection.API;
+using CalsaLio.Statistics.API;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Economy
+{
+    public class EconomyTests : EngineTest
+    {
+        private static CustomizationID Train(string id) => new CustomizationID("Trains", id);
+
+        private static (EconomyContext, IEconomyModel) Start()
+        {
+            var context = EconomyContext.Create();
+            return (context, context.Get<IEconomyModel>());
+        }
+
+        [Fact]
+        public void SoftCurrencyBuysAndEquipsAnItemOnlyWhenEnough()
+        {
+            var (_, economy) = Start();
+            var failed = new List<string>();
+            economy.OnCustomizationUnlockFailed.AddListener(id => failed.Add(id.itemID));
+            economy.SoftCurrency = 50;
+
+            Assert.False(economy.TrySetActiveCustomizationItem(Train("2")));
+            Assert.Equal(new[] { "2" }, failed);
+            Assert.Equal("0", economy.GetActiveCustomizationItemID("Trains"));
+
+            economy.SoftCurrency = 150;
+            Assert.True(economy.TrySetActiveCustomizationItem(Train("2")));
+            Assert.Equal(50, economy.SoftCurrency);
+            Assert.Equal("2", economy.GetActiveCustomizationItemID("Trains"));
+        }
+
+        [Fact]
+        public void LaunchGivesFreeItemsButNeverBlockedOrBonusItems()
+        {
+            var (_, economy) = Start();
+            economy.SoftCurrency = 1000;
+
+            Assert.True(economy.IsCustomizationItemUnlocked(Train("0")));
+            Assert.True(economy.IsCustomizationItemUnlocked(Train("1")));
+            foreach (var id in new[] { "5", "6", "7" })
+            {
+                Assert.False(economy.TrySetActiveCustomizationItem(Train(id)));
+            }
+            Assert.Equal(1000, economy.SoftCurrency);
+        }
+
+        [Fact]
+        public void AdItemUnlocksAndEquipsAfterItsCountOfWatchedAds()
+        {
+            var (context, economy) = Start();
+            var adItems = context.Get<IAdItemsModel>();
+
+            adItems.UnlockItem(Train("3"));
+            EconomyContext.Ads.Finish();
+            Assert.Equal(1, adItems.GetWatchedAdsCount(Train("3")));
+            Assert.False(economy.IsCustomizationItemUnlocked(Train("3")));
+
+            adItems.UnlockItem(Train("3"));
+            EconomyContext.Ads.Finish();
+            Assert.Equal(2, adItems.GetWatchedAdsCount(Train("3")));
+            Assert.Equal("3", economy.GetActiveCustomizationItemID("Trains"));
+        }
+
+        [Fact]
+        public void CurrencyBonusIsReadyAfterEnoughGamesAndDoublesLargerEarnings()
+        {
+            var (context, economy) = Start();
+            var bonus = context.Get<ICurrencyBonusModel>();
+            var gameplay = context.Get<IGameplayStatistics>();
+            var lifetime = context.Get<ILifetimeStatistics>();
+            gameplay.Reset();
+            gameplay.IsInGameplay = true;
+            gameplay.LastGameEndTime = Time.unscaledTime + 20;
+            lifetime.GamesPlayed = 1;
+            Assert.False(bonus.IsReady);
+
+            lifetime.GamesPlayed = 2;
+            economy.SoftCurrency += 30;
+            Assert.True(bonus.IsReady);
+            Assert.Equal(50, bonus.AmountToCollect);
+            economy.SoftCurrency += 50;
+            Assert.Equal(80, bonus.AmountToCollect);
+
+            gameplay.LastGameEndTime = Time.unscaledTime + 5;
+            Assert.False(bonus.IsReady);
+        }
+
+        [Fact]
+        public void RetentionGiftCountsDownThenCollectsOnceAndOffersTheNext()
+        {
+            var (context, economy) = Start();
+            var retention = context.Get<IRetentionBonusModel>();
+            context.Get<IConfigService>().GetConfig<RetentionBonusConfig>().ApplyJson(
+                "{\"itemsBonuses\":[{\"customizationID\":{\"categoryID\":\"Trains\",\"itemID\":\"5\"},\"secondsToClaim\":3}]}");
+            var ticks = new List<int>();
+            retention.OnTimerUpdate.AddListener(ticks.Add);
+            retention.Refresh();
+            Assert.Equal(3, retention.SecondsToCollect);
+
+            retention.CollectItem();
+            Assert.False(economy.IsCustomizationItemUnlocked(Train("5")));
+
+            Engine.Run(3.5f);
+            Assert.Equal(0, retention.SecondsToCollect);
+            Assert.Equal(0, ticks[^1]);
+            retention.CollectItem();
+            Assert.Equal("5", economy.GetActiveCustomizationItemID("Trains"));
+            Assert.Equal(SoftCurrencyBonusData.CURRENCY_BONUS_ID, retention.GetBonusData().ID);
+            Assert.Equal(1800, retention.SecondsToCollect);
+            Assert.Equal(1, context.Get<IEconomyStatistics>().RetentionBonusesClaimed);
+        }
+
+        [Fact]
+        public void WordTimerStartsAWordAndSpeedUpSkipsOnlyUpToItsLimit()
+        {
+            var (context, _) = Start();
+            var letters = context.Get<ILetterQuestModel>();
+            Assert.False(letters.WordData.IsWordActive);
+
+            Engine.Run(1.1f);
+            Assert.True(letters.WordData.IsWordActive);
+            foreach (char c in letters.WordData.CurrentWord)
+            {
+                letters.CollectLetter(c);
+            }
+            letters.ClaimWord();
+            Assert.InRange(letters.WordData.TimeUntil, 3598, 3600);
+
+            for (int i = 0; i < 3; i++)
+            {
+                letters.WordData.SkipWordTime();
+            }
+            Assert.InRange(letters.WordData.TimeUntil, 1798, 1800);
+        }
+
+        [Fact]
+        public void LettersAreCollectedInWordOrderAndTheFullWordPaysItsItem()
+        {
+            var (context, economy) = Start();
+            var letters = context.Get<ILetterQuestModel>();
+            Engine.Run(1.1f);
+            string word = letters.WordData.CurrentWord;
+
+            letters.CollectLetter(word[1] == word[0] ? '#' : word[1]);
+            letters.CollectLetter(word[0]);
+            Assert.Equal(word.Substring(0, 1), letters.WordData.CollectedString);
+            letters.ClaimWord();
+            Assert.True(letters.WordData.IsWordActive);
+
+            foreach (char c in word.Substring(1))
+            {
+                letters.CollectLetter(c);
+            }
+            Assert.True(letters.WordData.IsClaimAvailable);
+            letters.ClaimWord();
+            Assert.False(letters.WordData.IsWordActive);
+            Assert.Equal("6", economy.GetActiveCustomizationItemID("Trains"));
+            Assert.Equal(SoftCurrencyBonusData.CURRENCY_BONUS_ID, context.Get<ILettersBonusModel>().GetBonusData().ID);
+        }
+
+        [Fact]
+        public void ChallengeStartsCompletesAndFailsAsTheGameReports()
+        {
+            var context = EconomyContext.Create();
+            var challenges = context.Get<IChallengesModel>();
+            var started = new List<string>();
+            context.Get<OnChallengeStartedSignal>().AddListener(started.Add);
+            challenges.Start("no_turns");
+            Assert.False(challenges.IsChallengeActive);
+
+            context.Get<IConfigService>().GetConfig<ChallengesConfig>().ApplyJson("{\"isEnabled\":true}");
+            challenges.Init();
+            challenges.Start("unknown");
+            challenges.Start("no_turns");
+            Assert.Equal("no_turns", challenges.ActiveChallenge.ConfigData.Id);
+            Assert.False(context.Get<ILetterQuestModel>().TryGetLetter(out _, true));
+            context.Get<ChallengeCompleteSignal>().Dispatch();
+            Assert.False(challenges.IsChallengeActive);
+
+            challenges.Start("long_run");
+            context.Get<ChallengeFailSignal>().Dispatch("crash");
+            Assert.False(challenges.IsChallengeActive);
+            Assert.Equal(new[] { "no_turns", "long_run" }, started);
+            Assert.True(challenges.IsCompleted("no_turns"));
+            Assert.Equal((2, 1), (challenges.AllChallengesCount, challenges.CompletedChallengesCount));
+        }
+    }
+}
