@@ -22,6 +22,8 @@ namespace Player
         {
             string scene = "Splash";
             string data = "player-data";
+            development = false;
+            quitShown = false;
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--development")

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Reflection;
+using CalsaLio.Firebase;
+using CalsaLio.Purchases.Implementation.Models;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +21,19 @@ namespace Game.Tests
         protected EngineTest()
         {
             Engine.Reset(DataPath, false);
+            ClearProcessStatics();
+        }
+
+        /// <summary>
+        /// On a device each start is a new process; here the statics the program keeps for the
+        /// process (the Firebase app, the store connection) are dropped before every run.
+        /// </summary>
+        public static void ClearProcessStatics()
+        {
+            foreach (var (type, field) in new[] { (typeof(HFirebaseApp), "instance"), (typeof(PurchasesModel), "storeController") })
+            {
+                type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            }
         }
 
         public void Dispose()

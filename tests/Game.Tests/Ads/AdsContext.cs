@@ -48,12 +48,10 @@ namespace Game.Tests.Ads
         }
 
         /// <summary>
-        /// Starts the context and runs until the store and the ad units have loaded. The store
-        /// connection is static in PurchasesModel, so the one of an earlier test is dropped first.
+        /// Starts the context and runs until the store and the ad units have loaded.
         /// </summary>
         public static AdsContext Create()
         {
-            typeof(PurchasesModel).GetField("storeController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             new GameObject("AdsContext").AddComponent<AdsContextView>();
             Object.Instantiate(Resources.Load<GameObject>("Core/WindowContext"));
             Engine.Run(0.5f);
