@@ -6,8 +6,6 @@ namespace CalsaLio.LetterCollection.API
     public enum LettersWindowState
     {
         Letters,
-        Timer,
-        Collect = Letters,
-        InDevelopment = Letters
+        Timer
     }
 }

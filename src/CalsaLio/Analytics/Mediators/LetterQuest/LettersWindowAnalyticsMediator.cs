@@ -21,9 +21,9 @@ namespace CalsaLio.Analytics.Mediators.LetterQuest
 
 		protected override void LogCloseEvent()
 		{
-			// The in-development state counts as a screen close; every other state counts as a
+			// The letters state counts as a screen close; every other state counts as a
 			// timer close.
-			var eventName = View.State == LettersWindowState.InDevelopment
+			var eventName = View.State == LettersWindowState.Letters
 								? "letters_screen_closed"
 								: "letters_timer_closed";
 

@@ -67,9 +67,9 @@ namespace CalsaLio.LetterCollection.Implementation.View
             }
             View.LettersWidget.ShowWord(WordData.CollectedString, WordData.CurrentWord.Length);
             // A non-empty current word means collecting; an empty one means waiting on the timer.
-            View.State = WordData.IsWordActive ? LettersWindowState.Collect : LettersWindowState.Timer;
+            View.State = WordData.IsWordActive ? LettersWindowState.Letters : LettersWindowState.Timer;
             SetupReward();
-            if (View.State == LettersWindowState.Collect)
+            if (View.State == LettersWindowState.Letters)
             {
                 onLettersContainerShow.Dispatch();
             }
@@ -130,7 +130,7 @@ namespace CalsaLio.LetterCollection.Implementation.View
                 View.HeaderText.text = NEXT_WORD_HEADER;
             }
 
-            if (View.State == LettersWindowState.Collect)
+            if (View.State == LettersWindowState.Letters)
             {
                 View.HeaderText.text = WordData.IsClaimAvailable ? WORD_COMPLETE : COLLECT_TO_UNLOCK;
             }
