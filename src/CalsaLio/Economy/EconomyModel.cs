@@ -1,4 +1,5 @@
 using CalsaLio.Config;
+using CalsaLio.Economy.AdItems.API;
 using CalsaLio.Economy.API;
 using CalsaLio.Economy.Bonuses.Api;
 using CalsaLio.Economy.BlockedItems.Api;
@@ -28,6 +29,9 @@ namespace CalsaLio.Economy
 
 		[Inject]
 		private IPaidItemsModel paidItemsModel;
+
+		[Inject]
+		private IAdItemsModel adItemsModel;
 
 		[Inject]
 		public OnSoftCurrencySignal OnSoftCurrency { get; private set; }
@@ -229,8 +233,8 @@ namespace CalsaLio.Economy
 		}
 
 		/// <summary>
-		/// Blocked and bonus items can never be bought; a price of zero passes regardless of
-		/// balance.
+		/// Blocked, bonus, paid and ad items can never be bought for soft currency; a price of zero
+		/// passes regardless of balance.
 		/// </summary>
 		private bool CanBuyItem(CustomizationID id)
 		{
@@ -245,7 +249,8 @@ namespace CalsaLio.Economy
 				return false;
 			}
 
-			if (blockedItemsModel.IsItemBlocked(id) || bonusesModel.IsBonusItem(id))
+			if (blockedItemsModel.IsItemBlocked(id) || bonusesModel.IsBonusItem(id) || paidItemsModel.IsPaidItem(id)
+			    || adItemsModel.IsAdItem(id))
 			{
 				return false;
 			}

@@ -33,6 +33,7 @@ namespace UnityEngine
             Time.Reset();
             Screen.Reset();
             SystemInfo.Reset();
+            Random.ResetSeed();
             QuitRequested = false;
             quitMessageSent = false;
             TweenUpdate = KeepStatic(TweenUpdate);

@@ -18,7 +18,8 @@
 // component), "@Path" (a resource), and UnityEvents as persistent calls
 // [ { "target": "#Path", "type": "Full.Type", "method": "Name", "arg": optional } ] resolved at load time
 // (target: the component of that type on the object, or the GameObject without "type").
-// A field named "x" not found is looked up as the engine's "m_X" (so "text" sets Text.m_Text); a UnityEvent
+// A field named "x" not found is looked up as the engine's "m_X" (so "text" sets Text.m_Text); "enabled" sets a
+// Behaviour's serialized enabled state; a UnityEvent
 // exposed only as a property (e.g. "onClick") is filled through the property.
 // Building is two passes: objects and components first, then every field, so "#" references resolve
 // against the whole prefab.
@@ -513,6 +514,11 @@ namespace UnityEngine.DataLoading
             foreach (var p in fields.Properties())
             {
                 var field = Serialization.Field(type, p.Name);
+                if (field == null && p.Name == "enabled" && target is Behaviour behaviour)
+                {
+                    behaviour.enabled = (bool)p.Value;
+                    continue;
+                }
                 if (field == null)
                 {
                     var property = type.GetProperty(p.Name, BindingFlags.Instance | BindingFlags.Public);

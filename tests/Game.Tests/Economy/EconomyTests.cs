@@ -181,10 +181,13 @@ namespace Game.Tests.Economy
             var challenges = context.Get<IChallengesModel>();
             var started = new List<string>();
             context.Get<OnChallengeStartedSignal>().AddListener(started.Add);
+            var config = context.Get<IConfigService>().GetConfig<ChallengesConfig>();
+            config.ApplyJson("{\"isEnabled\":false}");
+            challenges.Init();
             challenges.Start("no_turns");
             Assert.False(challenges.IsChallengeActive);
 
-            context.Get<IConfigService>().GetConfig<ChallengesConfig>().ApplyJson("{\"isEnabled\":true}");
+            config.ApplyJson("{\"isEnabled\":true}");
             challenges.Init();
             challenges.Start("unknown");
             challenges.Start("no_turns");

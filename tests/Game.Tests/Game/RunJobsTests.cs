@@ -1,0 +1,97 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using CalsaLio.Core;
+using CalsaLio.LetterCollection.API;
+using CalsaLio.Strange;
+using ChooChoo;
+using Xunit;
+
+namespace Game.Tests.Game
+{
+    /// <summary>
+    /// The game's jobs through the real scenes, played as typed input.
+    /// </summary>
+    public class RunJobsTests : EngineTest
+    {
+        internal const string Start = "wait 2\nclick AcceptTermsButton\nwait 3\nclick TapToStartButton\n";
+        // The passive run: the switches move the train and the first centre wagon ends it after about 18 s.
+        const string Crash = Start + "wait 19\n";
+
+        /// <summary>The x and z of each "objects TrainDirection" line, in order.</summary>
+        internal static (float x, float z)[] Positions(string run) =>
+            Regex.Matches(run, @"TrainDirection \((-?[\d.]+), [\d.-]+, ([\d.]+)\)")
+                .Select(m => (float.Parse(m.Groups[1].Value), float.Parse(m.Groups[2].Value))).ToArray();
+
+        [Fact]
+        public void RunMovesTurnsScoresAndEndsOnAnObstacle()
+        {
+            string run = PlayerRun.Play(DataPath, Start + "objects TrainDirection\nwait 1\nobjects TrainDirection\nswipe left\nwait 0.5\n"
+                + "objects TrainDirection\nswipe right\nwait 4\nobjects TrainDirection\nscreen\nwait 14\nscreen\n");
+            var p = Positions(run);
+            Assert.True(p[1].z > p[0].z + 15);
+            Assert.Equal(new[] { 0f, 0f, -5f, 0f }, p.Select(q => q.x));
+            Assert.Matches(@"\[Pause\]\n([1-9]\d*)\n\1\n", run.Replace("\r", ""));
+            Assert.Contains("Death at Wagons", run);
+            Assert.Contains("[Continue]", run);
+            Assert.DoesNotContain("ERROR", run);
+        }
+
+        [Fact]
+        public void ContinueGoesOnFromResetTracksAndNoThanksEndsTheGame()
+        {
+            string run = PlayerRun.Play(DataPath, Crash + "click Continue\nwait 1.5\nscreen\nobjects TrainDirection\nclick GoOnButton\nwait 1\nobjects TrainDirection\n"
+                + "wait 14\nwait 3\nclick NoThanks\nwait 1\nscreen\n");
+            Assert.Contains("[Ads] Ad complete: Continue", run);
+            Assert.Contains("[Tap to go on]", run);
+            var p = Positions(run);
+            Assert.True(p[1].z > p[0].z + 15);
+            Assert.DoesNotContain("Death at", run.Split("click GoOnButton")[1].Split("> wait 14")[0]);
+            Assert.Contains("windows: ResultWindow(Clone)", run);
+        }
+
+        [Fact]
+        public void ResultCollectStartsANewRunWithBonusAndRestartAd()
+        {
+            string end = "wait 7\nscreen\nclick COLLECT\nwait 2\nclick TapToStartButton\nwait 19\n";
+            string run = PlayerRun.Play(DataPath, Crash + end + end + end);
+            string[] screens = run.Replace("\r", "").Split("> screen\n");
+            Assert.Contains("[Fade]\n20\nBest 20\n<img Coin>\n20\n[COLLECT]", screens[1]);
+            Assert.DoesNotContain("[+50]", screens[1]);
+            Assert.Contains("[+50]", screens[2]);
+            Assert.Equal(4, Regex.Matches(run, @"\(scene Gameplay loaded").Count);
+            Assert.Single(Regex.Matches(run, "ShowInterstitialAd interstitial-restart"));
+        }
+
+        [Fact]
+        public void PauseResumeAndRestartFromTheHud()
+        {
+            string run = PlayerRun.Play(DataPath, Start + "wait 2\nclick Pause\nobjects TrainDirection\nwait 2\nobjects TrainDirection\nscreen\n"
+                + "click Resume\nwait 1\nobjects TrainDirection\nclick Pause\nclick Restart\nwait 3\nscreen\n");
+            var p = Positions(run);
+            Assert.Equal(p[0].z, p[1].z);
+            Assert.True(p[2].z > p[1].z + 15);
+            Assert.Contains("[Resume]", run);
+            Assert.Contains("(scene Gameplay unloaded)", run);
+            Assert.EndsWith("[Tap to start]\nwindows: none\n", run.Replace("\r", "").Split("> screen\n").Last().Split("[MoPub")[0]);
+        }
+
+        [Fact]
+        public void LetterSpawnsAndIsCollectedByDrivingThrough()
+        {
+            string run = PlayerRun.Play(DataPath, Crash + "click Continue\nwait 1.5\nclick GoOnButton\nwait 27\nclick COLLECT\nwait 2\n"
+                + "click TapToStartButton\nwait 0.5\nobjects Letter(Clone)\nswipe left\nwait 2.5\nobjects Letter(Clone)\n");
+            Assert.Contains("Letter(Clone) (-5.00, 0.00,", run);
+            Assert.Contains("no active object Letter(Clone)", run);
+            var letters = HContext.GetContext<CoreContext>().injectionBinder.GetInstance<ILetterQuestModel>();
+            Assert.Equal(1, letters.LettersCollectedLifetime);
+        }
+
+        [Fact]
+        public void BestScoreAndCurrencyLastAfterAProgramRestart()
+        {
+            PlayerRun.Play(DataPath, Crash + "wait 7\nclick COLLECT\nwait 1\n");
+            string again = PlayerRun.Play(DataPath, "wait 3\nscreen\n").Replace("\r", "");
+            Assert.Contains("0\nBest 20\n20\n", again);
+        }
+    }
+}

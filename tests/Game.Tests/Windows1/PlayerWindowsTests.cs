@@ -1,0 +1,131 @@
+using System.IO;
+using System.Linq;
+using CalsaLio.Ads.API.Models;
+using CalsaLio.Audio.API;
+using CalsaLio.Core;
+using CalsaLio.GDPR.API;
+using CalsaLio.Profile;
+using CalsaLio.Profile.Avatars;
+using CalsaLio.Strange;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Game.Tests.Windows1
+{
+    /// <summary>
+    /// Settings, leaderboard, remove ads, quit, links and the dev menu, each run from the player.
+    /// </summary>
+    public class PlayerWindowsTests : EngineTest
+    {
+        private const string Start = "wait 2\nclick AcceptTermsButton\nwait 3\n";
+
+        private string Play(string input, params string[] options) =>
+            PlayerRun.Play(DataPath, input, options).Replace("\r", "");
+
+        private static T Model<T>() => HContext.GetContext<CoreContext>().injectionBinder.GetInstance<T>();
+
+        private static string LastScreen(string run) => run.Substring(run.LastIndexOf("> screen"));
+
+        [Fact]
+        public void SettingsSwitchesAreKeptWindowsOpenAndClearDataWipesProgress()
+        {
+            string first = Play(Start + "click Settings\nwait 1\nclick Sound\nclick Music\nclick Personalize ads\nclick About\nwait 1\nscreen\n" +
+                "click OK\nclick Privacy\nwait 1\nscreen\nclick TermsAndConditionsWindow(Clone)/Panel/Close\nclick Contact us\nclick Restore purchases\n");
+            Assert.Contains("Version 1.0", first);
+            Assert.Contains("Please read the Terms of Use", LastScreen(first));
+            Assert.DoesNotContain("ACCEPT", LastScreen(first));
+            Assert.Contains("OpenURL: mailto:support@games.example", first);
+            Assert.Contains("no active button or toggle Restore purchases", first);
+
+            string second = Play("wait 3\nclick Settings\nwait 1\nscreen\nclick Clear data\nwait 1\nclick Confirm\nclick Confirm\nwait 1\nscreen\n");
+            Assert.Contains("( ) Switch \"Sound\"\n( ) Switch \"Music\"\n( ) Switch \"Personalize ads\"", second);
+            Assert.False(Model<IAudioSettingsModel>().SfxEnabled);
+            Assert.Contains("[Clear] (greyed)", LastScreen(second));
+            Assert.False(PlayerConsents.HasGDPRConsentSet());
+            string third = Play("wait 2\nscreen\n" + Start + "click Settings\nwait 1\nscreen\n");
+            Assert.Contains("windows: TermsAndConditionsWindow", third);
+            Assert.Contains("(x) Switch \"Sound\"", LastScreen(third));
+        }
+
+        [Fact]
+        public void LeaderboardListsTheTreeAndKeepsNicknameAndAvatar()
+        {
+            Directory.CreateDirectory(DataPath);
+            File.WriteAllText(Path.Combine(DataPath, "firebase-database.json"), "{\"Leaderboards\":{\"choochoo\":{" +
+                "\"a\":{\"Score\":42,\"Nickname\":\"Rail Queen\",\"Avatar\":2},\"b\":{\"Score\":7,\"Nickname\":\"Slow Coach\",\"Avatar\":3}}}}");
+            File.WriteAllText(Path.Combine(DataPath, "playerprefs.json"), "{\"CalsaLio.Statistics.timeSpentInGame\":\"400\"}");
+            string run = Play(Start + "click Tap to start\nwait 30\nclick Leaderboard\nwait 1\ntype Nickname  Loco Larry \ntype Nickname  \n" +
+                "click Change avatar\nwait 1\nscreen\n");
+            Assert.Contains("1st\n<img Avatar2>\nRail Queen\n42\n2nd\n", LastScreen(run));
+            Assert.Contains("\nLoco Larry\n", LastScreen(run));
+            Assert.Contains("You\n3rd\n<img Avatar3>\nSlow Coach\n7\n", LastScreen(run));
+            Assert.Equal("Loco Larry", Model<IProfileModel>().Nickname);
+
+            int avatar = (Model<IProfileModel>().Avatar + 1) % 4;
+            var other = Object.FindObjectsOfType<ChooseAvatarButton>().Single(b => b.AvatarId == avatar);
+            ExecuteEvents.Execute(other.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+            Engine.Run(1f);
+            Assert.Equal(avatar, Model<IProfileModel>().Avatar);
+            PlayerPrefs.Save();
+
+            string again = Play("wait 3\nclick Leaderboard\nwait 1\nscreen\n");
+            Assert.Contains("Nickname: Loco Larry\n<img Avatar" + avatar + ">", again);
+            Assert.Contains("\"Avatar\": " + avatar, File.ReadAllText(Path.Combine(DataPath, "firebase-database.json")));
+        }
+
+        [Fact]
+        public void RemoveAdsButtonsBuyOnlyWhenReadyAndUnpaidLeavesAds()
+        {
+            string run = Play("wait 2\nclick AcceptTermsButton\nwait 1\nclick RemoveAds\nwait 5\nclick RemoveAds\nwait 1\n" +
+                "click Settings\nwait 1\nclick RemoveAdsButton\nwait 1\nscreen\n");
+            Assert.Equal(2, run.Split("[IAP] InitiatePurchase remove_ads").Length - 1);
+            Assert.Equal(2, run.Split("[IAP] purchase remove_ads declined").Length - 1);
+            Assert.True(Model<IAdsEnabledModel>().AreAdsEnabled);
+            Assert.Contains("[Remove ads]\n  <img RemoveAds>", LastScreen(run));
+        }
+
+        [Fact]
+        public void QuitWindowNoKeepsPlayingYesEnds()
+        {
+            string run = Play(Start + "click Quit\nwait 1\nscreen\nclick No\nclick Tap to start\nwait 1\nclick Quit\nwait 30\n" +
+                "click Quit\nwait 1\nclick Yes\nscreen\n");
+            Assert.Contains("Do you want to quit?", run);
+            Assert.Contains("no active button or toggle Quit", run);
+            Assert.Contains("Death at", run);
+            Assert.Contains("(application quit)", run);
+            Assert.True(Engine.QuitRequested);
+            Assert.DoesNotContain("> screen", run.Substring(run.IndexOf("click Yes")));
+        }
+
+        [Fact]
+        public void MoreGamesAndCrossPromoPrintTheirLinks()
+        {
+            string run = Play(Start + "screen\nclick More games\nclick Try a new game\nclick Tap to start\nwait 1\nclick More games\n");
+            Assert.Contains("[Try a new game]\n  <img OtherGame>", run);
+            Assert.Contains("OpenURL: https://play.example/store/apps/developer?id=calsalio", run);
+            Assert.Contains("OpenURL: https://app.appsflyer.com/com.example.othergame?pid=", run);
+            Assert.Contains("no active button or toggle More games", run);
+        }
+
+        [Fact]
+        public void DevMenuTogglesFpsTopBarSafeAreaAndShowsConfigs()
+        {
+            Play(Start);
+            string run = Play("wait 3\ndev Toggle fps counter\ndev Toggle Debug SafeArea\ndev TimeScale = 0.5\ndev Log configs\nclick RemoveAdsConfig ▼\n" +
+                "screen\nclick Close\ndev Toggle Top Bar Visibility\nwait 1\nscreen\ndev\ndev TimeScale = 1\n", "--development");
+            string configs = run.Substring(run.IndexOf("> screen"));
+            Assert.Contains("FPS: ", configs);
+            Assert.Contains("<img SafeArea>", configs);
+            Assert.Contains("[RemoveAdsConfig ■]", configs);
+            Assert.Contains("\"isButtonEnabled\": true", configs);
+            Assert.DoesNotContain("[Settings]", LastScreen(run).Split("> dev")[0]);
+            Assert.DoesNotContain("Last fetch", LastScreen(run).Split("> dev")[0]);
+            Assert.Contains("Time Scale/TimeScale = 0.5", run);
+            Assert.Contains("FPS: ", Play("wait 3\nscreen\n", "--development"));
+            string release = Play("wait 3\ndev\nscreen\n");
+            Assert.Contains("dev: not a development build", release);
+            Assert.DoesNotContain("FPS: ", release);
+        }
+    }
+}
