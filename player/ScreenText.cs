@@ -98,15 +98,23 @@ namespace Player
 
         // The first active object in hierarchy order named (or path-ending) `query` that holds a T;
         // for buttons and toggles, failing that, the first whose label reads `query`.
+        // `NAME#N` takes the Nth of several objects of that name (a tile among equal tiles).
         public static T FindActive<T>(string query) where T : Component
         {
             List<Entry> all = ActiveObjects();
+            int nth = 1;
+            int hash = query.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(query.Substring(hash + 1), out int n) && n > 0)
+            {
+                nth = n;
+                query = query.Substring(0, hash);
+            }
             foreach (Entry entry in all)
             {
                 if (Matches(entry, query))
                 {
                     T component = entry.Go.GetComponent<T>();
-                    if (component != null)
+                    if (component != null && --nth == 0)
                     {
                         return component;
                     }
