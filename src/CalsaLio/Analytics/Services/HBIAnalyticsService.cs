@@ -3,6 +3,7 @@ using CalsaLio.API;
 using CalsaLio.Config;
 using CalsaLio.Utils.Extensions;
 using CalsaLio.Utils.PlayerPrefs;
+using HBI;
 
 namespace CalsaLio.Analytics.Services
 {

@@ -3,13 +3,13 @@
 // "[HBI] sku user name {param=value, ...}".
 using UnityEngine;
 
-namespace CalsaLio.Analytics.Services
+namespace HBI
 {
     public static class HBIServer
     {
-        public static void Receive(string sku, string userId, AnalyticsEvent e)
+        public static void Receive(string sku, string userId, object analyticsEvent)
         {
-            Debug.LogFormat("[HBI] {0} {1} {2}", sku, userId, e);
+            Debug.LogFormat("[HBI] {0} {1} {2}", sku, userId, analyticsEvent);
         }
     }
 }
