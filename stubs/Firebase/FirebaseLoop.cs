@@ -1,20 +1,14 @@
 // Stand-in only (no Firebase type): runs the Firebase stand-ins on the player loop. Every task they
 // return is completed from a hook on Engine.FrameStarted on the frame after the call, and value events
 // are raised from the same hook, so callbacks never come from another thread.
-// Continuations: `await` and ContinueWith(..., ExecuteSynchronously) run inline when the task completes.
-// A plain ContinueWith (thread pool) is made to behave the same: before completing a task the hook notes
-// its ContinueWith continuations (and theirs, also behind async methods and Task.WhenAll/Unwrap) through
-// the runtime's private Task fields, then blocks the loop until each that became ready has run, so nothing
-// runs alongside the loop (up to 10 s each; a continuation that waits for a later frame gets a warning).
-// Exceptions thrown by continuations are logged.
+// Continuations made with ContinueWith(..., ExecuteSynchronously), as the project's, run inline when the
+// task completes, on the loop.
 // Engine.Reset (new data folder, time back to 0) is detected on each use and on each frame: everything is
 // then forgotten and read again from the new Application.persistentDataPath (a reset to the same folder
 // is seen from the frame count going back, so one made before any frame has run goes unnoticed).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Threading.Tasks;
 using UnityEngine;
 
@@ -22,12 +16,8 @@ namespace Firebase
 {
     internal static class FirebaseLoop
     {
-        private static readonly FieldInfo ContinuationField =
-            typeof(Task).GetField("m_continuationObject", BindingFlags.NonPublic | BindingFlags.Instance);
-
         private static readonly object Gate = new object();
         private static List<Action> pending = new List<Action>();
-        private static readonly List<Task> Watched = new List<Task>();
         private static string seenPath;
         private static int seenFrame;
 
@@ -52,7 +42,6 @@ namespace Firebase
             {
                 pending = new List<Action>();
             }
-            Watched.Clear();
             FirebaseApp.Forget();
             Auth.FirebaseAuth.Forget();
             Database.Store.Forget();
@@ -68,19 +57,7 @@ namespace Firebase
             var source = new TaskCompletionSource<T>();
             lock (Gate)
             {
-                pending.Add(() =>
-                {
-                    Collect(source.Task);
-                    finish(source);
-                    foreach (var continuation in Watched.ToArray())
-                    {
-                        if (continuation.Status != TaskStatus.WaitingForActivation)
-                        {
-                            Watched.Remove(continuation);
-                            Settle(continuation);
-                        }
-                    }
-                });
+                pending.Add(() => finish(source));
             }
             return source.Task;
         }
@@ -117,45 +94,6 @@ namespace Firebase
             catch (Exception e)
             {
                 Debug.LogException(e);
-            }
-        }
-
-        // Watches the tasks ContinueWith attached to `task`, and recursively to those and to the promise
-        // tasks (async methods, WhenAll, Unwrap) waiting on it.
-        private static void Collect(Task task)
-        {
-            object value = ContinuationField?.GetValue(task);
-            foreach (object item in value as IList ?? new[] { value })
-            {
-                if (item is Task promise)
-                {
-                    Collect(promise);
-                }
-                else if (item?.GetType().Name == "ContinueWithTaskContinuation"
-                    && item.GetType().GetField("m_task", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(item) is Task next
-                    && !Watched.Contains(next))
-                {
-                    Watched.Add(next);
-                    Collect(next);
-                }
-            }
-        }
-
-        private static void Settle(Task continuation)
-        {
-            try
-            {
-                if (!continuation.Wait(TimeSpan.FromSeconds(10)))
-                {
-                    Debug.LogWarning("[Firebase] a task continuation is still running after 10 s; the loop goes on.");
-                }
-            }
-            catch (AggregateException)
-            {
-            }
-            if (continuation.IsFaulted)
-            {
-                Debug.LogException(continuation.Exception.InnerException ?? continuation.Exception);
             }
         }
     }

@@ -128,8 +128,6 @@ public static class MoPub
 
     public static bool HasRewardedVideo(string adUnitId) => loadedRewarded.Contains(adUnitId ?? "");
 
-    public static List<Reward> GetAvailableRewards(string adUnitId) => new List<Reward> { DefaultReward };
-
     public static void ShowRewardedVideo(string adUnitId)
     {
         Call("ShowRewardedVideo " + adUnitId);

@@ -34,15 +34,5 @@ namespace UnityEngine
             }
             return roots.Select(r => ((string)r ?? "").TrimStart('@')).ToArray();
         }
-
-        // The scene names (file names, ordinal order): the build list's size and indexes.
-        internal static string[] SceneNames()
-        {
-            if (!Directory.Exists(Folder))
-            {
-                return Array.Empty<string>();
-            }
-            return Directory.GetFiles(Folder, "*.json").Select(Path.GetFileNameWithoutExtension).OrderBy(n => n, StringComparer.Ordinal).ToArray();
-        }
     }
 }
