@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Reflection;
 using CalsaLio.Firebase;
 using CalsaLio.Purchases.Implementation.Models;
+using CalsaLio.Strange;
 using UnityEngine;
 using Xunit;
 
@@ -26,7 +28,7 @@ namespace Game.Tests
 
         /// <summary>
         /// On a device each start is a new process; here the statics the program keeps for the
-        /// process (the Firebase app, the store connection) are dropped before every run.
+        /// process (the Firebase app, the store connection, the contexts) are dropped before every run.
         /// </summary>
         public static void ClearProcessStatics()
         {
@@ -34,6 +36,7 @@ namespace Game.Tests
             {
                 type.GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             }
+            ((IDictionary)typeof(HContext).GetField("contextMap", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         }
 
         public void Dispose()

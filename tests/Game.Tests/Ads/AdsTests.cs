@@ -21,11 +21,11 @@ namespace Game.Tests.Ads
         [Fact]
         public void RestartAdWaitsForTimeAndDeathsSinceTheLastAd()
         {
-            var context = AdsContext.Create();
-            var session = context.Get<ISessionStatistics>();
-            var restart = context.Get<GameRestartSignal>();
+            GameStart.ToMenu();
+            var session = GameStart.Get<ISessionStatistics>();
+            var restart = GameStart.Get<GameRestartSignal>();
             int shown = 0;
-            context.Get<OnAdShowSignal>().AddListener(_ => shown++);
+            GameStart.Get<OnAdShowSignal>().AddListener(_ => shown++);
 
             session.DeathsAndLevelsCount = 3;
             restart.Dispatch();
@@ -38,7 +38,7 @@ namespace Game.Tests.Ads
             restart.Dispatch();
             Engine.Run(1.5f);
             Assert.Equal(1, shown);
-            Assert.Equal(1, context.Get<ILifetimeStatistics>().AdsDisplayedCount);
+            Assert.Equal(1, GameStart.Get<ILifetimeStatistics>().AdsDisplayedCount);
 
             session.DeathsAndLevelsCount = 5;
             restart.Dispatch();
@@ -50,11 +50,11 @@ namespace Game.Tests.Ads
         [Fact]
         public void RewardedAdIsWatchedThenReloaded()
         {
-            var context = AdsContext.Create();
-            var ads = context.Get<IAdsEnabledModel>();
+            GameStart.ToMenu();
+            var ads = GameStart.Get<IAdsEnabledModel>();
             bool? rewarded = null;
 
-            context.Get<ShowCustomAdSignal>().Dispatch(result => rewarded = result);
+            GameStart.Get<ShowCustomAdSignal>().Dispatch(result => rewarded = result);
             Assert.False(ads.IsAdReady(AdPlacement.Custom));
             Engine.Run(1.5f);
             Assert.True(rewarded);
@@ -65,10 +65,10 @@ namespace Game.Tests.Ads
         [Fact]
         public void RemovedAdsHideOrFreeRewardedPlacements()
         {
-            var context = AdsContext.Create();
-            var ads = context.Get<IAdsEnabledModel>();
+            GameStart.ToMenu();
+            var ads = GameStart.Get<IAdsEnabledModel>();
             AdResultData completed = null;
-            context.Get<OnAdCompleteSignal>().AddListener(result => completed = result);
+            GameStart.Get<OnAdCompleteSignal>().AddListener(result => completed = result);
             Assert.True(ads.ShouldShowRewardedPlacement(AdPlacement.Currency));
 
             ads.EnableAds(false);
@@ -86,11 +86,11 @@ namespace Game.Tests.Ads
         [Fact]
         public void RemoveAdsStaysUnpaid()
         {
-            var context = AdsContext.Create();
-            var purchases = context.Get<IPurchasesModel>();
+            GameStart.ToMenu();
+            var purchases = GameStart.Get<IPurchasesModel>();
             ProductInfo cancelled = null, bought = null;
-            context.Get<OnPurchaseCancelSignal>().AddListener(product => cancelled = product);
-            context.Get<OnProductBoughtOrRestoredSignal>().AddListener(product => bought = product);
+            GameStart.Get<OnPurchaseCancelSignal>().AddListener(product => cancelled = product);
+            GameStart.Get<OnProductBoughtOrRestoredSignal>().AddListener(product => bought = product);
             Assert.True(purchases.IsProductAvailable(ProductIdType.RemoveAds));
 
             purchases.BuyProduct(ProductIdType.RemoveAds);
@@ -102,7 +102,7 @@ namespace Game.Tests.Ads
             Engine.Run(0.1f);
 
             Assert.Null(bought);
-            Assert.True(context.Get<IAdsEnabledModel>().AreAdsEnabled);
+            Assert.True(GameStart.Get<IAdsEnabledModel>().AreAdsEnabled);
         }
 
         [Fact]

@@ -3,8 +3,6 @@ using System.IO;
 using System.Linq;
 using CalsaLio.Analytics;
 using CalsaLio.API;
-using CalsaLio.Analytics.Services;
-using CalsaLio.Config;
 using CalsaLio.Core.Signals;
 using CalsaLio.Economy.Bonuses.RetentionBonus;
 using CalsaLio.Economy.Bonuses.RetentionBonus.Data;
@@ -29,18 +27,18 @@ namespace Game.Tests.Analytics
         [Fact]
         public void FactoryEventCarriesSharedParamsAndReachesTheProvidersOfTheMask()
         {
-            var context = AnalyticsContext.Create();
-            var factory = context.Get<AnalyticsEventFactory>();
-            var analytics = context.Get<IAnalyticsService>();
+            GameStart.ToMenu();
+            var factory = GameStart.Get<AnalyticsEventFactory>();
+            var analytics = GameStart.Get<IAnalyticsService>();
 
             string all = Capture(() => analytics.LogEvent(factory.CreateEvent("test_event").ST1("gameplay").Value(2)));
-            string line = FirebaseAnalytics.SentEvents.Single();
+            string line = Sent("test_event");
             var keys = line.Substring(line.IndexOf('{') + 1).TrimEnd('}').Split(", ").Select(p => p.Split('=')[0]);
             Assert.Subset(keys.ToHashSet(), Shared.ToHashSet());
             Assert.Contains("sessions=1", line);
             Assert.EndsWith("st1=gameplay, value=2}", line);
             Assert.Contains("[AppsFlyer] test_event {sku=train-game", all);
-            Assert.Contains("[HBI] train-game " + context.Get<IAnalyticsUserID>().UserId + " test_event {sku=", all);
+            Assert.Contains("[HBI] train-game " + GameStart.Get<IAnalyticsUserID>().UserId + " test_event {sku=", all);
 
             string some = Capture(() => analytics.LogEvent(factory.CreateEvent("fb_only"), AnalyticsServiceType.Firebase));
             Assert.Contains("[Firebase] fb_only {", some);
@@ -51,15 +49,15 @@ namespace Game.Tests.Analytics
         [Fact]
         public void GameEventsSentThroughHApiCarryTheirParameters()
         {
-            var context = AnalyticsContext.Create();
-            var utils = new HUtils(context.injectionBinder);
-            context.Get<ILifetimeStatistics>().GamesPlayed = 4;
+            GameStart.ToMenu();
+            var utils = HApi.Utils;
+            GameStart.Get<ILifetimeStatistics>().GamesPlayed = 4;
 
             string output = Capture(() => utils.SendAnalyticsEvent("goal_screen_ok", new AnalyticsParamData("st1", "gameplay"),
                 new AnalyticsParamData("ratio", 0.5f), new AnalyticsParamData("count", 3u), new AnalyticsParamData("name", null)));
 
             Assert.Equal(4, utils.GetGamesPlayedCount());
-            string line = FirebaseAnalytics.SentEvents.Single();
+            string line = Sent("goal_screen_ok");
             Assert.Contains(", games=4, ", line);
             Assert.EndsWith(", st1=gameplay, ratio=0.5, count=3}", line);
             Assert.Contains("Wrong parameter type: name", output);
@@ -70,10 +68,10 @@ namespace Game.Tests.Analytics
         public void StatisticsKeepTheirCountsAcrossAReload()
         {
             new LongPP("CalsaLio.Statistics.timeSpentInGame").Value = 90;
-            var context = AnalyticsContext.Create();
+            GameStart.ToMenu();
             Engine.QueueTouch(Vector2.zero, Vector2.one, 3);
             Engine.Run(0.2f);
-            context.Get<GameEndSignal>().Dispatch();
+            GameStart.Get<GameEndSignal>().Dispatch();
 
             Engine.Reset(DataPath, false);
 
@@ -85,14 +83,17 @@ namespace Game.Tests.Analytics
         [Fact]
         public void HighScoreMilestonesAreSentOncePerDevice()
         {
-            var bestScore = AnalyticsContext.Create().Get<OnBestScoreChangeSignal>();
+            GameStart.ToMenu();
+            var bestScore = GameStart.Get<OnBestScoreChangeSignal>();
             bestScore.Dispatch(60);
             bestScore.Dispatch(60);
             bestScore.Dispatch(120);
             Assert.Equal(new[] { "10", "25", "50", "75", "100" }, Milestones());
 
             Engine.Reset(DataPath, false);
-            bestScore = AnalyticsContext.Create().Get<OnBestScoreChangeSignal>();
+            ClearProcessStatics();
+            GameStart.ToMenu();
+            bestScore = GameStart.Get<OnBestScoreChangeSignal>();
             bestScore.Dispatch(120);
             bestScore.Dispatch(150);
             Assert.Equal(new[] { "150" }, Milestones());
@@ -101,20 +102,20 @@ namespace Game.Tests.Analytics
         [Fact]
         public void ClaimedGiftIsCountedBeforeItsEventIsSent()
         {
-            var context = AnalyticsContext.Create();
-            context.Get<RetentionBonusCollectedSignal>().Dispatch(new SoftCurrencyBonusData());
+            GameStart.ToMenu();
+            GameStart.Get<RetentionBonusCollectedSignal>().Dispatch(new SoftCurrencyBonusData());
             Engine.Run(0.1f);
 
-            Assert.Equal(1, context.Get<IEconomyStatistics>().RetentionBonusesClaimed);
-            Assert.Contains(", gifts_claimed=1, ", FirebaseAnalytics.SentEvents.Single(l => l.StartsWith("[Firebase] gift_claimed ")));
+            Assert.Equal(1, GameStart.Get<IEconomyStatistics>().RetentionBonusesClaimed);
+            Assert.Contains(", gifts_claimed=1, ", Sent("gift_claimed"));
         }
 
         [Fact]
         public void ClearDataGivesANewUserIdThatIsKept()
         {
-            var context = AnalyticsContext.Create();
-            var user = context.Get<IAnalyticsUserID>();
-            context.Get<IAnalyticsService>().LogEvent(AnalyticsEvent.Create("first"));
+            GameStart.ToMenu();
+            var user = GameStart.Get<IAnalyticsUserID>();
+            GameStart.Get<IAnalyticsService>().LogEvent(AnalyticsEvent.Create("first"));
             string before = user.UserId;
 
             ((IClearData)user).ClearData();
@@ -122,8 +123,12 @@ namespace Game.Tests.Analytics
             Assert.NotEqual(before, after);
 
             Engine.Reset(DataPath, false);
-            Assert.Equal(after, new HBIAnalyticsService(new HBIAnalyticsConfig()).UserId);
+            ClearProcessStatics();
+            GameStart.ToMenu();
+            Assert.Equal(after, GameStart.Get<IAnalyticsUserID>().UserId);
         }
+
+        private static string Sent(string name) => FirebaseAnalytics.SentEvents.Single(l => l.StartsWith("[Firebase] " + name + " "));
 
         private static string[] Milestones() => FirebaseAnalytics.SentEvents.Where(l => l.StartsWith("[Firebase] hscore_"))
             .Select(l => l.Substring(18, l.IndexOf(' ', 11) - 18)).ToArray();

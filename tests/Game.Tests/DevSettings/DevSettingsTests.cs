@@ -1,9 +1,12 @@
 using System.Linq;
+using CalsaLio.Analytics;
+using CalsaLio.Challenges.API;
 using CalsaLio.ClearData.API;
 using CalsaLio.Config;
 using CalsaLio.Development.API.Models;
 using CalsaLio.Development.Implementation.ConfigTabs;
 using CalsaLio.GameplayUI.Config;
+using CalsaLio.LetterCollection.API;
 using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Statistics.API;
 using SRDebugger;
@@ -26,23 +29,28 @@ namespace Game.Tests.DevSettings
         private static string Shown(IOnboardingModel onboarding) =>
             string.Join(",", Gated.Select(type => onboarding.CanShow(type) ? "1" : "0"));
 
+        private static void CollectLetter()
+        {
+            var letters = GameStart.Get<ILetterQuestModel>();
+            Assert.True(letters.TryGetLetter(out char letter, true));
+            letters.CollectLetter(letter, true);
+        }
+
         [Fact]
         public void OnboardingUnlocksOneGroupPerGameByGamesTimeAndLetters()
         {
-            var context = AreaContext.Create();
-            var onboarding = context.Get<IOnboardingModel>();
-            var stats = context.Get<ILifetimeStatistics>();
-            onboarding.Init();
+            GameStart.ToMenu();
+            var onboarding = GameStart.Get<IOnboardingModel>();
             Assert.Equal("0,0,0,0", Shown(onboarding));
             Assert.True(onboarding.CanShow(GameplayUIElementType.PauseButton));
 
-            stats.GamesPlayed = 3;
+            GameStart.Get<ILifetimeStatistics>().GamesPlayed = 3;
             onboarding.Refresh();
             Assert.Equal("1,0,0,0", Shown(onboarding));
             onboarding.Refresh();
             Assert.Equal("1,1,0,0", Shown(onboarding));
 
-            Stub.Values["LettersCollectedLifetime"] = 1;
+            CollectLetter();
             onboarding.Refresh();
             Assert.Equal("1,1,1,0", Shown(onboarding));
 
@@ -56,35 +64,36 @@ namespace Game.Tests.DevSettings
         [Fact]
         public void OnboardingUnlocksEveryMetRuleForOldPlayersButNoDisabledFeature()
         {
-            var context = AreaContext.Create();
-            var stats = context.Get<ILifetimeStatistics>();
+            GameStart.ToMenu();
+            var stats = GameStart.Get<ILifetimeStatistics>();
             stats.SessionsCount = 2;
             stats.GamesPlayed = 3;
-            Stub.Values["IsEnabled"] = false;
-            Stub.Values["LettersCollectedLifetime"] = 1;
-            var onboarding = context.Get<IOnboardingModel>();
+            CollectLetter();
+            GameStart.Get<IConfigService>().GetConfig<ChallengesConfig>().ApplyJson("{\"isEnabled\": false}");
+            var onboarding = GameStart.Get<IOnboardingModel>();
             onboarding.Init();
 
-            Assert.Equal("1,0,0,0", Shown(onboarding));
-            Assert.Equal("CustomizationButton", PlayerPrefs.GetString("CalsaLio.Onboarding.TriggredStates"));
+            Assert.Equal("1,1,0,0", Shown(onboarding));
+            Assert.Equal("CustomizationButton,LetterQuestButton", PlayerPrefs.GetString("CalsaLio.Onboarding.TriggredStates"));
         }
 
         [Fact]
         public void ClearDataWipesSavedProgressAnalyticsAndDevConsole()
         {
             Engine.Reset(DataPath, true);
-            var context = AreaContext.Create();
-            context.Get<ILifetimeStatistics>().GamesPlayed = 7;
+            GameStart.ToMenu();
+            GameStart.Get<ILifetimeStatistics>().GamesPlayed = 7;
             PlayerPrefs.SetInt("CalsaLio.Game.BestScore", 42);
+            string analyticsId = GameStart.Get<IAnalyticsUserID>().UserId;
             Assert.NotEmpty(DevPanel.Options());
 
-            context.Get<ClearDataSignal>().Dispatch();
+            GameStart.Get<ClearDataSignal>().Dispatch();
             PlayerPrefs.Reload();
 
             Assert.False(PlayerPrefs.HasKey("CalsaLio.Game.BestScore"));
-            Assert.Equal(0, context.Get<ILifetimeStatistics>().GamesPlayed);
-            Assert.Equal(1, Stub.Cleared);
-            Assert.Empty(context.Get<IHOptionsService>().Options);
+            Assert.Equal(0, GameStart.Get<ILifetimeStatistics>().GamesPlayed);
+            Assert.NotEqual(analyticsId, GameStart.Get<IAnalyticsUserID>().UserId);
+            Assert.Empty(GameStart.Get<IHOptionsService>().Options);
             Assert.False(SRServiceManager.HasService<IOptionsService>());
         }
 
@@ -92,7 +101,7 @@ namespace Game.Tests.DevSettings
         public void DevPanelListsEachDevActionOnceAndRunsThem()
         {
             Engine.Reset(DataPath, true);
-            var context = AreaContext.Create();
+            GameStart.ToMenu();
             var options = DevPanel.Options().ToList();
             Assert.Single(options, "Default/Log configs");
             Assert.Contains("Time Scale/TimeScale = 1", options);
@@ -111,7 +120,7 @@ namespace Game.Tests.DevSettings
             Assert.True(DevPanel.Run("TimeScale = 0.5"));
             Assert.Equal((1, 0.5f), (PlayerPrefs.GetInt("CalsaLio.Development.FPS.Text"), Time.timeScale));
 
-            var actions = context.Get<IDevCustomActionsModel>();
+            var actions = GameStart.Get<IDevCustomActionsModel>();
             var runs = 0;
             actions.AddCustomAction("Game cheat", () => runs++, "Game");
             Assert.True(DevPanel.Run("Game/Game cheat"));

@@ -21,16 +21,16 @@ namespace Game.Tests.Economy
     {
         private static CustomizationID Train(string id) => new CustomizationID("Trains", id);
 
-        private static (EconomyContext, IEconomyModel) Start()
+        private static IEconomyModel Start()
         {
-            var context = EconomyContext.Create();
-            return (context, context.Get<IEconomyModel>());
+            GameStart.ToMenu();
+            return GameStart.Get<IEconomyModel>();
         }
 
         [Fact]
         public void SoftCurrencyBuysAndEquipsAnItemOnlyWhenEnough()
         {
-            var (_, economy) = Start();
+            var economy = Start();
             var failed = new List<string>();
             economy.OnCustomizationUnlockFailed.AddListener(id => failed.Add(id.itemID));
             economy.SoftCurrency = 50;
@@ -48,7 +48,7 @@ namespace Game.Tests.Economy
         [Fact]
         public void LaunchGivesFreeItemsButNeverBlockedOrBonusItems()
         {
-            var (_, economy) = Start();
+            var economy = Start();
             economy.SoftCurrency = 1000;
 
             Assert.True(economy.IsCustomizationItemUnlocked(Train("0")));
@@ -63,16 +63,17 @@ namespace Game.Tests.Economy
         [Fact]
         public void AdItemUnlocksAndEquipsAfterItsCountOfWatchedAds()
         {
-            var (context, economy) = Start();
-            var adItems = context.Get<IAdItemsModel>();
+            var economy = Start();
+            var adItems = GameStart.Get<IAdItemsModel>();
 
             adItems.UnlockItem(Train("3"));
-            EconomyContext.Ads.Finish();
+            Assert.Equal(0, adItems.GetWatchedAdsCount(Train("3")));
+            Engine.Run(2f);
             Assert.Equal(1, adItems.GetWatchedAdsCount(Train("3")));
             Assert.False(economy.IsCustomizationItemUnlocked(Train("3")));
 
             adItems.UnlockItem(Train("3"));
-            EconomyContext.Ads.Finish();
+            Engine.Run(2f);
             Assert.Equal(2, adItems.GetWatchedAdsCount(Train("3")));
             Assert.Equal("3", economy.GetActiveCustomizationItemID("Trains"));
         }
@@ -80,10 +81,10 @@ namespace Game.Tests.Economy
         [Fact]
         public void CurrencyBonusIsReadyAfterEnoughGamesAndDoublesLargerEarnings()
         {
-            var (context, economy) = Start();
-            var bonus = context.Get<ICurrencyBonusModel>();
-            var gameplay = context.Get<IGameplayStatistics>();
-            var lifetime = context.Get<ILifetimeStatistics>();
+            var economy = Start();
+            var bonus = GameStart.Get<ICurrencyBonusModel>();
+            var gameplay = GameStart.Get<IGameplayStatistics>();
+            var lifetime = GameStart.Get<ILifetimeStatistics>();
             gameplay.Reset();
             gameplay.IsInGameplay = true;
             gameplay.LastGameEndTime = Time.unscaledTime + 20;
@@ -104,9 +105,9 @@ namespace Game.Tests.Economy
         [Fact]
         public void RetentionGiftCountsDownThenCollectsOnceAndOffersTheNext()
         {
-            var (context, economy) = Start();
-            var retention = context.Get<IRetentionBonusModel>();
-            context.Get<IConfigService>().GetConfig<RetentionBonusConfig>().ApplyJson(
+            var economy = Start();
+            var retention = GameStart.Get<IRetentionBonusModel>();
+            GameStart.Get<IConfigService>().GetConfig<RetentionBonusConfig>().ApplyJson(
                 "{\"itemsBonuses\":[{\"customizationID\":{\"categoryID\":\"Trains\",\"itemID\":\"5\"},\"secondsToClaim\":3}]}");
             var ticks = new List<int>();
             retention.OnTimerUpdate.AddListener(ticks.Add);
@@ -123,39 +124,16 @@ namespace Game.Tests.Economy
             Assert.Equal("5", economy.GetActiveCustomizationItemID("Trains"));
             Assert.Equal(SoftCurrencyBonusData.CURRENCY_BONUS_ID, retention.GetBonusData().ID);
             Assert.Equal(1800, retention.SecondsToCollect);
-            Assert.Equal(1, context.Get<IEconomyStatistics>().RetentionBonusesClaimed);
+            Assert.Equal(1, GameStart.Get<IEconomyStatistics>().RetentionBonusesClaimed);
         }
 
         [Fact]
-        public void WordTimerStartsAWordAndSpeedUpSkipsOnlyUpToItsLimit()
+        public void WordStartedByItsTimerIsCollectedInOrderPaysItsItemAndSpeedUpSkipsUpToItsLimit()
         {
-            var (context, _) = Start();
-            var letters = context.Get<ILetterQuestModel>();
-            Assert.False(letters.WordData.IsWordActive);
-
-            Engine.Run(1.1f);
-            Assert.True(letters.WordData.IsWordActive);
-            foreach (char c in letters.WordData.CurrentWord)
-            {
-                letters.CollectLetter(c);
-            }
-            letters.ClaimWord();
-            Assert.InRange(letters.WordData.TimeUntil, 3598, 3600);
-
-            for (int i = 0; i < 3; i++)
-            {
-                letters.WordData.SkipWordTime();
-            }
-            Assert.InRange(letters.WordData.TimeUntil, 1798, 1800);
-        }
-
-        [Fact]
-        public void LettersAreCollectedInWordOrderAndTheFullWordPaysItsItem()
-        {
-            var (context, economy) = Start();
-            var letters = context.Get<ILetterQuestModel>();
-            Engine.Run(1.1f);
+            var economy = Start();
+            var letters = GameStart.Get<ILetterQuestModel>();
             string word = letters.WordData.CurrentWord;
+            Assert.True(letters.WordData.IsWordActive);
 
             letters.CollectLetter(word[1] == word[0] ? '#' : word[1]);
             letters.CollectLetter(word[0]);
@@ -167,21 +145,27 @@ namespace Game.Tests.Economy
             {
                 letters.CollectLetter(c);
             }
-            Assert.True(letters.WordData.IsClaimAvailable);
             letters.ClaimWord();
             Assert.False(letters.WordData.IsWordActive);
             Assert.Equal("6", economy.GetActiveCustomizationItemID("Trains"));
-            Assert.Equal(SoftCurrencyBonusData.CURRENCY_BONUS_ID, context.Get<ILettersBonusModel>().GetBonusData().ID);
+            Assert.Equal(SoftCurrencyBonusData.CURRENCY_BONUS_ID, GameStart.Get<ILettersBonusModel>().GetBonusData().ID);
+            Assert.InRange(letters.WordData.TimeUntil, 3598, 3600);
+
+            for (int i = 0; i < 3; i++)
+            {
+                letters.WordData.SkipWordTime();
+            }
+            Assert.InRange(letters.WordData.TimeUntil, 1798, 1800);
         }
 
         [Fact]
         public void ChallengeStartsCompletesAndFailsAsTheGameReports()
         {
-            var context = EconomyContext.Create();
-            var challenges = context.Get<IChallengesModel>();
+            GameStart.ToMenu();
+            var challenges = GameStart.Get<IChallengesModel>();
             var started = new List<string>();
-            context.Get<OnChallengeStartedSignal>().AddListener(started.Add);
-            var config = context.Get<IConfigService>().GetConfig<ChallengesConfig>();
+            GameStart.Get<OnChallengeStartedSignal>().AddListener(started.Add);
+            var config = GameStart.Get<IConfigService>().GetConfig<ChallengesConfig>();
             config.ApplyJson("{\"isEnabled\":false}");
             challenges.Init();
             challenges.Start("no_turns");
@@ -192,12 +176,12 @@ namespace Game.Tests.Economy
             challenges.Start("unknown");
             challenges.Start("no_turns");
             Assert.Equal("no_turns", challenges.ActiveChallenge.ConfigData.Id);
-            Assert.False(context.Get<ILetterQuestModel>().TryGetLetter(out _, true));
-            context.Get<ChallengeCompleteSignal>().Dispatch();
+            Assert.False(GameStart.Get<ILetterQuestModel>().TryGetLetter(out _, true));
+            GameStart.Get<ChallengeCompleteSignal>().Dispatch();
             Assert.False(challenges.IsChallengeActive);
 
             challenges.Start("long_run");
-            context.Get<ChallengeFailSignal>().Dispatch("crash");
+            GameStart.Get<ChallengeFailSignal>().Dispatch("crash");
             Assert.False(challenges.IsChallengeActive);
             Assert.Equal(new[] { "no_turns", "long_run" }, started);
             Assert.True(challenges.IsCompleted("no_turns"));

@@ -1,14 +1,14 @@
 using System.Linq;
 using CalsaLio.Auth;
 using CalsaLio.Database;
+using CalsaLio.GameplayUI.TopBar.TopMenu;
 using CalsaLio.Leaderboards;
 using CalsaLio.Profile;
-using CalsaLio.Profile.Nicknames;
 using CalsaLio.Score;
-using CalsaLio.Utils.PlayerPrefs;
 using Firebase.Database;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests.Online
@@ -23,74 +23,70 @@ namespace Game.Tests.Online
             return value;
         }
 
-        [Fact]
-        public void SignInYieldsUserIdAndAuthenticateSignal()
+        /// <summary>
+        /// The next start of the program on the same player data.
+        /// </summary>
+        private void Restart()
         {
-            var context = OnlineContext.Create();
-            var auth = context.Get<IAuthService>();
-            AuthData data = null;
-            auth.OnAuthenticate.AddListener(d => data = d);
-            Engine.Run(0.1f);
-
-            Assert.True(auth.IsAuthenticated);
-            Assert.False(string.IsNullOrEmpty(auth.UserID));
-            Assert.Equal(auth.UserID, data.newUID);
-            Assert.Equal(AuthProvider.ANONYMOUS, auth.CurrentAuthProvider);
+            Engine.Reset(DataPath, false);
+            ClearProcessStatics();
+            GameStart.ToMenu();
         }
 
         [Fact]
-        public void UserStaysAcrossRunsFacebookRefusalKeepsItAndSignOutMakesANewOne()
+        public void SignInStaysAcrossRunsFacebookRefusalKeepsItAndSignOutMakesANewOne()
         {
-            string first = SignedIn().UserID;
-            Engine.Reset(DataPath, false);
-            var auth = SignedIn();
-            Assert.Equal(first, auth.UserID);
+            GameStart.ToMenu();
+            var auth = GameStart.Get<IAuthService>();
+            string first = auth.UserID;
+            Assert.True(auth.IsAuthenticated);
+            Assert.False(string.IsNullOrEmpty(first));
+            Assert.Equal(AuthProvider.ANONYMOUS, auth.CurrentAuthProvider);
 
+            Restart();
+            auth = GameStart.Get<IAuthService>();
+            Assert.Equal(first, auth.UserID);
             auth.SignInWithFacebook();
             Engine.Run(0.1f);
             Assert.Equal((first, AuthProvider.ANONYMOUS), (auth.UserID, auth.CurrentAuthProvider));
 
             auth.SignOut();
             Assert.False(auth.IsAuthenticated);
+            AuthData data = null;
+            auth.OnAuthenticate.AddListener(d => data = d);
             auth.SignIn();
             Engine.Run(0.1f);
             Assert.NotEqual(first, auth.UserID);
-        }
-
-        private static IAuthService SignedIn()
-        {
-            var auth = OnlineContext.Create().Get<IAuthService>();
-            Engine.Run(0.1f);
-            return auth;
+            Assert.Equal(auth.UserID, data.newUID);
         }
 
         [Fact]
-        public void BestScoreIsWrittenToTheTreeAndReadBackInOrder()
+        public void BestScoreIsWrittenToTheTreeAndTheLeaderboardWindowShowsItInOrder()
         {
-            var context = OnlineContext.Create();
-            Engine.Run(0.1f);
+            PlayerPrefs.SetString("CalsaLio.Onboarding.TriggredStates", "LeaderboardsButton");
+            GameStart.ToMenu();
             DB.Leaderboard.Score("rival").SetValueAsync(99);
             DB.Leaderboard.Nickname("rival").SetValueAsync("Rival");
             DB.Leaderboard.Score("tied").SetValueAsync(50);
             DB.Leaderboard.Score("low").SetValueAsync(10);
-            var score = context.Get<IScoreModel>();
+            var score = GameStart.Get<IScoreModel>();
             score.CurrentScore = 50;
-            context.Get<UpdateBestScoreSignal>().Dispatch();
+            GameStart.Get<UpdateBestScoreSignal>().Dispatch();
             score.CurrentScore = 20;
-            context.Get<UpdateBestScoreSignal>().Dispatch();
-            var window = Object.Instantiate(Resources.Load<GameObject>("Leaderboards/LeaderboardWindow"));
-            Engine.Run(0.2f);
+            GameStart.Get<UpdateBestScoreSignal>().Dispatch();
+            var button = Object.FindObjectOfType<LeaderboardButton>().gameObject;
+            ExecuteEvents.Execute(button, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+            Engine.Run(0.5f);
 
-            string uid = context.Get<IAuthService>().UserID;
-            var profile = context.Get<IProfileModel>();
+            string uid = GameStart.Get<IAuthService>().UserID;
             Assert.Equal(50L, Read(DB.Leaderboard.Score(uid)));
-            Assert.Equal(profile.Nickname, Read(DB.Leaderboard.Nickname(uid)));
+            Assert.Equal(GameStart.Get<IProfileModel>().Nickname, Read(DB.Leaderboard.Nickname(uid)));
             Assert.Equal(50, score.BestScore);
-            var data = context.Get<ILeaderboardModel>().LeaderboardData;
+            var data = GameStart.Get<ILeaderboardModel>().LeaderboardData;
             Assert.Equal(new long[] { 99, 50, 50, 10 }, data.Select(d => d.Score));
             Assert.True(data[1].IsMyNode);
 
-            var rows = window.GetComponentsInChildren<LeaderboardNodeView>();
+            var rows = Object.FindObjectOfType<LeaderboardWindow>().GetComponentsInChildren<LeaderboardNodeView>();
             string Text(int row, string field) => rows[row].transform.Find(field).GetComponent<TMP_Text>().text;
             Assert.Equal(4, rows.Length);
             Assert.Equal(("1st", "Rival", "99"), (Text(0, "Place"), Text(0, "Nickname"), Text(0, "Score")));
@@ -101,21 +97,20 @@ namespace Game.Tests.Online
         [Fact]
         public void NicknameAndAvatarAreSavedAndPosted()
         {
-            var context = OnlineContext.Create();
-            Engine.Run(0.1f);
-            var profile = context.Get<IProfileModel>();
+            GameStart.ToMenu();
+            var profile = GameStart.Get<IProfileModel>();
             Assert.Matches(@"^(Conductor|Engineer|Stoker|Signalman|Switchman|Porter) \d+$", profile.Nickname);
             Assert.InRange(profile.Avatar, 0, 3);
 
             profile.Nickname = "  Casey ";
             profile.Nickname = "   ";
             profile.Avatar = 2;
-            string uid = context.Get<IAuthService>().UserID;
+            string uid = GameStart.Get<IAuthService>().UserID;
             Assert.Equal("Casey", Read(DB.Leaderboard.Nickname(uid)));
             Assert.Equal(2L, Read(DB.Leaderboard.Avatar(uid)));
 
-            Engine.Reset(DataPath, false);
-            profile = OnlineContext.Create().Get<IProfileModel>();
+            Restart();
+            profile = GameStart.Get<IProfileModel>();
             Assert.Equal(("Casey", 2), (profile.Nickname, profile.Avatar));
         }
     }

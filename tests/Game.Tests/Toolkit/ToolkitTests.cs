@@ -1,14 +1,18 @@
+using System.Collections.Generic;
 using CalsaLio.Audio.Implementation;
 using CalsaLio.Config;
 using CalsaLio.Core.Signals;
+using CalsaLio.GDPR.API;
 using CalsaLio.Loader;
 using CalsaLio.Quit;
+using CalsaLio.Score;
 using CalsaLio.Utils.PlayerPrefs;
 using CalsaLio.Windows;
 using CalsaLio.Windows.Factory;
 using CalsaLio.Windows.Windows;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests.Toolkit
@@ -18,9 +22,9 @@ namespace Game.Tests.Toolkit
         [Fact]
         public void WindowStackShowsAndHidesWindows()
         {
-            var context = ToolkitContext.Create();
-            var windows = context.Get<IWindowModel>();
-            var factory = context.Get<WindowFactory>();
+            GameStart.ToMenu();
+            var windows = GameStart.Get<IWindowModel>();
+            var factory = GameStart.Get<WindowFactory>();
             int shown = 0, hidden = 0;
             windows.OnWindowShow += _ => shown++;
             windows.OnWindowHide += _ => hidden++;
@@ -49,9 +53,9 @@ namespace Game.Tests.Toolkit
         [Fact]
         public void CloseButtonHidesItsWindow()
         {
-            var context = ToolkitContext.Create();
-            var windows = context.Get<IWindowModel>();
-            var quit = context.Get<WindowFactory>().CreateWindow<QuitWindow>();
+            GameStart.ToMenu();
+            var windows = GameStart.Get<IWindowModel>();
+            var quit = GameStart.Get<WindowFactory>().CreateWindow<QuitWindow>();
             quit.Show();
             Engine.Run(0.1f);
 
@@ -66,7 +70,8 @@ namespace Game.Tests.Toolkit
         [Fact]
         public void ConfigsComeFromTheShippedAssetsAndTellChanges()
         {
-            var configs = ToolkitContext.Create().Get<IConfigService>();
+            GameStart.ToMenu();
+            var configs = GameStart.Get<IConfigService>();
             var audio = configs.GetConfig<AudioConfig>();
             Assert.NotNull(audio);
             Assert.Equal("1234567890", configs.GetConfig<AppIdentificationConfig>().IOSAppId);
@@ -95,13 +100,22 @@ namespace Game.Tests.Toolkit
         }
 
         [Fact]
-        public void RetainedCommandHoldsItsSequenceUntilRelease()
+        public void GameplayLoadHoldsTheLaunchSequenceUntilRelease()
         {
-            var context = ToolkitContext.Create();
-            context.Get<GameSceneLoadedSignal>().AddListener(() => ToolkitContext.Log.Add("scene loaded signal"));
-            Engine.Run(0.5f);
+            PlayerConsents.SetGDPRConsent();
+            PlayerConsents.SetAdsConsent(true);
+            Engine.LoadFirstScene(SceneName.SPLASH);
+            while (!SceneManager.GetSceneByName(SceneName.CORE).isLoaded)
+            {
+                Engine.Frame();
+            }
+            // Core has launched; LoadGameplayCommand holds the rest of the sequence (ResetCurrentScore…) until Release.
+            var log = new List<string>();
+            GameStart.Get<IScoreModel>().OnCurrentScoreChange.AddListener(score => log.Add($"score {score} in {SceneManager.GetActiveScene().name}"));
+            GameStart.Get<GameSceneLoadedSignal>().AddListener(() => log.Add($"loaded in {SceneManager.GetActiveScene().name}"));
 
-            Assert.Equal(new[] { "after load: True", "scene loaded signal" }, ToolkitContext.Log);
+            Engine.Run(1f);
+            Assert.Equal(new[] { "score 0 in Gameplay", "loaded in Gameplay" }, log);
         }
     }
 }
