@@ -99,6 +99,25 @@ namespace Game.Tests.Windows1
         }
 
         [Fact]
+        public void RatePromptAfterTheFourthGameUpVotesOrOpensFeedback()
+        {
+            const string games = "click Tap to start\nwait 19\nwait 7\nclick COLLECT\nwait 2\nclick Tap to start\nwait 19\nwait 7\nclick COLLECT\nwait 2\n"
+                + "click Tap to start\nwait 19\nwait 7\nclick COLLECT\nwait 2\nclick Tap to start\nwait 19\nwait 7\nscreen\n";
+            string up = Play(Start + "click Yes\n" + games + "click Yes\nwait 1\nscreen\n");
+            Assert.Contains("no active button or toggle Yes", up);
+            Assert.Contains("Do you like the game?\n[Yes]\n[Not really]\n[Later]", up);
+            Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=", up);
+            Assert.Contains("Sending analytics event: thumbsup", up);
+            Assert.Contains("windows: ResultWindow(Clone)\n", LastScreen(up));
+
+            string down = PlayerRun.Play(Path.Combine(DataPath, "other"), Start + games + "click Not really\nwait 1\nscreen\nclick Send feedback\nwait 1\nscreen\n").Replace("\r", "");
+            Assert.Contains("Tell us what to improve\n[Send feedback]\n[Close]", LastScreen(down.Split("> click Send")[0]));
+            Assert.Matches(@"OpenURL: mailto:feedback@games\.example\?subject=Feedback%20to%20\w+&body=We%20always", down);
+            Assert.Contains("Sending analytics event: feedback", down);
+            Assert.Contains("windows: ResultWindow(Clone)\n", LastScreen(down));
+        }
+
+        [Fact]
         public void MoreGamesAndCrossPromoPrintTheirLinks()
         {
             string run = Play(Start + "screen\nclick More games\nclick Try a new game\nclick Tap to start\nwait 1\nclick More games\n");
