@@ -159,33 +159,22 @@ namespace Game.Tests.Economy
         }
 
         [Fact]
-        public void ChallengeStartsCompletesAndFailsAsTheGameReports()
+        public void ChallengeStartsOnlyWhenEnabledAndKnownAndHoldsLettersBack()
         {
             GameStart.ToMenu();
             var challenges = GameStart.Get<IChallengesModel>();
-            var started = new List<string>();
-            GameStart.Get<OnChallengeStartedSignal>().AddListener(started.Add);
             var config = GameStart.Get<IConfigService>().GetConfig<ChallengesConfig>();
             config.ApplyJson("{\"isEnabled\":false}");
             challenges.Init();
-            challenges.Start("no_turns");
+            challenges.Start("long_run");
             Assert.False(challenges.IsChallengeActive);
 
             config.ApplyJson("{\"isEnabled\":true}");
             challenges.Init();
             challenges.Start("unknown");
-            challenges.Start("no_turns");
-            Assert.Equal("no_turns", challenges.ActiveChallenge.ConfigData.Id);
-            Assert.False(GameStart.Get<ILetterQuestModel>().TryGetLetter(out _, true));
-            GameStart.Get<ChallengeCompleteSignal>().Dispatch();
             Assert.False(challenges.IsChallengeActive);
-
             challenges.Start("long_run");
-            GameStart.Get<ChallengeFailSignal>().Dispatch("crash");
-            Assert.False(challenges.IsChallengeActive);
-            Assert.Equal(new[] { "no_turns", "long_run" }, started);
-            Assert.True(challenges.IsCompleted("no_turns"));
-            Assert.Equal((2, 1), (challenges.AllChallengesCount, challenges.CompletedChallengesCount));
+            Assert.False(GameStart.Get<ILetterQuestModel>().TryGetLetter(out _, true));
         }
     }
 }

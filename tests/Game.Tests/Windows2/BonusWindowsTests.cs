@@ -94,30 +94,23 @@ namespace Game.Tests.Windows2
         }
 
         [Fact]
-        public void ChallengeStartPauseRetryThenFailAndCompleteFromTheGame()
+        public void ChallengeCompletesAtItsGoalAndFailsOnACrashInPlay()
         {
-            string run = Play("", "click Challenges\nwait 1\nclick 2. Travel 500 metres\nwait 1\nscreen\nclick StartChallenge\nwait 1\n" +
-                "click Pause\nwait 1\nclick Restart\nwait 1\nscreen\nclick PauseRetry\nwait 1\n");
+            const string start = "click Challenges\nwait 1\nclick 1. Travel 480 metres\nwait 1\nclick StartChallenge\nwait 1\nclick Tap to start\n";
+            string run = Play("", start + "wait 20\nclick Continue\nwait 1.5\nclick GoOnButton\nwait 10\nscreen\nclick CompleteOk\nwait 2\n"
+                + start + "wait 2\nclick Pause\nclick Restart\nwait 1\nscreen\nclick PauseRetry\nwait 2\nclick Tap to start\nwait 20\nclick No thanks\nwait 1\nscreen\n"
+                + "click FailOk\nwait 2\nscreen\n");
             string[] screens = run.Split("> screen");
-            Assert.Contains("Travel 500 metres\n", screens[1]);
+            Assert.Contains("Challenge complete!\n[OK]\n", screens[1]);
+            Assert.DoesNotContain("ResultWindow", screens[1]);
             Assert.Contains("Leave the challenge?", screens[2]);
-            var challenges = Model<IChallengesModel>();
-            Assert.Equal("long_run", challenges.ActiveChallenge.ConfigData.Id);
+            Assert.Contains("Challenge failed\n[OK]\n[Retry]\nCrashed before the goal\n", screens[3]);
+            Assert.Contains("ChallengesWindow(Clone)", screens[4]);
 
-            HApi.Gameplay.FailChallenge("Derailed");
-            Engine.Run(1f);
-            ChallengePopup popup = Object.FindObjectOfType<ChallengePopup>();
-            Assert.Equal(ChallengePopupState.Fail, popup.ActiveState);
-            Assert.Equal("Derailed", popup.GetComponentsInChildren<TMPro.TMP_Text>().Last().text);
-            Click("FailOk");
-            Assert.NotNull(Object.FindObjectOfType<ChallengesWindow>());
-            Assert.False(challenges.IsChallengeActive);
-
-            challenges.Start("long_run");
-            HApi.Gameplay.CompleteChallenge();
-            Engine.Run(1f);
-            Assert.Equal(ChallengePopupState.Complete, Object.FindObjectOfType<ChallengePopup>().ActiveState);
-            Assert.True(challenges.IsCompleted("long_run"));
+            string restart = PlayerRun.Play(DataPath, "wait 5\nclick Challenges\nwait 1\nscreen\n").Replace("\r", "");
+            Assert.Contains("[1. Travel 480 metres]\n  done\n", restart);
+            string fresh = PlayerRun.Play(Path.Combine(DataPath, "fresh"), "wait 2\nclick AcceptTermsButton\nwait 3\nclick Challenges\n");
+            Assert.Contains("no active button or toggle Challenges", fresh);
         }
     }
 }

@@ -16,15 +16,18 @@ namespace CalsaLio.Challenges.API
     }
 
     /// <summary>
-    /// One challenge: the id the game receives when it starts, and the text the player reads.
+    /// One challenge: the id the game receives when it starts, the text the player reads, and the
+    /// goal the game measures: blocks of track (6 m each) travelled in one run.
     /// </summary>
     [Serializable]
     public class ChallengeConfigData
     {
         [SerializeField] private string id;
         [SerializeField] private string description;
+        [SerializeField] private int goal;
 
         public string Id => id;
         public string Description => description;
+        public int Goal => goal;
     }
 }

@@ -12,8 +12,9 @@ using CalsaLio.Windows.Factory;
 namespace CalsaLio.Challenges.Implementation.View.Popup
 {
     /// <summary>
-    /// One mediator for every popup button: start and retry (re)start the challenge; cancel and
-    /// the OK buttons leave it, reload the gameplay and return to the challenges screen.
+    /// One mediator for every popup button: start starts the challenge; retry closes every window,
+    /// reloads the gameplay and starts it again; cancel and the OK buttons leave it, reload the
+    /// gameplay and return to the challenges screen.
     /// </summary>
     public class ChallengePopupButtonMediator : HButtonMediator<ChallengePopupButtonBase>
     {
@@ -30,6 +31,11 @@ namespace CalsaLio.Challenges.Implementation.View.Popup
             if (View is ChallengeStartButton || View is ChallengePauseRetryButton || View is ChallengeFailRetryButton)
             {
                 windowModel.Hide<ChallengesWindow>();
+                if (!(View is ChallengeStartButton))
+                {
+                    windowModel.Hide();
+                    gameRestart.Dispatch();
+                }
                 challengesModel.Start(View.ChallengeId);
                 return;
             }
