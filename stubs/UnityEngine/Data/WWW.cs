@@ -1,6 +1,8 @@
-// Stand-in for UnityEngine.WWW: a GET over HttpClient, waited on as a CustomYieldInstruction. Only the
-// game's remote launch-data overlay uses it (never while the launch data is local).
+// Stand-in for UnityEngine.WWW: a GET, or a POST with headers, over HttpClient, waited on as a
+// CustomYieldInstruction. The game's remote launch-data overlay (never while the launch data is
+// local) and the clear-data request use it.
 using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -20,14 +22,27 @@ namespace UnityEngine
         public WWW(string url)
         {
             this.url = url;
-            task = Fetch(url);
+            task = Fetch(new HttpRequestMessage(HttpMethod.Get, url));
+        }
+
+        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        {
+            this.url = url;
+            var request = new HttpRequestMessage(HttpMethod.Post, url) { Content = new ByteArrayContent(postData) };
+            foreach (KeyValuePair<string, string> header in headers)
+            {
+                if (!request.Headers.TryAddWithoutValidation(header.Key, header.Value))
+                    request.Content.Headers.TryAddWithoutValidation(header.Key, header.Value);
+            }
+            task = Fetch(request);
         }
 
         public string url { get; }
 
         public bool isDone => task.IsCompleted;
 
-        public override bool keepWaiting => !isDone;
+        // Frames here take no real time, so a poll gives the request up to 10 s to finish.
+        public override bool keepWaiting => !task.Wait(10000);
 
         public string error => isDone ? failure : null;
 
@@ -40,11 +55,11 @@ namespace UnityEngine
 
         public void Dispose() => cancel.Cancel();
 
-        private async Task Fetch(string address)
+        private async Task Fetch(HttpRequestMessage request)
         {
             try
             {
-                using var response = await client.GetAsync(address, cancel.Token).ConfigureAwait(false);
+                using var response = await client.SendAsync(request, cancel.Token).ConfigureAwait(false);
                 data = await response.Content.ReadAsByteArrayAsync(cancel.Token).ConfigureAwait(false);
                 if (!response.IsSuccessStatusCode)
                 {

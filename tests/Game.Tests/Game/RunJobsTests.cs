@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using CalsaLio.Core;
@@ -40,13 +41,17 @@ namespace Game.Tests.Game
         public void ContinueGoesOnFromResetTracksAndNoThanksEndsTheGame()
         {
             string run = PlayerRun.Play(DataPath, Crash + "click Continue\nwait 1.5\nscreen\nobjects TrainDirection\nclick GoOnButton\nwait 1\nobjects TrainDirection\n"
-                + "wait 14\nwait 3\nclick NoThanks\nwait 1\nscreen\n");
+                + "wait 14\nwait 12\nscreen\n");
             Assert.Contains("[Ads] Ad complete: Continue", run);
             Assert.Contains("[Tap to go on]", run);
             var p = Positions(run);
             Assert.True(p[1].z > p[0].z + 15);
             Assert.DoesNotContain("Death at", run.Split("click GoOnButton")[1].Split("> wait 14")[0]);
             Assert.Contains("windows: ResultWindow(Clone)", run);
+
+            string declined = PlayerRun.Play(Path.Combine(DataPath, "declined"), Crash + "wait 1.5\nclick No thanks\nwait 0.5\nscreen\n");
+            Assert.DoesNotContain("Ad complete: Continue", declined);
+            Assert.Contains("[COLLECT]", declined);
         }
 
         [Fact]
@@ -57,9 +62,21 @@ namespace Game.Tests.Game
             string[] screens = run.Replace("\r", "").Split("> screen\n");
             Assert.Contains("[Fade]\n20\nBest 20\n<img Coin>\n20\n[COLLECT]", screens[1]);
             Assert.DoesNotContain("[+50]", screens[1]);
+            Assert.DoesNotContain("[Restart]", screens[1]);
             Assert.Contains("[+50]", screens[2]);
             Assert.Equal(4, Regex.Matches(run, @"\(scene Gameplay loaded").Count);
             Assert.Single(Regex.Matches(run, "ShowInterstitialAd interstitial-restart"));
+        }
+
+        [Fact]
+        public void EndlessLevelBringsEveryPresetBetweenItsTunnels()
+        {
+            string run = PlayerRun.Play(DataPath, Start.Replace("click TapToStartButton", "dev Toggle ghost mode (no collisions)\nclick TapToStartButton")
+                + string.Concat(Enumerable.Repeat("wait 2\nobjects\n", 40)), "--development");
+            string endless = run.Substring(run.IndexOf("TunnelBegin(Clone)"));
+            Assert.Contains("SwitchLeftTrack(Clone)", endless);
+            Assert.Contains("WagonTrack(Clone)", endless);
+            Assert.Contains("EnemyTrainTrack(Clone)", endless);
         }
 
         [Fact]
@@ -78,9 +95,9 @@ namespace Game.Tests.Game
         [Fact]
         public void LetterSpawnsAndIsCollectedByDrivingThrough()
         {
-            string run = PlayerRun.Play(DataPath, Crash + "click Continue\nwait 1.5\nclick GoOnButton\nwait 27\nclick COLLECT\nwait 2\n"
-                + "click TapToStartButton\nwait 0.5\nobjects Letter(Clone)\nswipe left\nwait 2.5\nobjects Letter(Clone)\n");
-            Assert.Contains("Letter(Clone) (-5.00, 0.00,", run);
+            string run = PlayerRun.Play(DataPath, Crash + "click Continue\nwait 1.5\nclick GoOnButton\nwait 15\nobjects Letter(Clone)\n"
+                + "wait 3.5\nobjects Letter(Clone)\n");
+            Assert.Contains("Letter(Clone) (0.00, 0.00,", run);
             Assert.Contains("no active object Letter(Clone)", run);
             var letters = HContext.GetContext<CoreContext>().injectionBinder.GetInstance<ILetterQuestModel>();
             Assert.Equal(1, letters.LettersCollectedLifetime);

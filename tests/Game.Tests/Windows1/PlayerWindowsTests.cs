@@ -31,21 +31,26 @@ namespace Game.Tests.Windows1
         public void SettingsSwitchesAreKeptWindowsOpenAndClearDataWipesProgress()
         {
             string first = Play(Start + "click Settings\nwait 1\nclick Sound\nclick Music\nclick Personalize ads\nclick About\nwait 1\nscreen\n" +
-                "click OK\nclick Privacy\nwait 1\nscreen\nclick TermsAndConditionsWindow(Clone)/Panel/Close\nclick Contact us\nclick Restore purchases\n");
+                "click OK\nclick Privacy\nwait 1\nscreen\nclick EULA\nclick TermsAndConditionsWindow(Clone)/Panel/Close\nclick Contact us\nclick Restore purchases\n");
             Assert.Contains("Version 1.0", first);
             Assert.Contains("Please read the Terms of Use", LastScreen(first));
             Assert.DoesNotContain("ACCEPT", LastScreen(first));
+            Assert.Contains("[EULA]\n[Privacy Policy]\n[Terms of Use]\n[Close]", LastScreen(first));
+            Assert.Contains("OpenURL: https://games.example/eula", first);
             Assert.Contains("OpenURL: mailto:support@games.example", first);
             Assert.Contains("no active button or toggle Restore purchases", first);
 
-            string second = Play("wait 3\nclick Settings\nwait 1\nscreen\nclick Clear data\nwait 1\nclick Confirm\nclick Confirm\nwait 1\nscreen\n");
+            string second = Play("wait 3\nclick Settings\nwait 1\nscreen\nclick Close\nclick Tap to start\nwait 19\nwait 7\nclick COLLECT\nwait 2\n"
+                + "click Settings\nwait 1\nclick Clear data\nwait 1\nclick Cancel\nclick Clear data\nwait 1\nclick Confirm\nwait 1\nscreen\n");
             Assert.Contains("( ) Switch \"Sound\"\n( ) Switch \"Music\"\n( ) Switch \"Personalize ads\"", second);
-            Assert.False(Model<IAudioSettingsModel>().SfxEnabled);
-            Assert.Contains("[Clear] (greyed)", LastScreen(second));
-            Assert.False(PlayerConsents.HasGDPRConsentSet());
-            string third = Play("wait 2\nscreen\n" + Start + "click Settings\nwait 1\nscreen\n");
+            Assert.Contains("ERROR: [ClearData] Delete request error:", second);
+            Assert.Contains("(application quit)", second);
+            Assert.DoesNotContain("> screen", second.Substring(second.IndexOf("click Confirm")));
+            string third = Play("wait 2\nscreen\n" + Start + "click Tap to start\nwait 19\nwait 7\nclick COLLECT\nwait 2\n");
             Assert.Contains("windows: TermsAndConditionsWindow", third);
-            Assert.Contains("(x) Switch \"Sound\"", LastScreen(third));
+            string fourth = Play("wait 3\nscreen\nclick Settings\nwait 1\nscreen\n");
+            Assert.Contains("0\nBest 20\n20\n", fourth);
+            Assert.Contains("(x) Switch \"Sound\"", LastScreen(fourth));
         }
 
         [Fact]
