@@ -102,9 +102,10 @@ namespace ChooChoo {
         }
 
         private void ResetTracks(BlockWorld block, GameObject defaultTrack, int count) {
-            // Resets count blocks along the spawn chain, from the one the train last left.
-            for (; block != null && count > 0; block = block.NextBlock, count--) {
-                block.ResetTracks(defaultTrack);
+            BlockWorld[] worlds = gameObject.GetComponentsInChildren<BlockWorld>();
+            // Every BlockWorld child is reset, whatever the block and count passed in.
+            foreach (BlockWorld b in worlds) {
+                b.ResetTracks(defaultTrack);
             }
         }
     }

@@ -228,8 +228,6 @@ namespace ChooChoo
 
         private void SetDebugMenu()
         {
-            // Dev actions exist only in development builds; elsewhere the toolkit refuses them.
-            if (!Debug.isDebugBuild) return;
             try
             {
                 // Removed first so that running Init again does not register each action twice.

@@ -11,7 +11,6 @@ namespace CalsaLio.Config
         public override void Execute()
         {
             injectionBinder.Bind<OnConfigChangeSignal>().ToSingleton().CrossContext();
-            injectionBinder.Bind<IRemoteConfigService>().To<RemoteConfigService>().ToSingleton().CrossContext();
             injectionBinder.Bind<ILastConfigFetchTime>().To<LastConfigFetchTime>().ToSingleton().CrossContext();
             injectionBinder.Bind<IConfigService>().To<ConfigService>().ToSingleton().CrossContext();
         }

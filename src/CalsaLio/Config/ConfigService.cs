@@ -5,9 +5,8 @@ using UnityEngine;
 namespace CalsaLio.Config
 {
     /// <summary>
-    /// Holds every config asset under Resources/Configs. Configs marked remote get the remote
-    /// values on Init and whenever the remote service reports new ones. A change of any config
-    /// dispatches OnChanged once per batch of changes.
+    /// Holds every config asset under Resources/Configs. A change of any config dispatches
+    /// OnChanged once per batch of changes.
     /// </summary>
     public class ConfigService : IConfigService
     {
@@ -18,12 +17,10 @@ namespace CalsaLio.Config
 
         [Inject] public OnConfigChangeSignal OnChanged { get; private set; }
 
-        [Inject] private IRemoteConfigService remoteConfigService;
-
         private readonly List<AbstractConfig> configs = new List<AbstractConfig>();
 
         /// <summary>
-        /// Each config as it was loaded, before any remote value, for ResetConfigs.
+        /// Each config as it was loaded, for ResetConfigs.
         /// </summary>
         private readonly Dictionary<AbstractConfig, string> startingJson = new Dictionary<AbstractConfig, string>();
 
@@ -41,9 +38,6 @@ namespace CalsaLio.Config
 
             isInitialized = true;
             LoadConfigs();
-            remoteConfigService.OnChanged = ApplyRemote;
-            remoteConfigService.Init();
-            ApplyRemote();
         }
 
         /// <summary>
@@ -107,17 +101,6 @@ namespace CalsaLio.Config
             {
                 Debug.LogWarningFormat("ConfigService: no config assets under Resources/{0}", CONFIGS_PATH);
             }
-        }
-
-        private void ApplyRemote()
-        {
-            RunBatch(() =>
-            {
-                foreach (var config in configs.Where(config => config.IsRemote))
-                {
-                    remoteConfigService.TryApplyRemote(config);
-                }
-            });
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace CalsaLio.Utils
 {
@@ -16,13 +15,6 @@ namespace CalsaLio.Utils
         /// create a new object while everything is being torn down.
         /// </summary>
         protected static bool isQuitting;
-
-        static HSingleton()
-        {
-            // A scene loading means the application runs again, e.g. a fresh start of the game in
-            // the same process after a quit.
-            SceneManager.sceneLoaded += OnSceneLoaded;
-        }
 
         public static T Instance
         {
@@ -64,11 +56,6 @@ namespace CalsaLio.Utils
         protected virtual void OnApplicationQuit()
         {
             isQuitting = true;
-        }
-
-        private static void OnSceneLoaded(Scene scene, LoadSceneMode mode)
-        {
-            isQuitting = false;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Game.Tests.Game
             Assert.Matches(@"\[Pause\]\n([1-9]\d*)\n\1\n", run.Replace("\r", ""));
             Assert.Contains("Death at Wagons", run);
             Assert.Contains("[Continue]", run);
-            Assert.DoesNotContain("ERROR", run);
+            Assert.DoesNotMatch(EngineTest.Errors, run);
         }
 
         [Fact]
@@ -95,7 +95,7 @@ namespace Game.Tests.Game
         [Fact]
         public void LetterSpawnsAndIsCollectedByDrivingThrough()
         {
-            string run = PlayerRun.Play(DataPath, Crash + "click Continue\nwait 1.5\nclick GoOnButton\nwait 15\nobjects Letter(Clone)\n"
+            string run = PlayerRun.Play(DataPath, Crash + "wait 7\nclick COLLECT\nwait 2\nclick TapToStartButton\nwait 7\nobjects Letter(Clone)\n"
                 + "wait 3.5\nobjects Letter(Clone)\n");
             Assert.Contains("Letter(Clone) (0.00, 0.00,", run);
             Assert.Contains("no active object Letter(Clone)", run);

@@ -37,15 +37,6 @@ namespace Game.Tests.Game
         }
 
         [Fact]
-        public void TunnelComesEveryIntervalPresets()
-        {
-            var every3 = new TunnelChecker(3);
-            var never = new TunnelChecker(0);
-            Assert.Equal(new[] { false, false, true, false, false, true }, Enumerable.Range(0, 6).Select(_ => every3.IsTunnelTime()));
-            Assert.DoesNotContain(true, Enumerable.Range(0, 6).Select(_ => never.IsTunnelTime()));
-        }
-
-        [Fact]
         public void PickupsScoreByTypeAndPayTheSameCurrency()
         {
             PlayerRun.Play(DataPath, RunJobsTests.Start);

@@ -16,7 +16,7 @@ namespace Game.Tests.LevelDesign
             {
                 string made = PlayerRun.Play(DataPath, "wait 1\nclick AddBlock\nclick None\nclick SetRailStart\nclick None\nclick SetWagon\n"
                     + "click Export\ntype LevelName straight\nclick Export\nwait 1\n", "--scene", "LevelDesign");
-                Assert.DoesNotContain("ERROR", made);
+                Assert.DoesNotMatch(EngineTest.Errors, made);
                 // An empty name is saved as it is: a file named ".json" and a row without a label.
                 Assert.True(File.Exists("ChooChooLevelDesigns/.json"));
                 Assert.Contains("\"BlockPresets\":[{\"Rails\":[{\"RailType\":4,\"Position\":0,", File.ReadAllText("ChooChooLevelDesigns/straight.json"));

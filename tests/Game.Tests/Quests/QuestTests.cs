@@ -37,7 +37,7 @@ namespace Game.Tests.Quests
             var tile = Object.FindObjectsOfType<CustomizationItemButton>().First(b => b.ID.Equals(award));
             ExecuteEvents.Execute(tile.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
             Assert.Equal("7", Economy.GetActiveCustomizationItemID("Trains"));
-            Assert.DoesNotContain("ERROR", run);
+            Assert.DoesNotMatch(EngineTest.Errors, run);
         }
 
         /// <summary>A saved completed quest moves on at load; a completed last quest ends the quests.</summary>

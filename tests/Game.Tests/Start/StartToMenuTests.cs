@@ -13,7 +13,7 @@ namespace Game.Tests.Start
             Assert.Contains("[Settings]", first);
             Assert.Contains("Best 0", first);
             Assert.Contains("[Analytics] Sending analytics event: launch ", first);
-            Assert.DoesNotContain("ERROR", first);
+            Assert.DoesNotMatch(EngineTest.Errors, first);
 
             string second = PlayerRun.Play(DataPath, "wait 3\nscreen\n");
             Assert.DoesNotContain("TermsAndConditionsWindow", second);
@@ -27,7 +27,7 @@ namespace Game.Tests.Start
             string run = PlayerRun.Play(DataPath, "wait 3\ndev Add soft currency\nwait 1\nscreen\n", "--development");
             Assert.Contains("Default/Add soft currency", PlayerRun.Play(DataPath, "wait 3\ndev\n", "--development"));
             Assert.Contains("\n1000\n", run.Replace("\r", ""));
-            Assert.DoesNotContain("ERROR", run);
+            Assert.DoesNotMatch(EngineTest.Errors, run);
         }
     }
 }

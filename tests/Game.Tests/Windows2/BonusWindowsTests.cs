@@ -29,7 +29,7 @@ namespace Game.Tests.Windows2
             File.WriteAllText(Path.Combine(DataPath, "playerprefs.json"), "{\"CalsaLio.Privacy.AdsConsent\":1,\"CalsaLio.Privacy.GDPRConsent\":1," +
                 "\"CalsaLio.Statistics.sessionsCount\":5,\"CalsaLio.Statistics.gamesPlayed\":3,\"CalsaLio.Development.LetterslettersCollectedLifetime\":1" + extraPrefs + "}");
             string run = PlayerRun.Play(DataPath, "wait 5\n" + input, options).Replace("\r", "");
-            Assert.DoesNotContain("ERROR", run.Substring(run.IndexOf("> click")));
+            Assert.DoesNotMatch(EngineTest.Errors, run.Substring(run.IndexOf("> click")));
             return run;
         }
 
