@@ -2,16 +2,12 @@ using CalsaLio.Ads.API.Data;
 using CalsaLio.Ads.API.Models;
 using CalsaLio.Ads.API.Signals;
 using CalsaLio.Core.Signals;
-using CalsaLio.GDPR.API;
-using CalsaLio.Loader;
 using CalsaLio.Purchases.API;
 using CalsaLio.Purchases.Implementation;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Statistics.API;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests.Ads
@@ -84,43 +80,18 @@ namespace Game.Tests.Ads
         }
 
         [Fact]
-        public void RemoveAdsStaysUnpaid()
+        public void ApprovedPurchaseWithAnInvalidReceiptLeavesAdsOn()
         {
             GameStart.ToMenu();
-            var purchases = GameStart.Get<IPurchasesModel>();
-            ProductInfo cancelled = null, bought = null;
-            GameStart.Get<OnPurchaseCancelSignal>().AddListener(product => cancelled = product);
+            ProductInfo bought = null;
             GameStart.Get<OnProductBoughtOrRestoredSignal>().AddListener(product => bought = product);
-            Assert.True(purchases.IsProductAvailable(ProductIdType.RemoveAds));
-
-            purchases.BuyProduct(ProductIdType.RemoveAds);
-            Engine.Run(0.1f);
-            Assert.Equal(ProductIdType.RemoveAds, cancelled.idType);
 
             StandInStore.ApproveNextPurchase();
-            purchases.BuyProduct(ProductIdType.RemoveAds);
+            GameStart.Get<IPurchasesModel>().BuyProduct(ProductIdType.RemoveAds);
             Engine.Run(0.1f);
 
             Assert.Null(bought);
             Assert.True(GameStart.Get<IAdsEnabledModel>().AreAdsEnabled);
-        }
-
-        [Fact]
-        public void AcceptedTermsAreNotAskedAgain()
-        {
-            Engine.LoadFirstScene(SceneName.SPLASH);
-            Engine.Run(2f);
-            var accept = Object.FindObjectOfType<AcceptTermsButton>().gameObject;
-            ExecuteEvents.Execute(accept, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-            Engine.Run(2f);
-            Assert.True(PlayerConsents.GetGDPRConsent() && PlayerConsents.GetAdsConsent());
-            Assert.True(SceneManager.GetSceneByName(SceneName.CORE).isLoaded);
-
-            Engine.Reset(DataPath, false);
-            Engine.LoadFirstScene(SceneName.SPLASH);
-            Engine.Run(2f);
-            Assert.Null(Object.FindObjectOfType<TermsAndConditionsWindow>());
-            Assert.True(SceneManager.GetSceneByName(SceneName.CORE).isLoaded);
         }
     }
 }

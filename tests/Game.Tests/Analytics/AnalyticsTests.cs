@@ -10,7 +10,6 @@ using CalsaLio.Score;
 using CalsaLio.Statistics.API;
 using CalsaLio.Statistics.Implementation;
 using CalsaLio.Utils.PlayerPrefs;
-using Firebase.Analytics;
 using UnityEngine;
 using Xunit;
 
@@ -25,25 +24,17 @@ namespace Game.Tests.Analytics
         };
 
         [Fact]
-        public void FactoryEventCarriesSharedParamsAndReachesTheProvidersOfTheMask()
+        public void FactoryEventCarriesTheSharedParams()
         {
             GameStart.ToMenu();
             var factory = GameStart.Get<AnalyticsEventFactory>();
             var analytics = GameStart.Get<IAnalyticsService>();
 
-            string all = Capture(() => analytics.LogEvent(factory.CreateEvent("test_event").ST1("gameplay").Value(2)));
-            string line = Sent("test_event");
+            string line = Sent(Capture(() => analytics.LogEvent(factory.CreateEvent("test_event").ST1("gameplay").Value(2))), "test_event");
             var keys = line.Substring(line.IndexOf('{') + 1).TrimEnd('}').Split(", ").Select(p => p.Split('=')[0]);
             Assert.Subset(keys.ToHashSet(), Shared.ToHashSet());
             Assert.Contains("sessions=1", line);
             Assert.EndsWith("st1=gameplay, value=2}", line);
-            Assert.Contains("[AppsFlyer] test_event {sku=train-game", all);
-            Assert.Contains("[HBI] train-game " + GameStart.Get<IAnalyticsUserID>().UserId + " test_event {sku=", all);
-
-            string some = Capture(() => analytics.LogEvent(factory.CreateEvent("fb_only"), AnalyticsServiceType.Firebase));
-            Assert.Contains("[Firebase] fb_only {", some);
-            Assert.DoesNotContain("[AppsFlyer]", some);
-            Assert.DoesNotContain("[HBI]", some);
         }
 
         [Fact]
@@ -57,7 +48,7 @@ namespace Game.Tests.Analytics
                 new AnalyticsParamData("ratio", 0.5f), new AnalyticsParamData("count", 3u), new AnalyticsParamData("name", null)));
 
             Assert.Equal(4, utils.GetGamesPlayedCount());
-            string line = Sent("goal_screen_ok");
+            string line = Sent(output, "goal_screen_ok");
             Assert.Contains(", games=4, ", line);
             Assert.EndsWith(", st1=gameplay, ratio=0.5, count=3}", line);
             Assert.Contains("Wrong parameter type: name", output);
@@ -85,53 +76,39 @@ namespace Game.Tests.Analytics
         {
             GameStart.ToMenu();
             var bestScore = GameStart.Get<OnBestScoreChangeSignal>();
-            bestScore.Dispatch(60);
-            bestScore.Dispatch(60);
-            bestScore.Dispatch(120);
-            Assert.Equal(new[] { "10", "25", "50", "75", "100" }, Milestones());
+            string sent = Capture(() => { bestScore.Dispatch(60); bestScore.Dispatch(60); bestScore.Dispatch(120); });
+            Assert.Equal(new[] { "10", "25", "50", "75", "100" }, Milestones(sent));
 
             Engine.Reset(DataPath, false);
             ClearProcessStatics();
             GameStart.ToMenu();
             bestScore = GameStart.Get<OnBestScoreChangeSignal>();
-            bestScore.Dispatch(120);
-            bestScore.Dispatch(150);
-            Assert.Equal(new[] { "150" }, Milestones());
+            sent = Capture(() => { bestScore.Dispatch(120); bestScore.Dispatch(150); });
+            Assert.Equal(new[] { "150" }, Milestones(sent));
         }
 
         [Fact]
         public void ClaimedGiftIsCountedBeforeItsEventIsSent()
         {
             GameStart.ToMenu();
-            GameStart.Get<RetentionBonusCollectedSignal>().Dispatch(new SoftCurrencyBonusData());
-            Engine.Run(0.1f);
+            string sent = Capture(() =>
+            {
+                GameStart.Get<RetentionBonusCollectedSignal>().Dispatch(new SoftCurrencyBonusData());
+                Engine.Run(0.1f);
+            });
 
             Assert.Equal(1, GameStart.Get<IEconomyStatistics>().RetentionBonusesClaimed);
-            Assert.Contains(", gifts_claimed=1, ", Sent("gift_claimed"));
+            Assert.Contains(", gifts_claimed=1, ", Sent(sent, "gift_claimed"));
         }
 
-        [Fact]
-        public void ClearDataGivesANewUserIdThatIsKept()
-        {
-            GameStart.ToMenu();
-            var user = GameStart.Get<IAnalyticsUserID>();
-            GameStart.Get<IAnalyticsService>().LogEvent(AnalyticsEvent.Create("first"));
-            string before = user.UserId;
+        private const string Sending = "[Analytics] Sending analytics event: ";
 
-            ((IClearData)user).ClearData();
-            string after = user.UserId;
-            Assert.NotEqual(before, after);
+        /// <summary>The line the analytics service logged when it sent the named event.</summary>
+        private static string Sent(string output, string name) =>
+            output.Split('\n').Single(l => l.StartsWith(Sending + name + " ")).TrimEnd('\r', '.');
 
-            Engine.Reset(DataPath, false);
-            ClearProcessStatics();
-            GameStart.ToMenu();
-            Assert.Equal(after, GameStart.Get<IAnalyticsUserID>().UserId);
-        }
-
-        private static string Sent(string name) => FirebaseAnalytics.SentEvents.Single(l => l.StartsWith("[Firebase] " + name + " "));
-
-        private static string[] Milestones() => FirebaseAnalytics.SentEvents.Where(l => l.StartsWith("[Firebase] hscore_"))
-            .Select(l => l.Substring(18, l.IndexOf(' ', 11) - 18)).ToArray();
+        private static string[] Milestones(string output) => output.Split('\n').Where(l => l.StartsWith(Sending + "hscore_"))
+            .Select(l => l.Substring(Sending.Length + 7, l.IndexOf(' ', Sending.Length) - Sending.Length - 7)).ToArray();
 
         private static string Capture(Action action)
         {

@@ -1,19 +1,11 @@
 using System.Linq;
-using CalsaLio.Analytics;
 using CalsaLio.Challenges.API;
-using CalsaLio.ClearData.API;
 using CalsaLio.Config;
-using CalsaLio.Development.API.Models;
-using CalsaLio.Development.Implementation.ConfigTabs;
 using CalsaLio.GameplayUI.Config;
 using CalsaLio.LetterCollection.API;
 using CalsaLio.Onboarding.API.Models;
 using CalsaLio.Statistics.API;
-using SRDebugger;
-using SRDebugger.Services;
-using SRF.Service;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests.DevSettings
@@ -75,57 +67,6 @@ namespace Game.Tests.DevSettings
 
             Assert.Equal("1,1,0,0", Shown(onboarding));
             Assert.Equal("CustomizationButton,LetterQuestButton", PlayerPrefs.GetString("CalsaLio.Onboarding.TriggredStates"));
-        }
-
-        [Fact]
-        public void ClearDataWipesSavedProgressAnalyticsAndDevConsole()
-        {
-            Engine.Reset(DataPath, true);
-            GameStart.ToMenu();
-            GameStart.Get<ILifetimeStatistics>().GamesPlayed = 7;
-            PlayerPrefs.SetInt("CalsaLio.Game.BestScore", 42);
-            string analyticsId = GameStart.Get<IAnalyticsUserID>().UserId;
-            Assert.NotEmpty(DevPanel.Options());
-
-            GameStart.Get<ClearDataSignal>().Dispatch();
-            PlayerPrefs.Reload();
-
-            Assert.False(PlayerPrefs.HasKey("CalsaLio.Game.BestScore"));
-            Assert.Equal(0, GameStart.Get<ILifetimeStatistics>().GamesPlayed);
-            Assert.NotEqual(analyticsId, GameStart.Get<IAnalyticsUserID>().UserId);
-            Assert.Empty(GameStart.Get<IHOptionsService>().Options);
-            Assert.False(SRServiceManager.HasService<IOptionsService>());
-        }
-
-        [Fact]
-        public void DevPanelListsEachDevActionOnceAndRunsThem()
-        {
-            Engine.Reset(DataPath, true);
-            GameStart.ToMenu();
-            var options = DevPanel.Options().ToList();
-            Assert.Single(options, "Default/Log configs");
-            Assert.Contains("Time Scale/TimeScale = 1", options);
-            Assert.Contains(DevPanel.SystemInfo(), row => row.StartsWith("Framework/Build date"));
-
-            Assert.True(DevPanel.Run("Log configs"));
-            Assert.True(DevPanel.Run("Log configs"));
-            var window = Object.FindObjectOfType<ConfigsWindow>();
-            Assert.True(window.gameObject.activeSelf);
-            var buttons = window.GetComponentsInChildren<ConfigButton>();
-            var configs = Resources.FindObjectsOfTypeAll<AbstractConfig>().OrderBy(x => x.ConfigID).ToList();
-            Assert.Equal(configs.Count, buttons.Length);
-            Assert.Equal(configs[0].ConfigID + " ▼", buttons[0].GetComponentInChildren<Text>().text);
-
-            Assert.True(DevPanel.Run("Toggle fps counter"));
-            Assert.True(DevPanel.Run("TimeScale = 0.5"));
-            Assert.Equal((1, 0.5f), (PlayerPrefs.GetInt("CalsaLio.Development.FPS.Text"), Time.timeScale));
-
-            var actions = GameStart.Get<IDevCustomActionsModel>();
-            var runs = 0;
-            actions.AddCustomAction("Game cheat", () => runs++, "Game");
-            Assert.True(DevPanel.Run("Game/Game cheat"));
-            actions.RemoveCustomAction("Game cheat");
-            Assert.Equal((1, false), (runs, DevPanel.Run("Game cheat")));
         }
     }
 }

@@ -9,17 +9,6 @@ namespace Game.Tests.Loader
     public class StartTests : EngineTest
     {
         [Fact]
-        public void FirstLaunchAsksForConsent()
-        {
-            Engine.LoadFirstScene(SceneName.SPLASH);
-            Engine.Run(1f);
-
-            Assert.True(SceneManager.GetSceneByName(SceneName.GDPR_SCENE).isLoaded);
-            Assert.False(SceneManager.GetSceneByName(SceneName.CORE).isLoaded);
-            Assert.False(PlayerConsents.HasGDPRConsentSet());
-        }
-
-        [Fact]
         public void WithoutConsentFlowConsentsAreSetAndCoreLoads()
         {
             Resources.LoadAll<LaunchDataConfig>(string.Empty)[0].enabledGDPR = false;

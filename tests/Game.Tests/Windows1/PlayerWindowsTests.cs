@@ -1,6 +1,8 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using CalsaLio.Ads.API.Models;
+using CalsaLio.Analytics;
 using CalsaLio.Audio.API;
 using CalsaLio.Core;
 using CalsaLio.GDPR.API;
@@ -40,6 +42,7 @@ namespace Game.Tests.Windows1
             Assert.Contains("OpenURL: mailto:support@games.example", first);
             Assert.Contains("no active button or toggle Restore purchases", first);
 
+            string analyticsId = Model<IAnalyticsUserID>().UserId;
             string second = Play("wait 3\nclick Settings\nwait 1\nscreen\nclick Close\nclick Tap to start\nwait 19\nwait 7\nclick COLLECT\nwait 2\n"
                 + "click Settings\nwait 1\nclick Clear data\nwait 1\nclick Cancel\nclick Clear data\nwait 1\nclick Confirm\nwait 1\nscreen\n");
             Assert.Contains("( ) Switch \"Sound\"\n( ) Switch \"Music\"\n( ) Switch \"Personalize ads\"", second);
@@ -48,7 +51,10 @@ namespace Game.Tests.Windows1
             Assert.DoesNotContain("> screen", second.Substring(second.IndexOf("click Confirm")));
             string third = Play("wait 2\nscreen\n" + Start + "click Tap to start\nwait 19\nwait 7\nclick COLLECT\nwait 2\n");
             Assert.Contains("windows: TermsAndConditionsWindow", third);
+            string newId = Model<IAnalyticsUserID>().UserId;
+            Assert.NotEqual(analyticsId, newId);
             string fourth = Play("wait 3\nscreen\nclick Settings\nwait 1\nscreen\n");
+            Assert.Equal(newId, Model<IAnalyticsUserID>().UserId);
             Assert.Contains("0\nBest 20\n20\n", fourth);
             Assert.Contains("(x) Switch \"Sound\"", LastScreen(fourth));
         }
@@ -76,7 +82,9 @@ namespace Game.Tests.Windows1
 
             string again = Play("wait 3\nclick Leaderboard\nwait 1\nscreen\n");
             Assert.Contains("Nickname: Loco Larry\n<img Avatar" + avatar + ">", again);
-            Assert.Contains("\"Avatar\": " + avatar, File.ReadAllText(Path.Combine(DataPath, "firebase-database.json")));
+            string tree = File.ReadAllText(Path.Combine(DataPath, "firebase-database.json"));
+            Assert.Contains("\"Avatar\": " + avatar, tree);
+            Assert.Contains("\"Score\": 20", tree);
         }
 
         [Fact]
@@ -136,7 +144,7 @@ namespace Game.Tests.Windows1
         public void DevMenuTogglesFpsTopBarSafeAreaAndShowsConfigs()
         {
             Play(Start);
-            string run = Play("wait 3\ndev Toggle fps counter\ndev Toggle Debug SafeArea\ndev TimeScale = 0.5\ndev Log configs\nclick RemoveAdsConfig ▼\n" +
+            string run = Play("wait 3\ndev Add soft currency\ndev Toggle fps counter\ndev Toggle Debug SafeArea\ndev TimeScale = 0.5\ndev Log configs\nclick RemoveAdsConfig ▼\n" +
                 "screen\nclick Close\ndev Toggle Top Bar Visibility\nwait 1\nscreen\ndev\ndev TimeScale = 1\n", "--development");
             string configs = run.Substring(run.IndexOf("> screen"));
             Assert.Contains("FPS: ", configs);
@@ -146,6 +154,8 @@ namespace Game.Tests.Windows1
             Assert.DoesNotContain("[Settings]", LastScreen(run).Split("> dev")[0]);
             Assert.DoesNotContain("Last fetch", LastScreen(run).Split("> dev")[0]);
             Assert.Contains("Time Scale/TimeScale = 0.5", run);
+            Assert.Single(Regex.Matches(run, "Default/Log configs"));
+            Assert.Contains("\n1000\n", configs);
             Assert.Contains("FPS: ", Play("wait 3\nscreen\n", "--development"));
             string release = Play("wait 3\ndev\nscreen\n");
             Assert.Contains("dev: not a development build", release);

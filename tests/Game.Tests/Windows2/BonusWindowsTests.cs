@@ -66,15 +66,28 @@ namespace Game.Tests.Windows2
         [Fact]
         public void RetentionGiftCountsDownThenPaysOutInItsWindow()
         {
-            string run = Play(",\"CalsaLio.Economy.RetentionBonus.SecondsWaited\":590", "screen\nwait 2\nscreen\nwait 5\n" +
-                "click Customization\nwait 1\nclick Gift\nwait 1\nscreen\n");
+            string run = Play(",\"CalsaLio.Economy.RetentionBonus.SecondsWaited\":590", "screen\nwait 2\nscreen\n" +
+                "click Customization\nwait 1\nclick Gift\nwait 1\nscreen\nwait 5\nclick Gift\nwait 1\nscreen\n");
             string[] screens = run.Split("> screen");
             Assert.Contains("00:00:05", screens[1]);
             Assert.Contains("00:00:03", screens[2]);
-            Assert.Contains("New train unlocked!", screens[3]);
-            Assert.Contains("RetentionBonusWindow", screens[3]);
+            Assert.DoesNotContain("RetentionBonusWindow", screens[3]);
+            Assert.Contains("New train unlocked!", screens[4]);
+            Assert.Contains("RetentionBonusWindow", screens[4]);
+            Assert.Contains("00:29:59", screens[4]);
             Assert.Equal("5", Model<IEconomyModel>().GetActiveCustomizationItemID("Trains"));
             Assert.Equal(1, Model<IEconomyStatistics>().RetentionBonusesClaimed);
+        }
+
+        [Fact]
+        public void CurrencyBonusOnTheResultPaysAfterItsAd()
+        {
+            string run = Play("", "click Tap to start\nwait 19\nwait 7\nscreen\nclick +50\nwait 3\nscreen\n");
+            string[] screens = run.Split("> screen");
+            Assert.Contains("<img Coin>\n20\n[+50]", screens[1]);
+            Assert.Contains("[Ads] Ad complete: Currency", run);
+            Assert.Contains("Best 20\n70\n", screens[2]);
+            Assert.Equal(70, Model<IEconomyModel>().SoftCurrency);
         }
 
         [Fact]
