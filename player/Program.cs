@@ -1,5 +1,5 @@
 // The console host: plays the engine's part (loads the first scene, runs frames on typed commands,
-// feeds clicks, text, touches and keys, and prints the screen as text). See DESIGN.md "The host".
+// feeds clicks, text, touches and keys, and prints the screen as text).
 using System;
 using System.Collections.Generic;
 using System.Globalization;

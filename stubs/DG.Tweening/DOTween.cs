@@ -21,14 +21,6 @@ namespace DG.Tweening
             return found.Count;
         }
 
-        public static int KillAll(bool complete = false)
-        {
-            var found = TweenManager.Find(null);
-            foreach (Tween t in found)
-                t.Kill(complete);
-            return found.Count;
-        }
-
         public static int Pause(object targetOrId)
         {
             int count = 0;
@@ -53,14 +45,6 @@ namespace DG.Tweening
                 }
             }
             return count;
-        }
-
-        public static bool IsTweening(object targetOrId, bool alsoCheckIfIsPlaying = false)
-        {
-            foreach (Tween t in TweenManager.Find(targetOrId))
-                if (!alsoCheckIfIsPlaying || t.playing)
-                    return true;
-            return false;
         }
     }
 }

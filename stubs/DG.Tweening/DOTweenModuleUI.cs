@@ -16,18 +16,6 @@ namespace DG.Tweening
                 endValue, duration, snapping);
         }
 
-        public static Tweener DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false)
-        {
-            return ShortcutExtensions.FloatTween(target, () => target.anchoredPosition.x,
-                v => target.anchoredPosition = new Vector2(v, target.anchoredPosition.y), endValue, duration, snapping);
-        }
-
-        public static Tweener DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false)
-        {
-            return ShortcutExtensions.FloatTween(target, () => target.anchoredPosition.y,
-                v => target.anchoredPosition = new Vector2(target.anchoredPosition.x, v), endValue, duration, snapping);
-        }
-
         public static Tweener DOAnchorMin(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
         {
             return ShortcutExtensions.Vector2Tween(target, () => target.anchorMin, v => target.anchorMin = v, endValue, duration, snapping);

@@ -55,16 +55,13 @@ namespace DG.Tweening
 
     public enum PathType
     {
-        Linear,
-        CatmullRom
+        Linear
     }
 
     public enum PathMode
     {
         Ignore,
-        Full3D,
-        TopDown2D,
-        Sidescroller2D
+        Full3D
     }
 
     public enum RotateMode
@@ -73,13 +70,5 @@ namespace DG.Tweening
         FastBeyond360,
         WorldAxisAdd,
         LocalAxisAdd
-    }
-
-    public enum UpdateType
-    {
-        Normal,
-        Late,
-        Fixed,
-        Manual
     }
 }

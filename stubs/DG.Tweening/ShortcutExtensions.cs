@@ -1,5 +1,5 @@
 // Stand-in for DOTween's ShortcutExtensions: tweens started from a Transform (move, rotate, scale, shake,
-// punch, path) and control of a component's tweens (DOKill, DOPause, DOPlay).
+// path) and control of a component's tweens (DOKill, DOPause, DOPlay).
 using System;
 using UnityEngine;
 
@@ -38,39 +38,14 @@ namespace DG.Tweening
             return Vector3Tween(target, () => target.position, v => target.position = v, endValue, duration, snapping);
         }
 
-        public static Tweener DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return FloatTween(target, () => target.position.x, v => target.position = WithX(target.position, v), endValue, duration, snapping);
-        }
-
-        public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return FloatTween(target, () => target.position.y, v => target.position = WithY(target.position, v), endValue, duration, snapping);
-        }
-
-        public static Tweener DOMoveZ(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return FloatTween(target, () => target.position.z, v => target.position = WithZ(target.position, v), endValue, duration, snapping);
-        }
-
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
             return Vector3Tween(target, () => target.localPosition, v => target.localPosition = v, endValue, duration, snapping);
         }
 
-        public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return FloatTween(target, () => target.localPosition.x, v => target.localPosition = WithX(target.localPosition, v), endValue, duration, snapping);
-        }
-
         public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
             return FloatTween(target, () => target.localPosition.y, v => target.localPosition = WithY(target.localPosition, v), endValue, duration, snapping);
-        }
-
-        public static Tweener DOLocalMoveZ(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return FloatTween(target, () => target.localPosition.z, v => target.localPosition = WithZ(target.localPosition, v), endValue, duration, snapping);
         }
 
         // Euler angles; Fast takes the shortest turn per axis, the *AxisAdd modes rotate by endValue.
@@ -109,11 +84,6 @@ namespace DG.Tweening
             return FloatTween(target, () => target.localScale.y, v => target.localScale = WithY(target.localScale, v), endValue, duration);
         }
 
-        public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1f)
-        {
-            return Start(ShakeTweener.Punch(() => target.localScale, v => target.localScale = v, duration, punch, vibrato, elasticity), target);
-        }
-
         public static Tweener DOShakeScale(this Transform target, float duration, float strength = 1f, int vibrato = 10,
             float randomness = 90f, bool fadeOut = true)
         {
@@ -127,25 +97,12 @@ namespace DG.Tweening
                 vibrato, randomness, fadeOut, false), target);
         }
 
-        public static Tweener DOShakePosition(this Transform target, float duration, float strength = 1f, int vibrato = 10,
-            float randomness = 90f, bool snapping = false, bool fadeOut = true)
-        {
-            return Start(ShakeTweener.Shake(() => target.localPosition, v => target.localPosition = v, duration,
-                new Vector3(strength, strength, strength), vibrato, randomness, fadeOut, snapping), target);
-        }
-
-        // A linear path at constant speed from the current position through the waypoints (CatmullRom is
-        // also walked linearly); the path mode only concerns orientation, which is left alone.
+        // A linear path at constant speed from the current position through the waypoints;
+        // the path mode only concerns orientation, which is left alone.
         public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear,
             PathMode pathMode = PathMode.Full3D, int resolution = 10)
         {
             return Start(new PathTweener(target, path, duration, false), target);
-        }
-
-        public static Tweener DOLocalPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear,
-            PathMode pathMode = PathMode.Full3D, int resolution = 10)
-        {
-            return Start(new PathTweener(target, path, duration, true), target);
         }
 
         public static int DOKill(this Component target, bool complete = false)
@@ -179,7 +136,5 @@ namespace DG.Tweening
         private static Vector3 WithX(Vector3 v, float x) => new Vector3(x, v.y, v.z);
 
         private static Vector3 WithY(Vector3 v, float y) => new Vector3(v.x, y, v.z);
-
-        private static Vector3 WithZ(Vector3 v, float z) => new Vector3(v.x, v.y, z);
     }
 }

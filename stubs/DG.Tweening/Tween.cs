@@ -133,16 +133,6 @@ namespace DG.Tweening
             }
         }
 
-        internal void Rewind(bool play)
-        {
-            if (!active || parent != null)
-                return;
-            Goto(0, false);
-            position = 0;
-            completed = false;
-            playing = play;
-        }
-
         internal void DoComplete()
         {
             if (!active || parent != null || loops < 0)

@@ -36,45 +36,10 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetUpdate<T>(this T t, UpdateType updateType, bool isIndependentUpdate = false) where T : Tween
-        {
-            if (t != null)
-                t.unscaled = isIndependentUpdate;
-            return t;
-        }
-
-        public static T SetId<T>(this T t, object id) where T : Tween
-        {
-            if (t != null)
-                t.id = id;
-            return t;
-        }
-
         public static T SetTarget<T>(this T t, object target) where T : Tween
         {
             if (t != null)
                 t.target = target;
-            return t;
-        }
-
-        public static T SetAutoKill<T>(this T t, bool autoKillOnCompletion = true) where T : Tween
-        {
-            if (t != null)
-                t.autoKill = autoKillOnCompletion;
-            return t;
-        }
-
-        public static T SetRelative<T>(this T t, bool isRelative = true) where T : Tween
-        {
-            if (t != null && !t.started)
-                t.relative = isRelative;
-            return t;
-        }
-
-        public static T OnStart<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null)
-                t.onStart = action;
             return t;
         }
 
@@ -85,24 +50,10 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T OnStepComplete<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null)
-                t.onStepComplete = action;
-            return t;
-        }
-
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
         {
             if (t != null)
                 t.onComplete = action;
-            return t;
-        }
-
-        public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
-        {
-            if (t != null)
-                t.onKill = action;
             return t;
         }
 
@@ -142,12 +93,6 @@ namespace DG.Tweening
         public static Sequence AppendCallback(this Sequence s, TweenCallback callback)
         {
             s?.Add(s.LoopDuration, null, callback);
-            return s;
-        }
-
-        public static Sequence InsertCallback(this Sequence s, float atPosition, TweenCallback callback)
-        {
-            s?.Add(atPosition < 0f ? 0f : atPosition, null, callback);
             return s;
         }
     }

@@ -1,5 +1,5 @@
 // Stand-in for DOTween's tweener kinds: a value tween (getter/setter from the value at start to the end
-// value), a linear path with waypoint events, shake/punch, and an additive ("blendable") rotation.
+// value), a linear path with waypoint events, shake, and an additive ("blendable") rotation.
 using System;
 using UnityEngine;
 
@@ -128,7 +128,7 @@ namespace DG.Tweening
         }
     }
 
-    // Shake (fading random offsets) or punch (a decaying back-and-forth along one direction) around the
+    // Shake (fading random offsets) around the
     // value at start; it ends back at that value. The offsets are deterministic.
     internal sealed class ShakeTweener : Tweener
     {
@@ -163,20 +163,6 @@ namespace DG.Tweening
                     strength.z * fade * (sign * (1f - w) + Hash(i, 3) * w));
             }
             return new ShakeTweener(getter, setter, duration, offsets, snapping) { ease = Ease.Linear };
-        }
-
-        public static ShakeTweener Punch(Func<Vector3> getter, Action<Vector3> setter, float duration, Vector3 punch,
-            int vibrato, float elasticity)
-        {
-            int n = Math.Max(2, (int)Math.Round(vibrato * duration));
-            var offsets = new Vector3[n + 1];
-            for (int i = 1; i < n; i++)
-            {
-                float decay = 1f - (float)(i - 1) / (n - 1);
-                float m = (i % 2 == 1 ? 1f : -1f) * decay * (i == 1 ? 1f : Math.Clamp(elasticity, 0f, 1f));
-                offsets[i] = new Vector3(punch.x * m, punch.y * m, punch.z * m);
-            }
-            return new ShakeTweener(getter, setter, duration, offsets, false) { ease = Ease.OutQuad };
         }
 
         private static float Hash(int i, int axis)

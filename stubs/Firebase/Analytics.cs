@@ -11,16 +11,6 @@ namespace Firebase.Analytics
     {
         private static readonly List<string> Sent = new List<string>();
 
-        // Stand-in only: the lines printed since the last engine reset (for tests).
-        public static IReadOnlyList<string> SentEvents
-        {
-            get
-            {
-                FirebaseLoop.Use();
-                return Sent.ToList();
-            }
-        }
-
         public static void LogEvent(string name, params Parameter[] parameters)
         {
             FirebaseLoop.Use();

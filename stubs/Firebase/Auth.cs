@@ -128,8 +128,6 @@ namespace Firebase.Auth
         }
 
         public string UserId { get; }
-
-        public bool IsAnonymous => true;
     }
 
     public sealed class Credential

@@ -57,8 +57,6 @@ namespace Firebase.Database
 
         public Query LimitToLast(int limit) => new Query(Path, OrderBy, 0, Positive(limit));
 
-        public Query LimitToFirst(int limit) => new Query(Path, OrderBy, Positive(limit), 0);
-
         internal string Spec => string.Join("/", Path) + "|" + OrderBy + "|" + LimitFirst + "|" + LimitLast;
 
         private static int Positive(int limit) => limit > 0 ? limit : throw new ArgumentException("A query limit must be positive.");
@@ -69,10 +67,6 @@ namespace Firebase.Database
         internal DatabaseReference(string[] path) : base(path, null, 0, 0)
         {
         }
-
-        public string Key => Path.Length == 0 ? null : Path[Path.Length - 1];
-
-        public DatabaseReference Parent => Path.Length == 0 ? null : new DatabaseReference(Path.Take(Path.Length - 1).ToArray());
 
         public DatabaseReference Child(string path) => new DatabaseReference(Path.Concat(Store.Split(path, Path.Length == 0)).ToArray());
 
@@ -92,14 +86,6 @@ namespace Firebase.Database
         }
 
         public DataSnapshot Snapshot { get; }
-
-        // Never set: the stand-in has no permission or network failures.
-        public DatabaseError DatabaseError => null;
-    }
-
-    public sealed class DatabaseError
-    {
-        public string Message { get; internal set; }
     }
 
     // Value: string, long, double, bool, or Dictionary<string, object> for a node; null if absent.
@@ -120,21 +106,9 @@ namespace Firebase.Database
 
         public object Value => Store.Copy(data, order);
 
-        public bool Exists => data != null;
-
-        public bool HasChildren => data is Dictionary<string, object>;
-
-        public long ChildrenCount => (data as Dictionary<string, object>)?.Count ?? 0;
-
         public IEnumerable<DataSnapshot> Children =>
             data is Dictionary<string, object> node
                 ? (order ?? Store.KeyOrder(node)).Select(k => new DataSnapshot(k, node[k], null)).ToList()
                 : Enumerable.Empty<DataSnapshot>();
-
-        public DataSnapshot Child(string path)
-        {
-            string[] segments = Store.Split(path, false);
-            return new DataSnapshot(segments.Length == 0 ? Key : segments[segments.Length - 1], Store.Walk(data, segments, 0), null);
-        }
     }
 }

@@ -14,7 +14,6 @@ public static class MoPub
 
     public enum LogLevel
     {
-        Debug = 20,
         Info = 30,
         None = 70
     }
@@ -26,8 +25,7 @@ public static class MoPub
         TopRight,
         Centered,
         BottomLeft,
-        BottomCenter,
-        BottomRight
+        BottomCenter
     }
 
     public enum MaxAdSize
@@ -43,14 +41,6 @@ public static class MoPub
         ScreenWidthHeight90,
         ScreenWidthHeight250,
         ScreenWidthHeight280
-    }
-
-    public enum BannerType
-    {
-        Size320x50,
-        Size300x250,
-        Size728x90,
-        Size160x600
     }
 
     public struct Reward
@@ -116,8 +106,6 @@ public static class MoPub
 
     public static void LoadInterstitialPluginsForAdUnits(string[] adUnitIds) => Call("LoadInterstitialPluginsForAdUnits " + Join(adUnitIds));
 
-    public static void LoadBannerPluginsForAdUnits(string[] adUnitIds) => Call("LoadBannerPluginsForAdUnits " + Join(adUnitIds));
-
     // ---- rewarded video ----
 
     public static void RequestRewardedVideo(string adUnitId)
@@ -125,8 +113,6 @@ public static class MoPub
         Call("RequestRewardedVideo " + adUnitId);
         Load(adUnitId, loadingRewarded, loadedRewarded, MoPubManager.RewardedVideoLoaded, MoPubManager.RewardedVideoFailed);
     }
-
-    public static bool HasRewardedVideo(string adUnitId) => loadedRewarded.Contains(adUnitId ?? "");
 
     public static void ShowRewardedVideo(string adUnitId)
     {
@@ -155,8 +141,6 @@ public static class MoPub
         Load(adUnitId, loadingInterstitials, loadedInterstitials, MoPubManager.InterstitialLoaded, MoPubManager.InterstitialFailed);
     }
 
-    public static bool IsInterstitialReady(string adUnitId) => loadedInterstitials.Contains(adUnitId ?? "");
-
     public static void ShowInterstitialAd(string adUnitId)
     {
         Call("ShowInterstitialAd " + adUnitId);
@@ -179,14 +163,6 @@ public static class MoPub
         Call("RequestBanner " + adUnitId + " " + position + " " + maxAdSize);
         RequestBanner(adUnitId, HeightDp(maxAdSize));
     }
-
-    public static void CreateBanner(string adUnitId, AdPosition position, BannerType bannerType = BannerType.Size320x50)
-    {
-        Call("CreateBanner " + adUnitId + " " + position + " " + bannerType);
-        RequestBanner(adUnitId, HeightDp(bannerType));
-    }
-
-    public static void ShowBanner(string adUnitId, bool shouldShow) => Call("ShowBanner " + adUnitId + " " + shouldShow);
 
     public static void DestroyBanner(string adUnitId)
     {
@@ -275,21 +251,6 @@ public static class MoPub
             case MaxAdSize.Width970Height90:
             case MaxAdSize.ScreenWidthHeight90:
                 return 90f;
-            default:
-                return 50f;
-        }
-    }
-
-    private static float HeightDp(BannerType type)
-    {
-        switch (type)
-        {
-            case BannerType.Size300x250:
-                return 250f;
-            case BannerType.Size728x90:
-                return 90f;
-            case BannerType.Size160x600:
-                return 600f;
             default:
                 return 50f;
         }

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Reflection;
 using SRDebugger.Internal;
 using SRDebugger.Services;
-using SRDebugger.Services.Implementation;
 using SRF.Service;
 using UnityEngine;
 
@@ -70,16 +69,6 @@ namespace SRDebugger
             return true;
         }
 
-        // The System Information rows added through IDebugService.AddSystemInfo, as "Category/Title = value".
-        public static IEnumerable<string> SystemInfo()
-        {
-            if (SRDebug.Instance is not DebugServiceImpl service)
-            {
-                return Array.Empty<string>();
-            }
-            return service.SystemInfo.SelectMany(c => c.Value.Select(e => c.Key + "/" + e.Title + " = " + Text(Read(e)))).ToList();
-        }
-
         private static List<OptionDefinition> Current()
         {
             var options = SRServiceManager.GetService<IOptionsService>()?.Options.ToList() ?? new List<OptionDefinition>();
@@ -129,18 +118,6 @@ namespace SRDebugger
             catch (Exception e)
             {
                 return "<" + (e.InnerException ?? e).GetType().Name + ">";
-            }
-        }
-
-        private static object Read(InfoEntry entry)
-        {
-            try
-            {
-                return entry.Value;
-            }
-            catch (Exception e)
-            {
-                return "<" + e.GetType().Name + ">";
             }
         }
 

@@ -18,8 +18,6 @@ namespace SRDebugger
 
         public bool IsPrivate { get; }
 
-        public object Value => valueGetter();
-
         public static InfoEntry Create(string name, Func<object> getter, bool isPrivate = false) => new InfoEntry(name, getter, isPrivate);
 
         public static InfoEntry Create(string name, object value, bool isPrivate = false) => new InfoEntry(name, () => value, isPrivate);

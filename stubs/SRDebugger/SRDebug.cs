@@ -1,11 +1,10 @@
 // Stand-in for SRDebugger's entry points (SRDebug, IDebugService): no panel UI; the services are plain
-// objects registered in SRServiceManager, and showing the panel only prints a line.
+// objects registered in SRServiceManager.
 using System.Collections.Generic;
 using SRDebugger;
 using SRDebugger.Services;
 using SRDebugger.Services.Implementation;
 using SRF.Service;
-using UnityEngine;
 
 public static class SRDebug
 {
@@ -31,17 +30,7 @@ namespace SRDebugger.Services
 {
     public interface IDebugService
     {
-        bool IsDebugPanelVisible { get; }
-
         void AddSystemInfo(InfoEntry entry, string category = "Default");
-
-        void ShowDebugPanel();
-
-        void HideDebugPanel();
-
-        void AddOptionContainer(object container);
-
-        void RemoveOptionContainer(object container);
     }
 }
 
@@ -51,8 +40,6 @@ namespace SRDebugger.Services.Implementation
     {
         // Categories in the order they were first used, each with its entries in order.
         internal readonly List<KeyValuePair<string, List<InfoEntry>>> SystemInfo = new List<KeyValuePair<string, List<InfoEntry>>>();
-
-        public bool IsDebugPanelVisible { get; private set; }
 
         public void AddSystemInfo(InfoEntry entry, string category = "Default")
         {
@@ -65,21 +52,5 @@ namespace SRDebugger.Services.Implementation
             entries.RemoveAll(e => e.Title == entry.Title);
             entries.Add(entry);
         }
-
-        public void ShowDebugPanel()
-        {
-            IsDebugPanelVisible = true;
-            Debug.Log("[SRDebugger] panel shown");
-        }
-
-        public void HideDebugPanel()
-        {
-            IsDebugPanelVisible = false;
-            Debug.Log("[SRDebugger] panel hidden");
-        }
-
-        public void AddOptionContainer(object container) => SRServiceManager.GetService<IOptionsService>()?.AddContainer(container);
-
-        public void RemoveOptionContainer(object container) => SRServiceManager.GetService<IOptionsService>()?.RemoveContainer(container);
     }
 }

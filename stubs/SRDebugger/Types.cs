@@ -9,20 +9,10 @@ namespace SRDebugger
     public enum PinAlignment
     {
         TopLeft,
-        TopRight,
-        BottomLeft,
-        BottomRight,
-        CenterLeft,
-        CenterRight,
-        TopCenter,
-        BottomCenter,
     }
 
     public class BugReport
     {
-        public string Email;
-        public string UserDescription;
-        public Dictionary<string, Dictionary<string, object>> SystemInformation;
     }
 
     // Keeps the last Capacity items; pushing onto a full buffer drops the oldest.
@@ -41,24 +31,6 @@ namespace SRDebugger
         public T this[int index] =>
             index >= 0 && index < Count ? items[(start + index) % items.Length] : throw new ArgumentOutOfRangeException(nameof(index));
 
-        public void PushBack(T item)
-        {
-            if (items.Length == 0)
-            {
-                return;
-            }
-            if (Count == items.Length)
-            {
-                items[start] = item;
-                start = (start + 1) % items.Length;
-            }
-            else
-            {
-                items[(start + Count) % items.Length] = item;
-                Count++;
-            }
-        }
-
         public IEnumerator<T> GetEnumerator()
         {
             for (var i = 0; i < Count; i++)
@@ -75,12 +47,5 @@ namespace SRDebugger.Services
 {
     public interface IConsoleService
     {
-        int ErrorCount { get; }
-
-        int WarningCount { get; }
-
-        int InfoCount { get; }
-
-        void Clear();
     }
 }

@@ -17,8 +17,7 @@ namespace UnityEngine.Purchasing
 
     public enum PurchaseProcessingResult
     {
-        Complete,
-        Pending
+        Complete
     }
 
     public enum PurchaseFailureReason
@@ -27,17 +26,13 @@ namespace UnityEngine.Purchasing
         ExistingPurchasePending,
         ProductUnavailable,
         SignatureInvalid,
-        UserCancelled,
-        PaymentDeclined,
-        DuplicateTransaction,
-        Unknown
+        UserCancelled
     }
 
     public enum InitializationFailureReason
     {
         PurchasingUnavailable,
-        NoProductsAvailable,
-        AppNotKnown
+        NoProductsAvailable
     }
 
     public interface IStoreListener
@@ -52,7 +47,6 @@ namespace UnityEngine.Purchasing
     {
         ProductCollection products { get; }
         void InitiatePurchase(Product product);
-        void ConfirmPendingPurchase(Product product);
     }
 
     public interface IStoreExtension
@@ -185,8 +179,6 @@ namespace UnityEngine.Purchasing
         public string transactionID { get; internal set; }
 
         public string receipt { get; internal set; }
-
-        public bool hasReceipt => !string.IsNullOrEmpty(receipt);
     }
 
     public class ProductCollection
@@ -197,8 +189,6 @@ namespace UnityEngine.Purchasing
         }
 
         public Product[] all { get; }
-
-        public Product WithID(string id) => all.FirstOrDefault(p => p.definition.id == id);
     }
 
     public class PurchaseEventArgs

@@ -147,8 +147,6 @@ namespace UnityEngine.Purchasing
                 });
             }
 
-            public void ConfirmPendingPurchase(Product product) => Print("ConfirmPendingPurchase " + product.definition.id);
-
             public T GetExtension<T>() where T : IStoreExtension => this is T extension ? extension : default;
 
             public void RestoreTransactions(Action<bool> callback)

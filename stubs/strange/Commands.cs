@@ -19,28 +19,18 @@ namespace strange.extensions.command.api
 
     public interface ICommand
     {
-        bool retain { get; }
-        void Execute();
-        void Retain();
-        void Release();
     }
 
     public interface ICommandBinding
     {
-        bool isSequence { get; }
         ICommandBinding To<T>();
-        ICommandBinding To(Type command);
         ICommandBinding InSequence();
     }
 
     public interface ICommandBinder
     {
         ICommandBinding Bind<T>();
-        ICommandBinding Bind(Type key);
         ICommandBinding GetBinding<T>();
-        ICommandBinding GetBinding(Type key);
-        void Unbind<T>();
-        void ReactTo(Type key);
     }
 }
 
@@ -172,13 +162,6 @@ namespace strange.extensions.command.impl
 
         public ICommandBinding GetBinding(Type key) => bindings.TryGetValue(key, out var binding) ? binding : null;
 
-        public virtual void Unbind<T>()
-        {
-            bindings.Remove(typeof(T));
-        }
-
-        public void ReactTo(Type key) => ReactTo(key, null);
-
         public void ReactTo(Type key, IDictionary<Type, object> payload)
         {
             if (!bindings.TryGetValue(key, out var binding))
@@ -236,19 +219,6 @@ namespace strange.extensions.command.impl
                 listening.Add(new KeyValuePair<IBaseSignal, Action<IBaseSignal, object[]>>(signal, handler));
             }
             return binding;
-        }
-
-        public override void Unbind<T>()
-        {
-            base.Unbind<T>();
-            for (var i = listening.Count - 1; i >= 0; i--)
-            {
-                if (listening[i].Key.GetType() == typeof(T))
-                {
-                    listening[i].Key.BaseListener -= listening[i].Value;
-                    listening.RemoveAt(i);
-                }
-            }
         }
 
         internal override void Detach()

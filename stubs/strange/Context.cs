@@ -17,13 +17,8 @@ namespace strange.extensions.context.api
     public interface IContext
     {
         IContext Start();
-        void Launch();
-        IContext AddContext(IContext context);
-        IContext RemoveContext(IContext context);
         void AddView(object view);
         void RemoveView(object view);
-        object GetContextView();
-        void OnRemove();
     }
 }
 
@@ -189,8 +184,6 @@ namespace strange.extensions.context.impl
         public virtual void RemoveView(object view)
         {
         }
-
-        public object GetContextView() => contextView;
 
         public virtual void OnRemove()
         {

@@ -9,13 +9,6 @@ using strange.framework.api;
 
 namespace strange.extensions.injector.api
 {
-    public enum InjectionBindingType
-    {
-        DEFAULT,
-        SINGLETON,
-        VALUE
-    }
-
     public class InjectionException : Exception
     {
         public InjectionException(string message) : base(message)
@@ -30,13 +23,8 @@ namespace strange.extensions.injector.api
 
     public interface IInjectionBinding
     {
-        object name { get; }
-        bool isCrossContext { get; }
-        InjectionBindingType type { get; }
         IInjectionBinding Bind<T>();
-        IInjectionBinding Bind(Type key);
         IInjectionBinding To<T>();
-        IInjectionBinding To(Type target);
         IInjectionBinding ToSingleton();
         IInjectionBinding ToValue(object value);
         IInjectionBinding ToName(object name);
@@ -49,12 +37,7 @@ namespace strange.extensions.injector.api
         IInjectionBinding Bind<T>();
         IInjectionBinding Bind(Type key);
         void Unbind<T>();
-        void Unbind<T>(object name);
-        void Unbind(Type key, object name);
-        T GetInstance<T>(object name);
         object GetInstance(Type key, object name);
-        IInjectionBinding GetBinding<T>();
-        IInjectionBinding GetBinding<T>(object name);
         IInjectionBinding GetBinding(Type key, object name);
     }
 }
@@ -82,12 +65,6 @@ namespace strange.extensions.injector.impl
 
         public object name { get; private set; }
         public bool isCrossContext { get; private set; }
-
-        public InjectionBindingType type => hasValue
-            ? InjectionBindingType.VALUE
-            : singleton ? InjectionBindingType.SINGLETON : InjectionBindingType.DEFAULT;
-
-        internal IReadOnlyList<Type> Keys => keys;
 
         public IInjectionBinding Bind<T>() => Bind(typeof(T));
 
@@ -190,8 +167,6 @@ namespace strange.extensions.injector.impl
 
         public void Unbind<T>() => Unbind(typeof(T), null);
 
-        public void Unbind<T>(object name) => Unbind(typeof(T), name);
-
         public virtual void Unbind(Type key, object name)
         {
             if (bindings.TryGetValue(key, out var list))
@@ -202,10 +177,6 @@ namespace strange.extensions.injector.impl
 
         public T GetInstance<T>() => (T)GetInstance(typeof(T), null);
 
-        public T GetInstance<T>(object name) => (T)GetInstance(typeof(T), name);
-
-        public object GetInstance(Type key) => GetInstance(key, null);
-
         public object GetInstance(Type key, object name)
         {
             var binding = Find(key, name);
@@ -215,10 +186,6 @@ namespace strange.extensions.injector.impl
             }
             return binding.GetValue();
         }
-
-        public IInjectionBinding GetBinding<T>() => Find(typeof(T), null);
-
-        public IInjectionBinding GetBinding<T>(object name) => Find(typeof(T), name);
 
         public IInjectionBinding GetBinding(Type key, object name) => Find(key, name);
 

@@ -22,23 +22,17 @@ namespace strange.extensions.mediation.api
 
     public interface IView
     {
-        bool registeredWithContext { get; set; }
     }
 
     public interface IMediationBinding
     {
-        Type viewType { get; }
         IMediationBinding ToMediator<T>();
-        IMediationBinding ToMediator(Type mediator);
     }
 
     public interface IMediationBinder
     {
         IMediationBinding BindView<T>();
-        IMediationBinding BindView(Type view);
         IMediationBinding GetMediationBinding<T>();
-        IMediationBinding GetMediationBinding(Type view);
-        void Unbind<T>();
         void Mediate(IView view);
         void Unmediate(IView view);
     }
@@ -52,12 +46,6 @@ namespace strange.extensions.mediation.impl
     {
         [NonSerialized] private bool registered;
         [NonSerialized] private IContext registeredContext;
-
-        public bool registeredWithContext
-        {
-            get => registered;
-            set => registered = value;
-        }
 
         protected virtual void Awake()
         {
@@ -171,11 +159,6 @@ namespace strange.extensions.mediation.impl
         public IMediationBinding GetMediationBinding<T>() => GetMediationBinding(typeof(T));
 
         public IMediationBinding GetMediationBinding(Type view) => bindings.TryGetValue(view, out var binding) ? binding : null;
-
-        public void Unbind<T>()
-        {
-            bindings.Remove(typeof(T));
-        }
 
         public void Mediate(IView view)
         {

@@ -10,7 +10,6 @@ namespace strange.extensions.signal.api
     public interface IBaseSignal
     {
         event Action<IBaseSignal, object[]> BaseListener;
-        void Dispatch(object[] args);
         List<Type> GetTypes();
     }
 }
@@ -56,18 +55,6 @@ namespace strange.extensions.signal.impl
         private Action listener;
         private Action onceListener;
 
-        public event Action Listener
-        {
-            add => listener = AddUnique(listener, value);
-            remove => listener -= value;
-        }
-
-        public event Action OnceListener
-        {
-            add => onceListener = AddUnique(onceListener, value);
-            remove => onceListener -= value;
-        }
-
         public void AddListener(Action callback) => listener = AddUnique(listener, callback);
 
         public void RemoveListener(Action callback) => listener -= callback;
@@ -84,12 +71,6 @@ namespace strange.extensions.signal.impl
     {
         private Action<T> listener;
         private Action<T> onceListener;
-
-        public event Action<T> Listener
-        {
-            add => listener = AddUnique(listener, value);
-            remove => listener -= value;
-        }
 
         public event Action<T> OnceListener
         {
@@ -116,18 +97,6 @@ namespace strange.extensions.signal.impl
         private Action<T, U> listener;
         private Action<T, U> onceListener;
 
-        public event Action<T, U> Listener
-        {
-            add => listener = AddUnique(listener, value);
-            remove => listener -= value;
-        }
-
-        public event Action<T, U> OnceListener
-        {
-            add => onceListener = AddUnique(onceListener, value);
-            remove => onceListener -= value;
-        }
-
         public void AddListener(Action<T, U> callback) => listener = AddUnique(listener, callback);
 
         public void RemoveListener(Action<T, U> callback) => listener -= callback;
@@ -144,63 +113,11 @@ namespace strange.extensions.signal.impl
 
     public class Signal<T, U, V> : BaseSignal
     {
-        private Action<T, U, V> listener;
-        private Action<T, U, V> onceListener;
-
-        public event Action<T, U, V> Listener
-        {
-            add => listener = AddUnique(listener, value);
-            remove => listener -= value;
-        }
-
-        public event Action<T, U, V> OnceListener
-        {
-            add => onceListener = AddUnique(onceListener, value);
-            remove => onceListener -= value;
-        }
-
-        public void AddListener(Action<T, U, V> callback) => listener = AddUnique(listener, callback);
-
-        public void RemoveListener(Action<T, U, V> callback) => listener -= callback;
-
         public override List<Type> GetTypes() => new List<Type> { typeof(T), typeof(U), typeof(V) };
-
-        public void Dispatch(T a, U b, V c)
-        {
-            listener?.Invoke(a, b, c);
-            TakeOnce(ref onceListener)?.Invoke(a, b, c);
-            base.Dispatch(new object[] { a, b, c });
-        }
     }
 
     public class Signal<T, U, V, W> : BaseSignal
     {
-        private Action<T, U, V, W> listener;
-        private Action<T, U, V, W> onceListener;
-
-        public event Action<T, U, V, W> Listener
-        {
-            add => listener = AddUnique(listener, value);
-            remove => listener -= value;
-        }
-
-        public event Action<T, U, V, W> OnceListener
-        {
-            add => onceListener = AddUnique(onceListener, value);
-            remove => onceListener -= value;
-        }
-
-        public void AddListener(Action<T, U, V, W> callback) => listener = AddUnique(listener, callback);
-
-        public void RemoveListener(Action<T, U, V, W> callback) => listener -= callback;
-
         public override List<Type> GetTypes() => new List<Type> { typeof(T), typeof(U), typeof(V), typeof(W) };
-
-        public void Dispatch(T a, U b, V c, W d)
-        {
-            listener?.Invoke(a, b, c, d);
-            TakeOnce(ref onceListener)?.Invoke(a, b, c, d);
-            base.Dispatch(new object[] { a, b, c, d });
-        }
     }
 }

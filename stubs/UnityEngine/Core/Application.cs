@@ -9,30 +9,19 @@ namespace UnityEngine
     {
         OSXEditor = 0,
         OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16,
-        WebGLPlayer = 17,
     }
 
     public static class Application
     {
         public static bool isEditor => false;
 
-        public static bool isPlaying => true;
-
         public static RuntimePlatform platform => RuntimePlatform.Android;
 
         public static string identifier => "com.calsalio.choochoo";
 
         public static string version => "1.0";
-
-        public static string productName => "ChooChoo";
-
-        public static string companyName => "CalsaLio";
 
         public static string persistentDataPath { get; internal set; } = "";
 
@@ -41,11 +30,7 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
-        public static bool runInBackground { get; set; }
-
         public static void Quit() => Engine.RequestQuit();
-
-        public static void Quit(int exitCode) => Engine.RequestQuit();
 
         public static void OpenURL(string url) => Console.Out.WriteLine("OpenURL: " + url);
     }
@@ -84,12 +69,6 @@ namespace UnityEngine
                 return deviceId;
             }
         }
-
-        public static string deviceModel => "Stand-in Phone";
-
-        public static string deviceName => "Stand-in Phone";
-
-        public static string operatingSystem => "Android OS 10 / API-29";
     }
 
     public static class SleepTimeout

@@ -1,5 +1,5 @@
 // Stand-in for Unity's coroutines: Coroutine, YieldInstruction, WaitForSeconds(Realtime), WaitForEndOfFrame,
-// WaitForFixedUpdate, WaitUntil, WaitWhile, CustomYieldInstruction, AsyncOperation, and the runner the
+// WaitForFixedUpdate, CustomYieldInstruction, AsyncOperation, and the runner the
 // player loop drives (nested IEnumerators run as in the engine).
 using System;
 using System.Collections;
@@ -16,7 +16,6 @@ namespace UnityEngine
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator routine;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal string methodName;
         internal object wait;
         internal int waitFrame;
         internal double waitUntil;
@@ -92,30 +91,6 @@ namespace UnityEngine
         public override void Reset() => until = -1;
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting => !predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting => predicate();
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         private Action<AsyncOperation> completedHandlers;
@@ -125,24 +100,6 @@ namespace UnityEngine
         public float progress { get; internal set; }
 
         public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
-
-        public event Action<AsyncOperation> completed
-        {
-            add
-            {
-                if (isDone)
-                {
-                    value?.Invoke(this);
-                }
-                else
-                {
-                    completedHandlers += value;
-                }
-            }
-            remove => completedHandlers -= value;
-        }
 
         internal void Complete()
         {

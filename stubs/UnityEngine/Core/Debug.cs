@@ -14,23 +14,15 @@ namespace UnityEngine
 
         public static void Log(object message) => Write("", Text(message));
 
-        public static void Log(object message, Object context) => Write("", Text(message));
-
         public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
 
-        public static void LogFormat(Object context, string format, params object[] args) => Write("", string.Format(format, args));
-
         public static void LogWarning(object message) => Write("WARNING: ", Text(message));
-
-        public static void LogWarning(object message, Object context) => Write("WARNING: ", Text(message));
 
         public static void LogWarningFormat(string format, params object[] args) => Write("WARNING: ", string.Format(format, args));
 
         public static void LogWarningFormat(Object context, string format, params object[] args) => Write("WARNING: ", string.Format(format, args));
 
         public static void LogError(object message) => Write("ERROR: ", Text(message));
-
-        public static void LogError(object message, Object context) => Write("ERROR: ", Text(message));
 
         public static void LogErrorFormat(string format, params object[] args) => Write("ERROR: ", string.Format(format, args));
 
@@ -61,39 +53,7 @@ namespace UnityEngine
 
         public static void LogException(Exception exception, Object context) => LogException(exception);
 
-        public static void Assert(bool condition)
-        {
-            if (!condition)
-            {
-                Write("ERROR: ", "Assertion failed");
-            }
-        }
-
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition)
-            {
-                Write("ERROR: ", "Assertion failed: " + Text(message));
-            }
-        }
-
         public static void Break()
-        {
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end)
-        {
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f, bool depthTest = true)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 dir)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f, bool depthTest = true)
         {
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.GameObject: components, activation, tag, layer, scene, Find, SendMessage,
+// Stand-in for UnityEngine.GameObject: components, activation, tag, layer, scene,
 // and prefab assets (CreateAsset) that live in no scene and get no messages.
 using System;
 using System.Collections.Generic;
@@ -7,12 +7,6 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public enum SendMessageOptions
-    {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1,
-    }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
@@ -29,14 +23,6 @@ namespace UnityEngine
         public GameObject(string name) : this(name, false)
         {
             SceneManager.MoveRoot(this, SceneManager.ActiveRecord);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var type in components)
-            {
-                AddComponent(type);
-            }
         }
 
         internal GameObject(string name, bool detached)
@@ -82,11 +68,7 @@ namespace UnityEngine
 
         public int layer { get; set; }
 
-        public bool isStatic { get; set; }
-
         public Scene scene => new Scene(transform.root.gameObject.sceneRecord);
-
-        public bool CompareTag(string tag) => tagValue == tag;
 
         public void SetActive(bool value)
         {
@@ -223,24 +205,9 @@ namespace UnityEngine
             }
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            var list = new List<Component>();
-            foreach (var c in components.ToArray())
-            {
-                if (IsAlive(c) && type.IsInstanceOfType(c))
-                {
-                    list.Add(c);
-                }
-            }
-            return list.ToArray();
-        }
-
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 
         public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-
-        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
 
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
@@ -273,13 +240,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-        {
-            var list = new List<Component>();
-            CollectInChildren(type, includeInactive, list.Add);
-            return list.ToArray();
-        }
-
         private void CollectInChildren(Type type, bool includeInactive, Action<Component> add)
         {
             if (!includeInactive && !activeInHierarchy)
@@ -303,8 +263,6 @@ namespace UnityEngine
 
         public T GetComponentInParent<T>(bool includeInactive) => (T)(object)GetComponentInParent(typeof(T), includeInactive);
 
-        public Component GetComponentInParent(Type type) => GetComponentInParent(type, false);
-
         public Component GetComponentInParent(Type type, bool includeInactive)
         {
             for (var t = transform; t != null; t = t.parent)
@@ -320,126 +278,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (var t = transform; t != null; t = t.parent)
-            {
-                var go = t.gameObject;
-                if (includeInactive || go.activeInHierarchy)
-                {
-                    list.AddRange(go.GetComponents<T>());
-                }
-            }
-            return list.ToArray();
-        }
-
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            bool received = false;
-            if (activeInHierarchy)
-            {
-                foreach (var c in components.ToArray())
-                {
-                    if (c is MonoBehaviour mb && IsAlive(mb))
-                    {
-                        received |= Messages.SendAny(mb, methodName, value);
-                    }
-                }
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError($"SendMessage {methodName} has no receiver!");
-            }
-        }
-
-        public static GameObject Find(string name)
-        {
-            if (name == null)
-            {
-                return null;
-            }
-            var path = name.TrimStart('/');
-            foreach (var root in SceneManager.AllRootObjects())
-            {
-                if (!root.activeSelf)
-                {
-                    continue;
-                }
-                if (path.Contains("/"))
-                {
-                    int slash = path.IndexOf('/');
-                    if (root.name == path.Substring(0, slash))
-                    {
-                        var t = root.transform.Find(path.Substring(slash + 1));
-                        if (t != null && t.gameObject.activeInHierarchy)
-                        {
-                            return t.gameObject;
-                        }
-                    }
-                    continue;
-                }
-                var found = FindByName(root, path, name.StartsWith("/"));
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        private static GameObject FindByName(GameObject go, string name, bool rootOnly)
-        {
-            if (!go.activeSelf)
-            {
-                return null;
-            }
-            if (go.name == name)
-            {
-                return go;
-            }
-            if (rootOnly)
-            {
-                return null;
-            }
-            foreach (var child in go.transform.children.ToArray())
-            {
-                var found = FindByName(child.gameObject, name, false);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            var all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (var go in FindObjectsOfType<GameObject>())
-            {
-                if (go.CompareTag(tag))
-                {
-                    list.Add(go);
-                }
-            }
-            return list.ToArray();
         }
     }
 }

@@ -130,15 +130,9 @@ namespace UnityEngine
         private static bool mouseUp;
         private static bool mouseHeld;
 
-        public static bool multiTouchEnabled { get; set; } = true;
-
-        public static bool touchSupported => true;
-
         public static Vector3 mousePosition { get; private set; }
 
         public static int touchCount => touch.HasValue ? 1 : 0;
-
-        public static Touch[] touches => touch.HasValue ? new[] { touch.Value } : new Touch[0];
 
         public static Touch GetTouch(int index)
         {
@@ -160,10 +154,6 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key) || (key == KeyCode.Mouse0 && mouseDown);
 
         public static bool GetKeyUp(KeyCode key) => keysUp.Contains(key) || (key == KeyCode.Mouse0 && mouseUp);
-
-        public static bool anyKey => keysHeld.Count > 0 || mouseHeld;
-
-        public static bool anyKeyDown => keysDown.Count > 0 || mouseDown;
 
         internal static void Reset()
         {

@@ -123,23 +123,6 @@ namespace UnityEngine
             return true;
         }
 
-        // SendMessage: a method taking no parameter or one accepting the value.
-        internal static bool SendAny(Object target, string name, object value)
-        {
-            var m = Find(target.GetType(), name, value?.GetType() ?? typeof(object));
-            if (m == null)
-            {
-                return false;
-            }
-            var ps = m.GetParameters();
-            if (ps.Length == 1 && value == null && ps[0].ParameterType.IsValueType)
-            {
-                value = Activator.CreateInstance(ps[0].ParameterType);
-            }
-            Call(target, m, value);
-            return true;
-        }
-
         // Sends a message to every live, enabled MonoBehaviour (OnApplicationQuit).
         internal static void Broadcast(string name, Type argType = null, object arg = null)
         {

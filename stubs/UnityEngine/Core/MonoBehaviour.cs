@@ -1,9 +1,8 @@
 // Stand-in for UnityEngine.MonoBehaviour: coroutines (started at once, resumed by the player loop),
-// Invoke/InvokeRepeating/CancelInvoke/IsInvoking on virtual time, print.
+// Invoke/CancelInvoke on virtual time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -29,61 +28,11 @@ namespace UnityEngine
             return co;
         }
 
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            var m = Messages.Find(GetType(), methodName, value?.GetType() ?? typeof(object));
-            if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
-            {
-                Debug.LogError($"Coroutine '{methodName}' couldn't be started!");
-                return null;
-            }
-            IEnumerator routine;
-            try
-            {
-                routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-            }
-            catch (TargetInvocationException e)
-            {
-                Debug.LogException(e.InnerException ?? e, this);
-                return null;
-            }
-            var co = StartCoroutine(routine);
-            if (co != null)
-            {
-                co.methodName = methodName;
-            }
-            return co;
-        }
-
         public void StopCoroutine(Coroutine routine)
         {
             if (routine != null && routine.owner == this)
             {
                 CoroutineRunner.Finish(routine);
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var co in engineCoroutines.ToArray())
-            {
-                if (co.routine == routine)
-                {
-                    CoroutineRunner.Finish(co);
-                }
-            }
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (var co in engineCoroutines.ToArray())
-            {
-                if (co.methodName == methodName)
-                {
-                    CoroutineRunner.Finish(co);
-                }
             }
         }
 
@@ -97,24 +46,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => InvokeRunner.Add(this, methodName, time, -1f);
 
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            if (repeatRate <= 0.00001f)
-            {
-                throw new ArgumentException("Invoke repeat rate has to be larger than 0.00001F)");
-            }
-            InvokeRunner.Add(this, methodName, time, repeatRate);
-        }
-
         public void CancelInvoke() => InvokeRunner.Cancel(this, null);
-
-        public void CancelInvoke(string methodName) => InvokeRunner.Cancel(this, methodName);
-
-        public bool IsInvoking() => InvokeRunner.IsInvoking(this, null);
-
-        public bool IsInvoking(string methodName) => InvokeRunner.IsInvoking(this, methodName);
-
-        public static void print(object message) => Debug.Log(message);
     }
 
     internal static class InvokeRunner
@@ -142,9 +74,6 @@ namespace UnityEngine
         {
             entries.RemoveAll(e => e.target == (object)target && (method == null || e.method == method));
         }
-
-        internal static bool IsInvoking(MonoBehaviour target, string method) =>
-            entries.Exists(e => e.target == (object)target && (method == null || e.method == method));
 
         internal static void Run()
         {

@@ -71,27 +71,15 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original, Transform parent) => Cloner.Instantiate(original, parent, false, false, default, default);
 
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) =>
-            Cloner.Instantiate(original, parent, instantiateInWorldSpace, false, default, default);
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
             Cloner.Instantiate(original, null, false, true, position, rotation);
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) =>
-            Cloner.Instantiate(original, parent, false, true, position, rotation);
 
         public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
 
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-            (T)Instantiate((Object)original, parent, worldPositionStays);
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             (T)Instantiate((Object)original, position, rotation);
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            (T)Instantiate((Object)original, position, rotation, parent);
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
 
@@ -102,16 +90,6 @@ namespace UnityEngine
                 return;
             }
             Lifecycle.QueueDestroy(obj, t);
-        }
-
-        public static void DestroyImmediate(Object obj) => DestroyImmediate(obj, false);
-
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (IsAlive(obj))
-            {
-                Lifecycle.DestroyNow(obj);
-            }
         }
 
         public static void DontDestroyOnLoad(Object target)

@@ -1,5 +1,5 @@
-// Stand-in for Unity's colliders, rigidbodies and trigger messages: Collider, BoxCollider, SphereCollider,
-// CapsuleCollider, MeshCollider, Collider2D, BoxCollider2D, Rigidbody, Rigidbody2D. No dynamics: each frame
+// Stand-in for Unity's colliders, rigidbodies and trigger messages: Collider, BoxCollider,
+// Collider2D, BoxCollider2D, Rigidbody, Rigidbody2D. No dynamics: each frame
 // the enabled colliders overlap as world-space boxes and OnTriggerEnter/Stay/Exit(2D) are sent as the engine does.
 using System.Collections.Generic;
 using System.Linq;
@@ -24,15 +24,6 @@ namespace UnityEngine
         }
 
         public Rigidbody attachedRigidbody => gameObject.GetComponentInParent<Rigidbody>(true);
-
-        public Bounds bounds
-        {
-            get
-            {
-                TriggerSystem.WorldBox(transform, LocalCenter, LocalSize, out var min, out var max);
-                return new Bounds((min + max) * 0.5f, max - min);
-            }
-        }
 
         internal virtual Vector3 LocalCenter => new Vector3(0f, 0f, 0f);
 
@@ -61,89 +52,6 @@ namespace UnityEngine
         internal override Vector3 LocalSize => m_Size;
     }
 
-    public class SphereCollider : Collider
-    {
-        [SerializeField] private Vector3 m_Center;
-        [SerializeField] private float m_Radius = 0.5f;
-
-        public Vector3 center
-        {
-            get => m_Center;
-            set => m_Center = value;
-        }
-
-        public float radius
-        {
-            get => m_Radius;
-            set => m_Radius = value;
-        }
-
-        internal override Vector3 LocalCenter => m_Center;
-
-        internal override Vector3 LocalSize => new Vector3(m_Radius * 2f, m_Radius * 2f, m_Radius * 2f);
-    }
-
-    public class CapsuleCollider : Collider
-    {
-        [SerializeField] private Vector3 m_Center;
-        [SerializeField] private float m_Radius = 0.5f;
-        [SerializeField] private float m_Height = 2f;
-        [SerializeField] private int m_Direction = 1;
-
-        public Vector3 center
-        {
-            get => m_Center;
-            set => m_Center = value;
-        }
-
-        public float radius
-        {
-            get => m_Radius;
-            set => m_Radius = value;
-        }
-
-        public float height
-        {
-            get => m_Height;
-            set => m_Height = value;
-        }
-
-        public int direction
-        {
-            get => m_Direction;
-            set => m_Direction = value;
-        }
-
-        internal override Vector3 LocalCenter => m_Center;
-
-        internal override Vector3 LocalSize
-        {
-            get
-            {
-                float d = m_Radius * 2f, h = m_Height > d ? m_Height : d;
-                return new Vector3(m_Direction == 0 ? h : d, m_Direction == 1 ? h : d, m_Direction == 2 ? h : d);
-            }
-        }
-    }
-
-    public class MeshCollider : Collider
-    {
-        [SerializeField] private Mesh m_Mesh;
-        [SerializeField] private bool m_Convex;
-
-        public Mesh sharedMesh
-        {
-            get => m_Mesh;
-            set => m_Mesh = value;
-        }
-
-        public bool convex
-        {
-            get => m_Convex;
-            set => m_Convex = value;
-        }
-    }
-
     public class Collider2D : Behaviour
     {
         [SerializeField] private bool m_IsTrigger;
@@ -155,22 +63,7 @@ namespace UnityEngine
             set => m_IsTrigger = value;
         }
 
-        public Vector2 offset
-        {
-            get => m_Offset;
-            set => m_Offset = value;
-        }
-
         public Rigidbody2D attachedRigidbody => gameObject.GetComponentInParent<Rigidbody2D>(true);
-
-        public Bounds bounds
-        {
-            get
-            {
-                TriggerSystem.WorldBox(transform, LocalCenter, LocalSize, out var min, out var max);
-                return new Bounds((min + max) * 0.5f, max - min);
-            }
-        }
 
         internal Vector3 LocalCenter => new Vector3(m_Offset.x, m_Offset.y, 0f);
 
@@ -181,25 +74,16 @@ namespace UnityEngine
     {
         [SerializeField] private Vector2 m_Size = new Vector2(1f, 1f);
 
-        public Vector2 size
-        {
-            get => m_Size;
-            set => m_Size = value;
-        }
-
         internal override Vector3 LocalSize => new Vector3(m_Size.x, m_Size.y, 0f);
     }
 
     public class Rigidbody : Component
     {
         [SerializeField] private float m_Mass = 1f;
-        [SerializeField] private float m_Drag;
         [SerializeField] private bool m_UseGravity = true;
         [SerializeField] private bool m_IsKinematic;
 
         public Vector3 velocity { get; set; }
-
-        public Vector3 angularVelocity { get; set; }
 
         public bool isKinematic
         {
@@ -213,79 +97,12 @@ namespace UnityEngine
             set => m_UseGravity = value;
         }
 
-        public float mass
-        {
-            get => m_Mass;
-            set => m_Mass = value;
-        }
-
-        public float drag
-        {
-            get => m_Drag;
-            set => m_Drag = value;
-        }
-
-        public Vector3 position
-        {
-            get => transform.position;
-            set => transform.position = value;
-        }
-
-        public Quaternion rotation
-        {
-            get => transform.rotation;
-            set => transform.rotation = value;
-        }
-
-        public void MovePosition(Vector3 position) => transform.position = position;
-
-        public void MoveRotation(Quaternion rot) => transform.rotation = rot;
-
         // Kept as a velocity change only (no simulation moves the body).
         public void AddForce(Vector3 force) => velocity += force * (Time.fixedDeltaTime / (m_Mass > 0f ? m_Mass : 1f));
     }
 
     public class Rigidbody2D : Component
     {
-        [SerializeField] private float m_Mass = 1f;
-        [SerializeField] private float m_GravityScale = 1f;
-        [SerializeField] private bool m_IsKinematic;
-
-        public Vector2 velocity { get; set; }
-
-        public bool isKinematic
-        {
-            get => m_IsKinematic;
-            set => m_IsKinematic = value;
-        }
-
-        public float gravityScale
-        {
-            get => m_GravityScale;
-            set => m_GravityScale = value;
-        }
-
-        public float mass
-        {
-            get => m_Mass;
-            set => m_Mass = value;
-        }
-
-        public Vector2 position
-        {
-            get => transform.position;
-            set => transform.position = new Vector3(value.x, value.y, transform.position.z);
-        }
-
-        public float rotation
-        {
-            get => transform.eulerAngles.z;
-            set => transform.eulerAngles = new Vector3(0f, 0f, value);
-        }
-
-        public void MovePosition(Vector2 position) => this.position = position;
-
-        public void MoveRotation(float angle) => rotation = angle;
     }
 
     internal static class TriggerSystem

@@ -1,16 +1,10 @@
 // Stand-in for UnityEngine.RectTransform: anchors, pivot, sizeDelta and anchoredPosition kept as in the
-// engine; rect and corners computed plainly from them and the parent's rect (no layout pass); a
+// engine; rect computed plainly from them and the parent's rect (no layout pass); a
 // screen-space root canvas has the screen's size.
 namespace UnityEngine
 {
     public sealed class RectTransform : Transform
     {
-        public enum Axis
-        {
-            Horizontal = 0,
-            Vertical = 1,
-        }
-
         [SerializeField] private Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
         [SerializeField] private Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
         [SerializeField] private Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
@@ -100,16 +94,6 @@ namespace UnityEngine
             }
         }
 
-        public Vector2 pivot
-        {
-            get => m_Pivot;
-            set
-            {
-                m_Pivot = value;
-                hasChanged = true;
-            }
-        }
-
         public Vector2 sizeDelta
         {
             get => m_SizeDelta;
@@ -127,62 +111,6 @@ namespace UnityEngine
             {
                 m_AnchoredPosition = value;
                 hasChanged = true;
-            }
-        }
-
-        public Vector2 offsetMin
-        {
-            get => new Vector2(m_AnchoredPosition.x - m_SizeDelta.x * m_Pivot.x, m_AnchoredPosition.y - m_SizeDelta.y * m_Pivot.y);
-            set
-            {
-                var current = offsetMin;
-                float dx = value.x - current.x, dy = value.y - current.y;
-                sizeDelta = new Vector2(m_SizeDelta.x - dx, m_SizeDelta.y - dy);
-                anchoredPosition = new Vector2(m_AnchoredPosition.x + dx * (1f - m_Pivot.x), m_AnchoredPosition.y + dy * (1f - m_Pivot.y));
-            }
-        }
-
-        public Vector2 offsetMax
-        {
-            get => new Vector2(m_AnchoredPosition.x + m_SizeDelta.x * (1f - m_Pivot.x), m_AnchoredPosition.y + m_SizeDelta.y * (1f - m_Pivot.y));
-            set
-            {
-                var current = offsetMax;
-                float dx = value.x - current.x, dy = value.y - current.y;
-                sizeDelta = new Vector2(m_SizeDelta.x + dx, m_SizeDelta.y + dy);
-                anchoredPosition = new Vector2(m_AnchoredPosition.x + dx * m_Pivot.x, m_AnchoredPosition.y + dy * m_Pivot.y);
-            }
-        }
-
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            var ps = ParentSize();
-            if (axis == Axis.Horizontal)
-            {
-                sizeDelta = new Vector2(size - ps.x * (m_AnchorMax.x - m_AnchorMin.x), m_SizeDelta.y);
-            }
-            else
-            {
-                sizeDelta = new Vector2(m_SizeDelta.x, size - ps.y * (m_AnchorMax.y - m_AnchorMin.y));
-            }
-        }
-
-        public void GetLocalCorners(Vector3[] corners)
-        {
-            var r = rect;
-            corners[0] = new Vector3(r.x, r.y, 0f);
-            corners[1] = new Vector3(r.x, r.y + r.height, 0f);
-            corners[2] = new Vector3(r.x + r.width, r.y + r.height, 0f);
-            corners[3] = new Vector3(r.x + r.width, r.y, 0f);
-        }
-
-        public void GetWorldCorners(Vector3[] corners)
-        {
-            GetLocalCorners(corners);
-            var m = localToWorldMatrix;
-            for (int i = 0; i < 4; i++)
-            {
-                corners[i] = m.MultiplyPoint3x4(corners[i]);
             }
         }
 

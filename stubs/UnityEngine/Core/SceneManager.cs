@@ -34,34 +34,15 @@ namespace UnityEngine.SceneManagement
 
         internal SceneRecord Record => SceneManager.RecordOf(handleValue);
 
-        public int handle => handleValue;
-
         public string name => Record?.name;
-
-        public string path => Record == null || Record.buildIndex < 0 ? "" : $"Assets/Scenes/{Record.name}.unity";
 
         public int buildIndex => Record?.buildIndex ?? -1;
 
         public bool isLoaded => Record?.isLoaded ?? false;
 
-        public int rootCount => Record?.roots.Count ?? 0;
-
         public bool IsValid() => Record != null;
 
         public GameObject[] GetRootGameObjects() => Record?.roots.ToArray() ?? new GameObject[0];
-
-        public void GetRootGameObjects(List<GameObject> rootGameObjects)
-        {
-            rootGameObjects.Clear();
-            if (Record != null)
-            {
-                rootGameObjects.AddRange(Record.roots);
-            }
-        }
-
-        public static bool operator ==(Scene a, Scene b) => a.handleValue == b.handleValue;
-
-        public static bool operator !=(Scene a, Scene b) => a.handleValue != b.handleValue;
 
         public bool Equals(Scene other) => handleValue == other.handleValue;
 
@@ -255,22 +236,6 @@ namespace UnityEngine.SceneManagement
             return default;
         }
 
-        public static Scene GetSceneByBuildIndex(int buildIndex)
-        {
-            foreach (var r in loaded)
-            {
-                if (r.buildIndex == buildIndex)
-                {
-                    return new Scene(r);
-                }
-            }
-            return default;
-        }
-
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => Request(sceneName, mode, true);
-
         public static void LoadScene(int sceneBuildIndex) => LoadScene(sceneBuildIndex, LoadSceneMode.Single);
 
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => Request(NameAt(sceneBuildIndex), mode, true);
@@ -278,10 +243,6 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => Request(sceneName, mode, false);
-
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
-
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => Request(NameAt(sceneBuildIndex), mode, false);
 
         private static string NameAt(int index)
         {
@@ -313,10 +274,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static AsyncOperation UnloadSceneAsync(string sceneName) => Unload(GetSceneByName(sceneName).Record, sceneName);
-
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => Unload(GetSceneByBuildIndex(sceneBuildIndex).Record, sceneBuildIndex.ToString());
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene) => Unload(scene.Record, scene.name);
 
         private static AsyncOperation Unload(SceneRecord record, string label)
         {

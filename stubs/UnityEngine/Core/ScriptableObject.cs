@@ -11,8 +11,6 @@ namespace UnityEngine
         {
         }
 
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
         public static ScriptableObject CreateInstance(Type type)
         {
             if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract)

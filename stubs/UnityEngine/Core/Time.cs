@@ -30,19 +30,13 @@ namespace UnityEngine
             timeD += deltaTime;
         }
 
-        public static float time => (float)timeD;
-
         public static float deltaTime { get; private set; }
 
         public static float unscaledTime => (float)unscaledTimeD;
 
         public static float unscaledDeltaTime { get; private set; }
 
-        public static float realtimeSinceStartup => (float)unscaledTimeD;
-
         public static float timeSinceLevelLoad => (float)(timeD - levelLoadTimeD);
-
-        public static float smoothDeltaTime => deltaTime;
 
         public static float fixedDeltaTime { get; set; } = 0.02f;
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Transform: the hierarchy (parent, children, sibling order, Find by path) and
+// Stand-in for UnityEngine.Transform: the hierarchy (parent, children, sibling order) and
 // local/world position, rotation and scale with real matrix math.
 using System.Collections;
 using System.Collections.Generic;
@@ -101,10 +101,6 @@ namespace UnityEngine
             get => rotation * new Vector3(0f, 0f, 1f);
             set => rotation = Quaternion.LookRotation(value);
         }
-
-        public Vector3 right => rotation * new Vector3(1f, 0f, 0f);
-
-        public Vector3 up => rotation * new Vector3(0f, 1f, 0f);
 
         public Transform parent
         {
@@ -222,14 +218,6 @@ namespace UnityEngine
             }
         }
 
-        public void DetachChildren()
-        {
-            foreach (var child in children.ToArray())
-            {
-                child.SetParent(null, true);
-            }
-        }
-
         public bool IsChildOf(Transform p)
         {
             for (var t = this; t != null; t = t.parentT)
@@ -240,33 +228,6 @@ namespace UnityEngine
                 }
             }
             return false;
-        }
-
-        public Transform Find(string path)
-        {
-            var t = this;
-            foreach (var part in path.Split('/'))
-            {
-                if (part.Length == 0)
-                {
-                    continue;
-                }
-                Transform next = null;
-                foreach (var child in t.children)
-                {
-                    if (child.name == part)
-                    {
-                        next = child;
-                        break;
-                    }
-                }
-                if (next == null)
-                {
-                    return null;
-                }
-                t = next;
-            }
-            return t;
         }
 
         public int GetSiblingIndex()
@@ -295,18 +256,7 @@ namespace UnityEngine
             }
         }
 
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-
         public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-
-        public void Translate(Vector3 translation) => Translate(translation, Space.Self);
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            position = relativeTo == Space.World ? position + translation : position + TransformDirection(translation);
-        }
-
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z), Space.Self);
 
         public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
 
@@ -325,8 +275,6 @@ namespace UnityEngine
 
         public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
 
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) => Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
-
         public void Rotate(Vector3 axis, float angle) => Rotate(axis, angle, Space.Self);
 
         public void Rotate(Vector3 axis, float angle, Space relativeTo)
@@ -343,10 +291,6 @@ namespace UnityEngine
 
         public void LookAt(Transform target) => LookAt(target.position, new Vector3(0f, 1f, 0f));
 
-        public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
-
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, new Vector3(0f, 1f, 0f));
-
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
         {
             var dir = worldPosition - position;
@@ -355,16 +299,6 @@ namespace UnityEngine
                 rotation = Quaternion.LookRotation(dir, worldUp);
             }
         }
-
-        public Vector3 TransformPoint(Vector3 p) => localToWorldMatrix.MultiplyPoint3x4(p);
-
-        public Vector3 InverseTransformPoint(Vector3 p) => worldToLocalMatrix.MultiplyPoint3x4(p);
-
-        public Vector3 TransformDirection(Vector3 d) => rotation * d;
-
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-
-        public Vector3 TransformVector(Vector3 v) => localToWorldMatrix.MultiplyVector(v);
 
         // Replaces this plain Transform with a RectTransform in place (AddComponent<RectTransform>()).
         internal void ReplaceWithRect()

@@ -1,4 +1,4 @@
-// Stand-in for the engine's asset database: reads the JSON data forms of DESIGN.md under
+// Stand-in for the engine's asset database: reads the JSON data (the forms below) under
 // <ContentRoot>/Resources and builds config assets, prefabs and text assets from them.
 //
 // Config asset:  { "type": "Full.Type.Name", "fields": { … }, "name": optional (default: the file name) }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Events: UnityAction delegates, UnityEvent with 0..4 arguments and persistent
+// Stand-in for UnityEngine.Events: UnityAction delegates, UnityEvent with 0..1 arguments and persistent
 // calls (the editor-wired listeners: the data loader adds them, Object.Instantiate copies them via CloneWith).
 using System;
 using System.Collections.Generic;
@@ -10,13 +10,10 @@ namespace UnityEngine.Events
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
     public enum UnityEventCallState
     {
         Off = 0,
-        EditorAndRuntime = 1,
         RuntimeOnly = 2
     }
 
@@ -33,14 +30,6 @@ namespace UnityEngine.Events
 
         private List<PersistentCall> persistentCalls = new List<PersistentCall>();
         private readonly List<Delegate> listeners = new List<Delegate>();
-
-        public int GetPersistentEventCount() => persistentCalls.Count;
-
-        public string GetPersistentMethodName(int index) => persistentCalls[index].methodName;
-
-        public Object GetPersistentTarget(int index) => persistentCalls[index].target;
-
-        public void SetPersistentListenerState(int index, UnityEventCallState state) => persistentCalls[index].state = state;
 
         public void RemoveAllListeners() => listeners.Clear();
 
@@ -198,53 +187,5 @@ namespace UnityEngine.Events
         }
 
         private protected override Type[] EventArgumentTypes => new[] { typeof(T0) };
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) => AddDelegate(call);
-        public void RemoveListener(UnityAction<T0, T1> call) => RemoveDelegate(call);
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (UnityAction<T0, T1> l in InvokePersistent(new object[] { arg0, arg1 }))
-            {
-                l(arg0, arg1);
-            }
-        }
-
-        private protected override Type[] EventArgumentTypes => new[] { typeof(T0), typeof(T1) };
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) => AddDelegate(call);
-        public void RemoveListener(UnityAction<T0, T1, T2> call) => RemoveDelegate(call);
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-        {
-            foreach (UnityAction<T0, T1, T2> l in InvokePersistent(new object[] { arg0, arg1, arg2 }))
-            {
-                l(arg0, arg1, arg2);
-            }
-        }
-
-        private protected override Type[] EventArgumentTypes => new[] { typeof(T0), typeof(T1), typeof(T2) };
-    }
-
-    [Serializable]
-    public class UnityEvent<T0, T1, T2, T3> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2, T3> call) => AddDelegate(call);
-        public void RemoveListener(UnityAction<T0, T1, T2, T3> call) => RemoveDelegate(call);
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2, T3 arg3)
-        {
-            foreach (UnityAction<T0, T1, T2, T3> l in InvokePersistent(new object[] { arg0, arg1, arg2, arg3 }))
-            {
-                l(arg0, arg1, arg2, arg3);
-            }
-        }
-
-        private protected override Type[] EventArgumentTypes => new[] { typeof(T0), typeof(T1), typeof(T2), typeof(T3) };
     }
 }

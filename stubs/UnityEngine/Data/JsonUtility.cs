@@ -66,6 +66,10 @@ namespace UnityEngine
             {
                 throw new ArgumentException($"Cannot deserialize JSON to new instances of type '{type.Name}.'");
             }
+            if (string.IsNullOrEmpty(json))
+            {
+                return null;
+            }
             if (string.IsNullOrWhiteSpace(json))
             {
                 throw new ArgumentException("JSON parse error: The document is empty.");

@@ -17,11 +17,7 @@ namespace UnityEngine
         private static bool loaded;
         private static bool dirty;
 
-        public static int GetInt(string key) => GetInt(key, 0);
-
         public static int GetInt(string key, int defaultValue) => Get(key) is int v ? v : defaultValue;
-
-        public static float GetFloat(string key) => GetFloat(key, 0f);
 
         public static float GetFloat(string key, float defaultValue) => Get(key) is float v ? v : defaultValue;
 

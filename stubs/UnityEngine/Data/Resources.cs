@@ -26,8 +26,6 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object => AssetLoader.Load(path, typeof(T)) as T;
 
-        public static Object Load(string path, Type systemTypeInstance) => AssetLoader.Load(path, systemTypeInstance ?? typeof(Object));
-
         // Every asset under Resources/<path> (recursively; "" is all) whose type fits T, in path order.
         public static T[] LoadAll<T>(string path) where T : Object => AssetLoader.LoadAll(path, typeof(T)).OfType<T>().ToArray();
 

@@ -1,6 +1,5 @@
-// Stand-in for UnityEngine's art assets (Sprite, Texture, Texture2D, RenderTexture, AudioClip,
-// Material, Shader, Mesh, CombineInstance, AnimationClip, Font, PhysicMaterial,
-// RuntimeAnimatorController): blank placeholders that only keep the values set on them. Nothing is
+// Stand-in for UnityEngine's art assets (Sprite, Texture, Texture2D, AudioClip,
+// Material, Shader, Mesh, CombineInstance): blank placeholders that only keep the values set on them. Nothing is
 // drawn or played; the data loader makes one per "@Path" art reference and names it after the path.
 using System.Collections.Generic;
 
@@ -36,28 +35,6 @@ namespace UnityEngine
             imageData = data;
             return true;
         }
-
-        public byte[] EncodeToPNG() => imageData;
-
-        public void Apply()
-        {
-        }
-    }
-
-    public class RenderTexture : Texture
-    {
-        public RenderTexture()
-        {
-        }
-
-        public RenderTexture(int width, int height, int depth)
-        {
-            this.width = width;
-            this.height = height;
-            this.depth = depth;
-        }
-
-        public int depth { get; set; }
     }
 
     public class Sprite : Object
@@ -90,27 +67,12 @@ namespace UnityEngine
         public AudioClip()
         {
         }
-
-        public float length { get; internal set; }
     }
 
     public class Shader : Object
     {
-        private static readonly Dictionary<string, Shader> Found = new Dictionary<string, Shader>();
-
         public Shader()
         {
-        }
-
-        // Any name is "found": the same placeholder is returned for the same name.
-        public static Shader Find(string name)
-        {
-            if (!Found.TryGetValue(name, out Shader shader))
-            {
-                shader = new Shader { name = name };
-                Found[name] = shader;
-            }
-            return shader;
         }
     }
 
@@ -122,11 +84,6 @@ namespace UnityEngine
 
         public Material()
         {
-        }
-
-        public Material(Shader shader)
-        {
-            this.shader = shader;
         }
 
         public Material(Material source)
@@ -146,18 +103,8 @@ namespace UnityEngine
             set => SetColor("_Color", value);
         }
 
-        public Texture mainTexture
-        {
-            get => GetTexture("_MainTex");
-            set => SetTexture("_MainTex", value);
-        }
-
         public void SetColor(string name, Color value) => colors[name] = value;
         public Color GetColor(string name) => colors.TryGetValue(name, out Color c) ? c : Color.white;
-        public void SetFloat(string name, float value) => floats[name] = value;
-        public float GetFloat(string name) => floats.TryGetValue(name, out float f) ? f : 0f;
-        public void SetTexture(string name, Texture value) => textures[name] = value;
-        public Texture GetTexture(string name) => textures.TryGetValue(name, out Texture t) ? t : null;
     }
 
     public class Mesh : Object
@@ -168,13 +115,6 @@ namespace UnityEngine
 
         public Vector3[] vertices { get; set; } = new Vector3[0];
         public int[] triangles { get; set; } = new int[0];
-        public int vertexCount => vertices.Length;
-
-        public void Clear()
-        {
-            vertices = new Vector3[0];
-            triangles = new int[0];
-        }
 
         // Appends every part's vertices (moved by its matrix) and triangles into this mesh.
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes = true, bool useMatrices = true)
@@ -205,37 +145,6 @@ namespace UnityEngine
     public struct CombineInstance
     {
         public Mesh mesh { get; set; }
-        public int subMeshIndex { get; set; }
         public Matrix4x4 transform { get; set; }
-    }
-
-    public class AnimationClip : Object
-    {
-        public AnimationClip()
-        {
-        }
-
-        public float length { get; internal set; }
-    }
-
-    public class Font : Object
-    {
-        public Font()
-        {
-        }
-    }
-
-    public class PhysicMaterial : Object
-    {
-        public PhysicMaterial()
-        {
-        }
-    }
-
-    public class RuntimeAnimatorController : Object
-    {
-        public RuntimeAnimatorController()
-        {
-        }
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.AudioSource and UnityEngine.AudioListener: they keep what is set and
-// record play/stop/pause; no sound is made and playing never ends by itself. The settings live in
+// Stand-in for UnityEngine.AudioSource: it keeps what is set and
+// records play/stop; no sound is made and playing never ends by itself. The settings live in
 // [SerializeField] fields named as in Unity's files, so prefab data can fill them and Instantiate
 // copies them.
 namespace UnityEngine
@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         [SerializeField] private AudioClip m_audioClip;
         [SerializeField] private float m_Volume = 1f;
-        [SerializeField] private float m_Pitch = 1f;
         [SerializeField] private bool Loop;
         [SerializeField] private bool Mute;
 
@@ -22,12 +21,6 @@ namespace UnityEngine
         {
             get => m_Volume;
             set => m_Volume = Mathf.Clamp01(value);
-        }
-
-        public float pitch
-        {
-            get => m_Pitch;
-            set => m_Pitch = value;
         }
 
         public bool loop
@@ -61,27 +54,9 @@ namespace UnityEngine
             time = 0f;
         }
 
-        public void Pause()
-        {
-            paused = paused || isPlaying;
-            isPlaying = false;
-        }
-
-        public void UnPause()
-        {
-            isPlaying = isPlaying || paused;
-            paused = false;
-        }
-
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
             isPlaying = true;
         }
-    }
-
-    public class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 }

@@ -84,80 +84,7 @@ namespace UnityEngine
             set => this[row + column * 4] = value;
         }
 
-        public bool isIdentity => this == identity;
-
-        public Matrix4x4 transpose
-        {
-            get
-            {
-                var t = new Matrix4x4();
-                for (int r = 0; r < 4; r++)
-                {
-                    for (int c = 0; c < 4; c++)
-                    {
-                        t[r, c] = this[c, r];
-                    }
-                }
-                return t;
-            }
-        }
-
-        public float determinant
-        {
-            get
-            {
-                Invert(this, out float det);
-                return det;
-            }
-        }
-
         public Matrix4x4 inverse => Invert(this, out _);
-
-        public Quaternion rotation
-        {
-            get
-            {
-                Vector3 r = new Vector3(m00, m10, m20).normalized;
-                Vector3 u = new Vector3(m01, m11, m21).normalized;
-                Vector3 f = new Vector3(m02, m12, m22).normalized;
-                return Quaternion.FromBasis(r, u, f);
-            }
-        }
-
-        public Vector3 lossyScale => new Vector3(
-            new Vector3(m00, m10, m20).magnitude, new Vector3(m01, m11, m21).magnitude, new Vector3(m02, m12, m22).magnitude);
-
-        public Vector4 GetColumn(int index) => new Vector4(this[0, index], this[1, index], this[2, index], this[3, index]);
-        public Vector4 GetRow(int index) => new Vector4(this[index, 0], this[index, 1], this[index, 2], this[index, 3]);
-        public Vector3 GetPosition() => new Vector3(m03, m13, m23);
-
-        public void SetColumn(int index, Vector4 column)
-        {
-            this[0, index] = column.x;
-            this[1, index] = column.y;
-            this[2, index] = column.z;
-            this[3, index] = column.w;
-        }
-
-        public void SetRow(int index, Vector4 row)
-        {
-            this[index, 0] = row.x;
-            this[index, 1] = row.y;
-            this[index, 2] = row.z;
-            this[index, 3] = row.w;
-        }
-
-        public void SetTRS(Vector3 pos, Quaternion q, Vector3 s)
-        {
-            this = TRS(pos, q, s);
-        }
-
-        public Vector3 MultiplyPoint(Vector3 point)
-        {
-            Vector3 p = MultiplyPoint3x4(point);
-            float w = m30 * point.x + m31 * point.y + m32 * point.z + m33;
-            return w == 0f ? p : p / w;
-        }
 
         public Vector3 MultiplyPoint3x4(Vector3 point)
         {
@@ -165,14 +92,6 @@ namespace UnityEngine
                 m00 * point.x + m01 * point.y + m02 * point.z + m03,
                 m10 * point.x + m11 * point.y + m12 * point.z + m13,
                 m20 * point.x + m21 * point.y + m22 * point.z + m23);
-        }
-
-        public Vector3 MultiplyVector(Vector3 vector)
-        {
-            return new Vector3(
-                m00 * vector.x + m01 * vector.y + m02 * vector.z,
-                m10 * vector.x + m11 * vector.y + m12 * vector.z,
-                m20 * vector.x + m21 * vector.y + m22 * vector.z);
         }
 
         public static Matrix4x4 Translate(Vector3 vector)
@@ -208,9 +127,6 @@ namespace UnityEngine
 
         public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) => Translate(pos) * Rotate(q) * Scale(s);
 
-        public static Matrix4x4 Inverse(Matrix4x4 m) => m.inverse;
-        public static Matrix4x4 Transpose(Matrix4x4 m) => m.transpose;
-
         // OpenGL-style projections, as Unity builds them.
         public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
         {
@@ -224,24 +140,6 @@ namespace UnityEngine
             return m;
         }
 
-        public static Matrix4x4 Perspective(float fov, float aspect, float zNear, float zFar)
-        {
-            float cot = 1f / (float)Math.Tan(fov * Mathf.Deg2Rad * 0.5f);
-            var m = new Matrix4x4();
-            m.m00 = cot / aspect;
-            m.m11 = cot;
-            m.m22 = -(zFar + zNear) / (zFar - zNear);
-            m.m23 = -2f * zFar * zNear / (zFar - zNear);
-            m.m32 = -1f;
-            return m;
-        }
-
-        public static Matrix4x4 LookAt(Vector3 from, Vector3 to, Vector3 up)
-        {
-            // Unity's LookAt: a transform at `from` whose z axis points at `to`.
-            return TRS(from, Quaternion.LookRotation(to - from, up), Vector3.one);
-        }
-
         public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
         {
             var m = new Matrix4x4();
@@ -253,15 +151,6 @@ namespace UnityEngine
                 }
             }
             return m;
-        }
-
-        public static Vector4 operator *(Matrix4x4 m, Vector4 v)
-        {
-            return new Vector4(
-                m.m00 * v.x + m.m01 * v.y + m.m02 * v.z + m.m03 * v.w,
-                m.m10 * v.x + m.m11 * v.y + m.m12 * v.z + m.m13 * v.w,
-                m.m20 * v.x + m.m21 * v.y + m.m22 * v.z + m.m23 * v.w,
-                m.m30 * v.x + m.m31 * v.y + m.m32 * v.z + m.m33 * v.w);
         }
 
         public static bool operator ==(Matrix4x4 a, Matrix4x4 b)

@@ -10,8 +10,6 @@ namespace UnityEngine
     [JsonObject(MemberSerialization.Fields)]
     public struct Quaternion : IEquatable<Quaternion>
     {
-        public const float kEpsilon = 0.000001f;
-
         public float x;
         public float y;
         public float z;
@@ -27,68 +25,10 @@ namespace UnityEngine
 
         public static Quaternion identity => new Quaternion(0f, 0f, 0f, 1f);
 
-        public float this[int index]
-        {
-            get
-            {
-                switch (index)
-                {
-                    case 0: return x;
-                    case 1: return y;
-                    case 2: return z;
-                    case 3: return w;
-                    default: throw new IndexOutOfRangeException("Invalid Quaternion index!");
-                }
-            }
-            set
-            {
-                switch (index)
-                {
-                    case 0: x = value; break;
-                    case 1: y = value; break;
-                    case 2: z = value; break;
-                    case 3: w = value; break;
-                    default: throw new IndexOutOfRangeException("Invalid Quaternion index!");
-                }
-            }
-        }
-
         public Vector3 eulerAngles
         {
             get => ToEuler(this);
             set => this = Euler(value);
-        }
-
-        public Quaternion normalized => Normalize(this);
-
-        public void Normalize()
-        {
-            this = Normalize(this);
-        }
-
-        public void Set(float newX, float newY, float newZ, float newW)
-        {
-            x = newX;
-            y = newY;
-            z = newZ;
-            w = newW;
-        }
-
-        public void SetLookRotation(Vector3 view, Vector3 up)
-        {
-            this = LookRotation(view, up);
-        }
-
-        public void ToAngleAxis(out float angle, out Vector3 axis)
-        {
-            Quaternion q = Normalize(this);
-            if (q.w < 0f)
-            {
-                q = new Quaternion(-q.x, -q.y, -q.z, -q.w);
-            }
-            angle = 2f * (float)Math.Acos(Math.Min(1f, q.w)) * Mathf.Rad2Deg;
-            float s = (float)Math.Sqrt(Math.Max(0f, 1f - q.w * q.w));
-            axis = s < 0.0001f ? Vector3.right : new Vector3(q.x / s, q.y / s, q.z / s);
         }
 
         public static Quaternion Normalize(Quaternion q)
@@ -171,57 +111,6 @@ namespace UnityEngine
             return Normalize(new Quaternion(c.x, c.y, c.z, 1f + dot));
         }
 
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float dot = Math.Min(Math.Abs(Dot(a, b)), 1f);
-            return dot > 1f - kEpsilon ? 0f : (float)Math.Acos(dot) * 2f * Mathf.Rad2Deg;
-        }
-
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => SlerpUnclamped(a, b, Mathf.Clamp01(t));
-
-        public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
-        {
-            a = Normalize(a);
-            b = Normalize(b);
-            float cos = Dot(a, b);
-            if (cos < 0f)
-            {
-                b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-                cos = -cos;
-            }
-            if (cos > 0.9995f)
-            {
-                return LerpUnclamped(a, b, t);
-            }
-            double theta = Math.Acos(cos);
-            double sin = Math.Sin(theta);
-            float wa = (float)(Math.Sin((1 - t) * theta) / sin);
-            float wb = (float)(Math.Sin(t * theta) / sin);
-            return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-        }
-
-        public static Quaternion Lerp(Quaternion a, Quaternion b, float t) => LerpUnclamped(a, b, Mathf.Clamp01(t));
-
-        public static Quaternion LerpUnclamped(Quaternion a, Quaternion b, float t)
-        {
-            if (Dot(a, b) < 0f)
-            {
-                b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-            }
-            return Normalize(new Quaternion(
-                a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
-        }
-
-        public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-        {
-            float angle = Angle(from, to);
-            if (angle == 0f)
-            {
-                return to;
-            }
-            return SlerpUnclamped(from, to, Math.Min(1f, maxDegreesDelta / angle));
-        }
-
         public static Quaternion operator *(Quaternion a, Quaternion b)
         {
             return new Quaternion(
@@ -238,9 +127,6 @@ namespace UnityEngine
             Vector3 t = 2f * Vector3.Cross(u, v);
             return v + q.w * t + Vector3.Cross(u, t);
         }
-
-        public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 1f - kEpsilon;
-        public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
 
         public bool Equals(Quaternion other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
         public override bool Equals(object other) => other is Quaternion q && Equals(q);

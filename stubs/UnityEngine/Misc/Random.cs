@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Random: a deterministic xorshift128 generator. It starts from a fixed
-// seed (so every run is the same) until InitState or state changes it.
+// seed (so every run is the same) until InitState changes it.
 using System;
 using Newtonsoft.Json;
 
@@ -39,12 +39,6 @@ namespace UnityEngine
 
         private static State current = new State(DefaultSeed);
 
-        public static State state
-        {
-            get => current;
-            set => current = value;
-        }
-
         // Stand-in only: back to the fixed start seed.
         internal static void ResetSeed()
         {
@@ -81,41 +75,5 @@ namespace UnityEngine
             uint back = (uint)((long)minInclusive - maxExclusive);
             return (int)(minInclusive - current.Next() % back);
         }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                float angle = value * Mathf.PI * 2f;
-                float radius = (float)Math.Sqrt(value);
-                return new Vector2((float)Math.Cos(angle) * radius, (float)Math.Sin(angle) * radius);
-            }
-        }
-
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                float z = Range(-1f, 1f);
-                float angle = value * Mathf.PI * 2f;
-                float r = (float)Math.Sqrt(Math.Max(0f, 1f - z * z));
-                return new Vector3(r * (float)Math.Cos(angle), r * (float)Math.Sin(angle), z);
-            }
-        }
-
-        public static Vector3 insideUnitSphere => onUnitSphere * (float)Math.Pow(value, 1.0 / 3.0);
-
-        public static Quaternion rotation
-        {
-            get
-            {
-                // Uniform over all rotations (Shoemake's method).
-                float u1 = value, u2 = value * Mathf.PI * 2f, u3 = value * Mathf.PI * 2f;
-                float a = (float)Math.Sqrt(1f - u1), b = (float)Math.Sqrt(u1);
-                return new Quaternion(a * (float)Math.Sin(u2), a * (float)Math.Cos(u2), b * (float)Math.Sin(u3), b * (float)Math.Cos(u3));
-            }
-        }
-
-        public static Quaternion rotationUniform => rotation;
     }
 }

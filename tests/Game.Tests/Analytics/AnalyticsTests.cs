@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using CalsaLio.Analytics;
 using CalsaLio.API;
 using CalsaLio.Core.Signals;
@@ -69,7 +71,7 @@ namespace Game.Tests.Analytics
         {
             new LongPP("CalsaLio.Statistics.timeSpentInGame").Value = 90;
             GameStart.ToMenu();
-            Engine.QueueTouch(Vector2.zero, Vector2.one, 3);
+            Engine.QueueTouch(Vector2.zero, new Vector2(1f, 1f), 3);
             Engine.Run(0.2f);
             GameStart.Get<GameEndSignal>().Dispatch();
 
@@ -128,10 +130,13 @@ namespace Game.Tests.Analytics
             Assert.Equal(after, GameStart.Get<IAnalyticsUserID>().UserId);
         }
 
-        private static string Sent(string name) => FirebaseAnalytics.SentEvents.Single(l => l.StartsWith("[Firebase] " + name + " "));
+        private static string Sent(string name) => SentEvents().Single(l => l.StartsWith("[Firebase] " + name + " "));
 
-        private static string[] Milestones() => FirebaseAnalytics.SentEvents.Where(l => l.StartsWith("[Firebase] hscore_"))
+        private static string[] Milestones() => SentEvents().Where(l => l.StartsWith("[Firebase] hscore_"))
             .Select(l => l.Substring(18, l.IndexOf(' ', 11) - 18)).ToArray();
+
+        // The lines the Firebase Analytics stand-in printed since the last engine reset.
+        private static List<string> SentEvents() => (List<string>)typeof(FirebaseAnalytics).GetField("Sent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
 
         private static string Capture(Action action)
         {

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using CalsaLio.Analytics;
 using CalsaLio.Challenges.API;
 using CalsaLio.ClearData.API;
@@ -105,7 +107,7 @@ namespace Game.Tests.DevSettings
             var options = DevPanel.Options().ToList();
             Assert.Single(options, "Default/Log configs");
             Assert.Contains("Time Scale/TimeScale = 1", options);
-            Assert.Contains(DevPanel.SystemInfo(), row => row.StartsWith("Framework/Build date"));
+            Assert.Contains((List<KeyValuePair<string, List<InfoEntry>>>)SRDebug.Instance.GetType().GetField("SystemInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(SRDebug.Instance), c => c.Key == "Framework" && c.Value.Any(e => e.Title.StartsWith("Build date")));
 
             Assert.True(DevPanel.Run("Log configs"));
             Assert.True(DevPanel.Run("Log configs"));
@@ -118,7 +120,7 @@ namespace Game.Tests.DevSettings
 
             Assert.True(DevPanel.Run("Toggle fps counter"));
             Assert.True(DevPanel.Run("TimeScale = 0.5"));
-            Assert.Equal((1, 0.5f), (PlayerPrefs.GetInt("CalsaLio.Development.FPS.Text"), Time.timeScale));
+            Assert.Equal((1, 0.5f), (PlayerPrefs.GetInt("CalsaLio.Development.FPS.Text", 0), Time.timeScale));
 
             var actions = GameStart.Get<IDevCustomActionsModel>();
             var runs = 0;

@@ -87,11 +87,11 @@ namespace Game.Tests.Online
             Assert.True(data[1].IsMyNode);
 
             var rows = Object.FindObjectOfType<LeaderboardWindow>().GetComponentsInChildren<LeaderboardNodeView>();
-            string Text(int row, string field) => rows[row].transform.Find(field).GetComponent<TMP_Text>().text;
+            string Text(int row, string field) => rows[row].transform.Cast<Transform>().First(t => t.name == field).GetComponent<TMP_Text>().text;
             Assert.Equal(4, rows.Length);
             Assert.Equal(("1st", "Rival", "99"), (Text(0, "Place"), Text(0, "Nickname"), Text(0, "Score")));
             Assert.Equal(("4th", "10"), (Text(3, "Place"), Text(3, "Score")));
-            Assert.True(rows[0].transform.Find("Trophy").gameObject.activeSelf);
+            Assert.True(rows[0].transform.Cast<Transform>().First(t => t.name == "Trophy").gameObject.activeSelf);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CalsaLio.Audio.Implementation;
 using CalsaLio.Config;
 using CalsaLio.Core.Signals;
@@ -59,7 +60,7 @@ namespace Game.Tests.Toolkit
             quit.Show();
             Engine.Run(0.1f);
 
-            var no = quit.Instance.transform.Find("Panel/No").gameObject;
+            var no = quit.Instance.transform.Cast<Transform>().First(t => t.name == "Panel").Cast<Transform>().First(t => t.name == "No").gameObject;
             ExecuteEvents.Execute(no, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
             Engine.Run(0.1f);
 

@@ -8,18 +8,6 @@ namespace UnityEngine.EventSystems
         public BaseEventData(EventSystem eventSystem)
         {
         }
-
-        public bool used { get; private set; }
-
-        public void Use()
-        {
-            used = true;
-        }
-
-        public void Reset()
-        {
-            used = false;
-        }
     }
 
     public class PointerEventData : BaseEventData
@@ -27,21 +15,14 @@ namespace UnityEngine.EventSystems
         public enum InputButton
         {
             Left = 0,
-            Right = 1,
-            Middle = 2
+            Right = 1
         }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem)
         {
         }
 
-        public Vector2 position { get; set; }
         public Vector2 pressPosition { get; set; }
-        public Vector2 delta { get; set; }
         public InputButton button { get; set; }
-        public int clickCount { get; set; }
-        public int pointerId { get; set; }
-        public GameObject pointerPress { get; set; }
-        public bool dragging { get; set; }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine.EventSystems
         private static EventSystem hidden;
 
         public int pixelDragThreshold = 10;
-        public bool sendNavigationEvents = true;
         public GameObject firstSelectedGameObject;
 
         private GameObject selected;
@@ -42,10 +41,6 @@ namespace UnityEngine.EventSystems
                 }
             }
         }
-
-        public GameObject currentSelectedGameObject => selected;
-
-        public bool alreadySelecting => selecting;
 
         protected override void OnEnable()
         {
@@ -91,17 +86,6 @@ namespace UnityEngine.EventSystems
             this.selected = selected;
             ExecuteEvents.Execute(selected, pointer, ExecuteEvents.selectHandler);
             selecting = false;
-        }
-
-        // No raycasts are made, so the pointer is never over a UI object.
-        public bool IsPointerOverGameObject()
-        {
-            return false;
-        }
-
-        public bool IsPointerOverGameObject(int pointerId)
-        {
-            return false;
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.EventSystems.ExecuteEvents: sends an event to every enabled component of
-// an active object that implements the handler interface, or bubbles it up the parents.
+// an active object that implements the handler interface.
 using System;
 using System.Collections.Generic;
 
@@ -23,21 +23,6 @@ namespace UnityEngine.EventSystems
 
         public static EventFunction<IPointerExitHandler> pointerExitHandler { get; } =
             (handler, data) => handler.OnPointerExit(ValidateEventData<PointerEventData>(data));
-
-        public static EventFunction<IInitializePotentialDragHandler> initializePotentialDrag { get; } =
-            (handler, data) => handler.OnInitializePotentialDrag(ValidateEventData<PointerEventData>(data));
-
-        public static EventFunction<IBeginDragHandler> beginDragHandler { get; } =
-            (handler, data) => handler.OnBeginDrag(ValidateEventData<PointerEventData>(data));
-
-        public static EventFunction<IDragHandler> dragHandler { get; } =
-            (handler, data) => handler.OnDrag(ValidateEventData<PointerEventData>(data));
-
-        public static EventFunction<IEndDragHandler> endDragHandler { get; } =
-            (handler, data) => handler.OnEndDrag(ValidateEventData<PointerEventData>(data));
-
-        public static EventFunction<IScrollHandler> scrollHandler { get; } =
-            (handler, data) => handler.OnScroll(ValidateEventData<PointerEventData>(data));
 
         public static EventFunction<ISubmitHandler> submitHandler { get; } =
             (handler, data) => handler.OnSubmit(data);
@@ -76,38 +61,6 @@ namespace UnityEngine.EventSystems
             }
 
             return handlers.Count > 0;
-        }
-
-        public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction)
-            where T : IEventSystemHandler
-        {
-            for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
-            {
-                if (Execute(t.gameObject, eventData, callbackFunction))
-                {
-                    return t.gameObject;
-                }
-            }
-
-            return null;
-        }
-
-        public static bool CanHandleEvent<T>(GameObject go) where T : IEventSystemHandler
-        {
-            return HandlersOn<T>(go).Count > 0;
-        }
-
-        public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
-        {
-            for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
-            {
-                if (CanHandleEvent<T>(t.gameObject))
-                {
-                    return t.gameObject;
-                }
-            }
-
-            return null;
         }
 
         // Inactive objects get nothing; disabled behaviours are skipped, other components always receive.

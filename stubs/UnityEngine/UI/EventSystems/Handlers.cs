@@ -30,31 +30,6 @@ namespace UnityEngine.EventSystems
         void OnPointerExit(PointerEventData eventData);
     }
 
-    public interface IInitializePotentialDragHandler : IEventSystemHandler
-    {
-        void OnInitializePotentialDrag(PointerEventData eventData);
-    }
-
-    public interface IBeginDragHandler : IEventSystemHandler
-    {
-        void OnBeginDrag(PointerEventData eventData);
-    }
-
-    public interface IDragHandler : IEventSystemHandler
-    {
-        void OnDrag(PointerEventData eventData);
-    }
-
-    public interface IEndDragHandler : IEventSystemHandler
-    {
-        void OnEndDrag(PointerEventData eventData);
-    }
-
-    public interface IScrollHandler : IEventSystemHandler
-    {
-        void OnScroll(PointerEventData eventData);
-    }
-
     public interface ISubmitHandler : IEventSystemHandler
     {
         void OnSubmit(BaseEventData eventData);

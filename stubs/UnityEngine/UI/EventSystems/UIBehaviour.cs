@@ -32,10 +32,5 @@ namespace UnityEngine.EventSystems
         {
             return isActiveAndEnabled;
         }
-
-        public bool IsDestroyed()
-        {
-            return this == null;
-        }
     }
 }

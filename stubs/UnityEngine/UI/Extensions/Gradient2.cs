@@ -8,9 +8,5 @@ namespace UI.Extensions
     public class Gradient2 : BaseMeshEffect
     {
         public Gradient EffectGradient = new Gradient();
-
-        public override void ModifyMesh(VertexHelper vh)
-        {
-        }
     }
 }

@@ -22,9 +22,5 @@ namespace UnityEngine.UI.Extensions
         {
             ExecuteEvents.Execute(target, new BaseEventData(EventSystem.current), ExecuteEvents.submitHandler);
         }
-
-        public override void Process()
-        {
-        }
     }
 }

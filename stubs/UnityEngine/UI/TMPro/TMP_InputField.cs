@@ -48,7 +48,6 @@ namespace TMPro
         public ContentType contentType;
         public OnChangeEvent onValueChanged = new OnChangeEvent();
         public SubmitEvent onEndEdit = new SubmitEvent();
-        public SubmitEvent onSubmit = new SubmitEvent();
         public SelectionEvent onSelect = new SelectionEvent();
         public SelectionEvent onDeselect = new SelectionEvent();
 
@@ -60,12 +59,6 @@ namespace TMPro
         public OnValidateInput onValidateInput { get; set; }
 
         public bool isFocused { get; private set; }
-
-        public int caretPosition
-        {
-            get => caret;
-            set => caret = Mathf.Clamp(value, 0, m_Text.Length);
-        }
 
         public string text
         {

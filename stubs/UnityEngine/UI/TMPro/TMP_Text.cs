@@ -1,4 +1,4 @@
-// Stand-in for TMPro.TMP_Text, TextMeshProUGUI and TextMeshPro: keep the string and font settings.
+// Stand-in for TMPro.TMP_Text, TextMeshProUGUI and TextMeshPro: keep the string.
 // Nothing is laid out; textInfo only lists the <link="id">…</link> tags of the text (parsed when read).
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -13,22 +13,12 @@ namespace TMPro
         private static readonly Regex Link = new Regex("<link(?:=\"([^\"]*)\"|='([^']*)'|=([^>]*))?>(.*?)</link>", RegexOptions.Singleline);
 
         public string text = "";
-        public TMP_FontAsset font;
-        public TMP_SpriteAsset spriteAsset;
-        public float fontSize = 36f;
-        public FontStyles fontStyle;
-        public TextAlignmentOptions alignment = TextAlignmentOptions.TopLeft;
-        public bool enableWordWrapping = true;
         public bool richText = true;
-        public int maxVisibleCharacters = 99999;
 
         private TMP_TextInfo info;
         private string parsedFrom;
 
         public bool havePropertiesChanged { get; set; }
-
-        // Never: there is no layout to overflow.
-        public bool isTextOverflowing => false;
 
         public TMP_TextInfo textInfo
         {
@@ -60,16 +50,6 @@ namespace TMPro
 
             info = new TMP_TextInfo { linkInfo = links.ToArray(), linkCount = links.Count };
             havePropertiesChanged = false;
-        }
-
-        public string GetParsedText()
-        {
-            if (text == null)
-            {
-                return "";
-            }
-
-            return richText ? Tag.Replace(text, "") : text;
         }
     }
 
@@ -104,11 +84,6 @@ namespace TMPro
         public string GetLinkID()
         {
             return id ?? "";
-        }
-
-        public string GetLinkText()
-        {
-            return linkText ?? "";
         }
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.UI.InputField: setting `text` (cut to characterLimit) raises onValueChanged
 // when it changes and updates the label and placeholder. No keyboard: the host sets `text` and
-// invokes onEndEdit itself; onValidateInput is kept for callers but not run on `text`.
+// invokes onEndEdit itself.
 using System;
 using UnityEngine.Events;
 
@@ -22,8 +22,6 @@ namespace UnityEngine.UI
             Custom
         }
 
-        public delegate char OnValidateInput(string text, int charIndex, char addedChar);
-
         [Serializable]
         public class SubmitEvent : UnityEvent<string>
         {
@@ -43,8 +41,6 @@ namespace UnityEngine.UI
 
         // Serialized under the engine's own name: the property below raises onValueChanged.
         [SerializeField] private string m_Text = "";
-
-        public OnValidateInput onValidateInput { get; set; }
 
         public bool isFocused { get; private set; }
 
@@ -67,14 +63,6 @@ namespace UnityEngine.UI
                 m_Text = next;
                 onValueChanged.Invoke(m_Text);
                 UpdateLabel();
-            }
-        }
-
-        public void ActivateInputField()
-        {
-            if (IsActive() && IsInteractable())
-            {
-                isFocused = true;
             }
         }
 

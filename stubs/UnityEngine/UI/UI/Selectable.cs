@@ -1,5 +1,5 @@
-// Stand-in for UnityEngine.UI.Selectable (+ ColorBlock, Navigation, SpriteState): keeps interactable,
-// colours and transition (no visual effect) and selects itself on pointer down, as the engine does.
+// Stand-in for UnityEngine.UI.Selectable (+ ColorBlock, Navigation): keeps interactable and
+// colours (no visual effect) and selects itself on pointer down, as the engine does.
 using System;
 using UnityEngine.EventSystems;
 
@@ -8,26 +8,10 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler,
         IPointerExitHandler, ISelectHandler, IDeselectHandler
     {
-        public enum Transition
-        {
-            None,
-            ColorTint,
-            SpriteSwap,
-            Animation
-        }
-
         public bool interactable = true;
-        public Transition transition = Transition.ColorTint;
         public ColorBlock colors = ColorBlock.defaultColorBlock;
-        public SpriteState spriteState;
         public Navigation navigation = Navigation.defaultNavigation;
         public Graphic targetGraphic;
-
-        public Image image
-        {
-            get => targetGraphic as Image;
-            set => targetGraphic = value;
-        }
 
         // False also when a CanvasGroup on this object or a parent blocks interaction (up to one
         // that ignores its parent groups).
@@ -58,15 +42,6 @@ namespace UnityEngine.UI
             }
 
             return true;
-        }
-
-        public virtual void Select()
-        {
-            EventSystem system = EventSystem.current;
-            if (system != null && !system.alreadySelecting)
-            {
-                system.SetSelectedGameObject(gameObject);
-            }
         }
 
         public virtual void OnPointerDown(PointerEventData eventData)
@@ -133,27 +108,11 @@ namespace UnityEngine.UI
         public enum Mode
         {
             None = 0,
-            Horizontal = 1,
-            Vertical = 2,
-            Automatic = 3,
-            Explicit = 4
+            Automatic = 3
         }
 
         public Mode mode;
-        public Selectable selectOnUp;
-        public Selectable selectOnDown;
-        public Selectable selectOnLeft;
-        public Selectable selectOnRight;
 
         public static Navigation defaultNavigation => new Navigation { mode = Mode.Automatic };
-    }
-
-    [Serializable]
-    public struct SpriteState
-    {
-        public Sprite highlightedSprite;
-        public Sprite pressedSprite;
-        public Sprite selectedSprite;
-        public Sprite disabledSprite;
     }
 }

@@ -10,18 +10,11 @@ namespace UnityEngine.UI
 {
     public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
     {
-        public enum ToggleTransition
-        {
-            None,
-            Fade
-        }
-
         [Serializable]
         public class ToggleEvent : UnityEvent<bool>
         {
         }
 
-        public ToggleTransition toggleTransition = ToggleTransition.Fade;
         public Graphic graphic;
         public ToggleEvent onValueChanged = new ToggleEvent();
 
@@ -33,21 +26,6 @@ namespace UnityEngine.UI
         {
             get => m_IsOn;
             set => Set(value, true);
-        }
-
-        public ToggleGroup group
-        {
-            get => m_Group;
-            set
-            {
-                if (m_Group != null)
-                {
-                    m_Group.UnregisterToggle(this);
-                }
-
-                m_Group = value;
-                JoinGroup();
-            }
         }
 
         public void SetIsOnWithoutNotify(bool value)
@@ -189,35 +167,6 @@ namespace UnityEngine.UI
         public bool AnyTogglesOn()
         {
             return toggles.Any(toggle => toggle.isOn);
-        }
-
-        public IEnumerable<Toggle> ActiveToggles()
-        {
-            return toggles.Where(toggle => toggle.isOn);
-        }
-
-        public Toggle GetFirstActiveToggle()
-        {
-            return ActiveToggles().FirstOrDefault();
-        }
-
-        public void SetAllTogglesOff(bool sendCallback = true)
-        {
-            bool oldAllowSwitchOff = allowSwitchOff;
-            allowSwitchOff = true;
-            foreach (Toggle toggle in toggles.ToList())
-            {
-                if (sendCallback)
-                {
-                    toggle.isOn = false;
-                }
-                else
-                {
-                    toggle.SetIsOnWithoutNotify(false);
-                }
-            }
-
-            allowSwitchOff = oldAllowSwitchOff;
         }
 
         // With switching off not allowed, a group with no toggle on turns its first toggle on.
