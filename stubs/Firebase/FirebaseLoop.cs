@@ -45,7 +45,6 @@ namespace Firebase
             FirebaseApp.Forget();
             Auth.FirebaseAuth.Forget();
             Database.Store.Forget();
-            Analytics.FirebaseAnalytics.Forget();
         }
 
         // A file in the player data folder, or null before the engine has a data folder.

@@ -60,7 +60,7 @@ namespace Game.Tests.Analytics
         {
             new LongPP("CalsaLio.Statistics.timeSpentInGame").Value = 90;
             GameStart.ToMenu();
-            Engine.QueueTouch(Vector2.zero, Vector2.one, 3);
+            Engine.QueueTouch(Vector2.zero, new Vector2(1f, 1f), 3);
             Engine.Run(0.2f);
             GameStart.Get<GameEndSignal>().Dispatch();
 
