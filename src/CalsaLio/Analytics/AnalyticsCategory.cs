@@ -235,7 +235,7 @@ namespace CalsaLio.Analytics {
                 public const string LETTERS_BUTTON_CLICKED = "letters_button_clicked";
                 public const string LETTERS_SCREEN_SHOW = "letters_screen_show";
                 public const string LETTERS_SCREEN_CLOSED = "letters_screen_closed";
-                public const string LETTERS_TIMER_SHOW = "letter_timer_show";
+                public const string LETTERS_TIMER_SHOW = "letters_timer_show";
                 public const string LETTERS_TIMER_CLOSED = "letters_timer_closed";
                 public const string FREE_LETTER_CLICKED = "free_letter_clicked";
                 public const string FREE_LETTER_FINISHED = "free_letter_finished";

@@ -87,9 +87,11 @@ namespace CalsaLio.Strange
         /// </summary>
         public void RemoveFromMap()
         {
-            // Removes by type, so it also drops a newer context of the same type if one replaced
-            // this one.
-            contextMap.Remove(GetType());
+            // Removes only this context, so a newer context of the same type that replaced it stays.
+            if (contextMap.TryGetValue(GetType(), out var context) && context == this)
+            {
+                contextMap.Remove(GetType());
+            }
         }
     }
 }

@@ -16,6 +16,7 @@ namespace CalsaLio.Utils {
 		private bool IsPaused { get; set; }
 		
 		private bool isCounting = false;
+		private Coroutine countCoroutine;
 		private const int TICK_SECONDS = 1;
 
 		/// <summary>
@@ -25,7 +26,7 @@ namespace CalsaLio.Utils {
 		public void Start() {
 			if (!isCounting) {
 				isCounting = true;
-				CoroutineManager.StartCoroutine(CountTime());
+				countCoroutine = CoroutineManager.StartCoroutine(CountTime());
 			}
 
 			TimeElapsed = 0;
@@ -45,9 +46,14 @@ namespace CalsaLio.Utils {
 		}
 
 		/// <summary>
-		/// The coroutine ends at its next check; a later Start launches a fresh one.
+		/// The coroutine is stopped at once, so a later Start launches a fresh one beside no other.
 		/// </summary>
-		public void Stop() => isCounting = false;
+		public void Stop() {
+			isCounting = false;
+			if (countCoroutine != null) {
+				CoroutineManager.StopCoroutine(countCoroutine);
+			}
+		}
 
 		private IEnumerator CountTime() {
 			while (isCounting) {

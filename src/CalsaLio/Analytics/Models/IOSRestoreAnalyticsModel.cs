@@ -70,8 +70,7 @@ namespace CalsaLio.Analytics.Models
 
         private void OnIOSRestoreCompleted(ProductInfo productInfo)
         {
-            // No productInfo is passed here, so the completed event carries no shop id or price.
-            OnIOSRestoreEvent("restore_ios_iap_completed");
+            OnIOSRestoreEvent("restore_ios_iap_completed", productInfo);
             IsPurchaseRestored = true;
         }
 

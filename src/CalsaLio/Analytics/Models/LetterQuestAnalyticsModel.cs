@@ -117,7 +117,7 @@ namespace CalsaLio.Analytics.Models
     {
         if (State == "letters_timer")
             State = preTimerStateCache;
-        LogWindowAnalytics("letter_timer_show", State);
+        LogWindowAnalytics("letters_timer_show", State);
         preTimerStateCache = State;
         State = "letters_timer";
     }

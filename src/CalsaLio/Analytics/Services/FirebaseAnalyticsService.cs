@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Firebase.Analytics;
 using CalsaLio.API;
 using CalsaLio.Utils.Extensions;
@@ -66,16 +67,16 @@ namespace CalsaLio.Analytics.Services
                         parameters[index] = new Parameter(parameter.Key, value);
                         break;
                     default:
-                        UnityEngine.Debug.LogErrorFormat("[FirebaseAnalytics] Incorrect type: {0}.", parameter.Value.GetType());
+                        UnityEngine.Debug.LogErrorFormat("[FirebaseAnalytics] Incorrect type: {0}.", parameter.Value?.GetType());
                         break;
                 }
 
-                // Incremented for every entry, including rejected types, so the array positions
-                // stay aligned with the source parameters.
+                // Incremented for every entry, including rejected types; their empty slots are left
+                // out of what is sent.
                 index++;
             }
 
-            return parameters;
+            return parameters.Where(p => p != null).ToArray();
         }
     }
 }

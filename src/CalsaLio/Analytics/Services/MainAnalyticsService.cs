@@ -25,10 +25,14 @@ namespace CalsaLio.Analytics.Services
         {
             get
             {
-                // With the analytics feature off, this returns an empty string without touching
-                // the provider.
+                // With the analytics feature off, or no analytics config, this returns an empty
+                // string without touching a provider.
                 if (CalsaLio.Features.HFeatures.Analytics)
-                    return userIDService.UserId;
+                {
+                    TryInit();
+                    if (userIDService != null)
+                        return userIDService.UserId;
+                }
                 return String.Empty;
             }
         }

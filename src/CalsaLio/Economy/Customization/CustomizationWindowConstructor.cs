@@ -59,6 +59,7 @@ namespace CalsaLio.Economy.Customization
 
                 // One frame between a title and its row.
                 yield return null;
+                if (window == null) break;
 
                 var categoryView = Object.Instantiate(window.itemsCategoryPrefab, window.listTransform);
                 // Waits for the whole category before starting the next, keeping the list order.

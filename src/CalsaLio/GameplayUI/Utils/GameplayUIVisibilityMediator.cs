@@ -60,8 +60,11 @@ namespace CalsaLio.GameplayUI.Utils
 
 		private void Start()
 		{
-			// Runs after OnRegister; it reads VisibilityData, which needs elementVisibility to be
-			// non-null.
+			// Runs after OnRegister; elements with no visibility entry in config are left as they are.
+			if (elementVisibility == null)
+			{
+				return;
+			}
 			SetVisibilityForCondition(VisibilityData.IsVisibleStartScreen);
 		}
 

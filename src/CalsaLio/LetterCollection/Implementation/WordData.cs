@@ -17,7 +17,7 @@ namespace CalsaLio.LetterCollection.Implementation
 
         private readonly LetterQuestConfig letterConfig;
         private readonly LetterQuestSharedConfig sharedConfig;
-        private int wordTimerBoostCount;
+        private readonly IntPP wordTimerBoostCount = new IntPP(KEY_BASE + nameof(wordTimerBoostCount));
         private readonly StringPP currentWordPP = new StringPP(KEY_BASE + "currentWord");
         private readonly StringPP collectedStringPP = new StringPP(KEY_BASE + "collectedString");
         private readonly LongPP nextWordTimestamp = new LongPP(KEY_BASE + nameof(nextWordTimestamp));
@@ -27,9 +27,9 @@ namespace CalsaLio.LetterCollection.Implementation
         {
             this.letterConfig = letterConfig;
             this.sharedConfig = sharedConfig;
-            // A zero remaining time, including no saved timestamp or one already passed, starts
-            // the first-word countdown.
-            TimeUntil = TimeUntil == 0 ? letterConfig.WordInfo.FirstWordTime : TimeUntil;
+            // With no saved timestamp the first-word countdown starts; a saved one keeps running, and
+            // one already passed stays due.
+            TimeUntil = nextWordTimestamp.Value == 0 ? letterConfig.WordInfo.FirstWordTime : TimeUntil;
         }
 
         public int TimeUntil
@@ -80,12 +80,12 @@ namespace CalsaLio.LetterCollection.Implementation
         /// Complete once the collected letters are at least as many as the word's letters.
         /// </summary>
         public bool IsClaimAvailable => !CollectedString.IsNullOrEmpty() && CollectedString.Length >= CurrentWord.Length;
-        public bool IsTimerBoostEnabled => wordTimerBoostCount < letterConfig.WordInfo.WordTimerBoostCountLimit;
+        public bool IsTimerBoostEnabled => wordTimerBoostCount.Value < letterConfig.WordInfo.WordTimerBoostCountLimit;
 
         public int TimerBoostCount
         {
-            get => wordTimerBoostCount;
-            set => wordTimerBoostCount = value;
+            get => wordTimerBoostCount.Value;
+            set => wordTimerBoostCount.Value = value;
         }
 
         public bool IsWordActive => !CurrentWord.IsNullOrEmpty();

@@ -9,6 +9,7 @@ namespace CalsaLio.Utils.UI {
 		private float canvasScaleFactor;
 
 		private float changedValue = 0.0f;
+		private float initialMinHeight;
 		private LayoutElement layoutElement;
 
 		private LayoutElement LayoutElement => layoutElement != null ? layoutElement
@@ -17,9 +18,8 @@ namespace CalsaLio.Utils.UI {
 
 		protected override void Awake() {
 			canvasScaleFactor = GetComponentInParent<Canvas>().scaleFactor;
-			// Starts from the current min height, so Undo sets the min height to zero rather than
-			// restoring the starting value.
-			changedValue = LayoutElement.minHeight;
+			// Changes are added to the starting min height, so Undo restores it.
+			initialMinHeight = LayoutElement.minHeight;
 			base.Awake();
 		}
 
@@ -32,7 +32,7 @@ namespace CalsaLio.Utils.UI {
 
 		private void UpdateLayout() {
 			// Example: 300 pixels at scale factor 2 gives a min height of 150.
-			float height = changedValue / canvasScaleFactor;
+			float height = initialMinHeight + changedValue / canvasScaleFactor;
 			LayoutElement.minHeight = height;
 			LayoutRebuilder.ForceRebuildLayoutImmediate(transformToUpdate);
 		}

@@ -11,9 +11,13 @@ namespace CalsaLio.Ads.Implementation.EditorAds
 
         protected override void Awake()
         {
-            // Awake destroys this view as soon as it is created, so Show and Hide only act on an
-            // object that is already destroyed.
-            Object.Destroy(gameObject);
+            // Editor ads are shown only in the editor; elsewhere the view is destroyed at once.
+            if (!Application.isEditor)
+            {
+                Object.Destroy(gameObject);
+                return;
+            }
+            base.Awake();
         }
 
         public void Show(AdPlacement placement)

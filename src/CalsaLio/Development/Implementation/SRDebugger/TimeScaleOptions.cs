@@ -44,7 +44,7 @@ namespace CalsaLio.Development.Implementation.SRDebugger
             {
                  //because of TimeScale = 0
                 yield return new WaitForSecondsRealtime(UPDATE_FREQUENCY); 
-                PropertyChanged(this, propertyChangedArgs);
+                PropertyChanged?.Invoke(this, propertyChangedArgs);
             }
         }
     }

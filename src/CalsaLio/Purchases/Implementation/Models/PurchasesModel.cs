@@ -171,6 +171,12 @@ namespace CalsaLio.Purchases.Implementation.Models
 				return price;
 			}
 
+			// An id missing from the config, or a config not loaded yet, has no price to show.
+			if (productInfo == null)
+			{
+				return string.Empty;
+			}
+
 			string price_ = isoFormat ? productInfo.PriceDollars + "USD" : "$" + productInfo.PriceDollars;
 			return price_;
 		}
@@ -308,8 +314,9 @@ namespace CalsaLio.Purchases.Implementation.Models
 					Debug.LogFormat("[PurchasesModel] Purchase validated. Product id: {0} Transaction id: {1}", args.purchasedProduct.definition.id, args.purchasedProduct.transactionID);
 					
 					// This relies on the stored Product having the same transactionID as the one
-					// passed in; a match means the buy was started in this session.
-					var alreadyBought = sessionProducts.FirstOrDefault(p =>  p!= null && p.transactionID.Equals(args.purchasedProduct.transactionID));
+					// passed in; a match means the buy was started in this session. A cancelled buy
+					// left in the list has no transaction id and matches nothing.
+					var alreadyBought = sessionProducts.FirstOrDefault(p =>  p!= null && p.transactionID == args.purchasedProduct.transactionID);
 
 					if (alreadyBought != null)
 					{

@@ -93,8 +93,7 @@ namespace CalsaLio.LetterCollection.Implementation.View.Buttons
 
         private void UpdateText()
         {
-            // WordData is read here without a null check, unlike the lines after it.
-            View.EnableCollectedInfo(lettersModel.WordData.IsWordActive);
+            View.EnableCollectedInfo(lettersModel.WordData != null && lettersModel.WordData.IsWordActive);
             int collectedLettersCount = lettersModel.WordData != null && lettersModel.WordData.CollectedString != null
                 ? lettersModel.WordData.CollectedString.Length
                 : 0;

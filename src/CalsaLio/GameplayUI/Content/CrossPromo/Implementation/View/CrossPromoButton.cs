@@ -74,6 +74,7 @@ namespace CalsaLio.GameplayUI.Content.CrossPromo.Implementation.View
     public void SlideOut(TweenCallback onComplete = null)
     {
       StopShake();
+      transform.DOKill(false);
       // Slides out at half the slide-in time. onComplete may be null.
       transform.DOMove(OffScreenPosition, slideInDuration / 2f).SetEase(Ease.OutCirc).OnComplete(onComplete);
     }
