@@ -55,16 +55,19 @@ public class DesignSchemeLoader : MonoBehaviour
 
     private void LoadFiles()
     {
-        // levelFiles and LevelDesignPresets are meant to stay index-aligned; a file whose JSON
-        // parses to null is left in levelFiles but not in the presets, which shifts the names
-        // paired later.
+        // levelFiles and LevelDesignPresets stay index-aligned; a file whose JSON parses to null
+        // is dropped from both.
         levelFiles = Directory.GetFiles(levelDirectoryName, "*.json").ToList();
-        foreach(string file in levelFiles)
+        foreach(string file in levelFiles.ToArray())
         {
             LevelDesignPreset preset = JsonUtility.FromJson<LevelDesignPreset>(File.ReadAllText(file));
             if (preset!= null)
             {
                 LevelDesignPresets.Add(preset);
+            }
+            else
+            {
+                levelFiles.Remove(file);
             }
         }
     }

@@ -97,6 +97,7 @@ public class DesignSchemeManager : MonoBehaviour
         foreach(Slot s in block.Slots)
         {
             Slots.Remove(s);
+            selectedSlots.Remove(s);
         }
         Blocks.Remove(block);
         block.gameObject.SetActive(false);

@@ -77,14 +77,14 @@ public class TrainConductor : MonoBehaviour
 
     private void OnTurnLeft()
     {
-        TurnTrain(TurnLeft);
+        if (!TurnTrain(TurnLeft)) return;
         train.SpawnTurnLeft(turnStartSolid);
         AudioController.Instance.PlaySound(SoundType.SwitchTrackLeft);
     }
 
     private void OnTurnRight()
     {
-        TurnTrain(TurnRight);
+        if (!TurnTrain(TurnRight)) return;
         train.SpawnTurnRight(turnStartSolid);
         AudioController.Instance.PlaySound(SoundType.SwitchTrackRight);
     }

@@ -10,7 +10,7 @@ public class TunnelChecker
 	public TunnelChecker(int tunnelInterval)
 	{
 		SetTunnelInterval(tunnelInterval);
-		presetsCount = 1;
+		presetsCount = 0;
 	}
 
 	public void SetTunnelInterval(int interval)
@@ -25,7 +25,7 @@ public class TunnelChecker
 
 	/// <summary>
 	/// Each call counts one more preset; with interval 3 the counter goes 1, 2, 3 and the third
-	/// call returns true and resets to 1. Zero or less never yields a tunnel.
+	/// call returns true and resets to 0. Zero or less never yields a tunnel.
 	/// </summary>
 	public bool IsTunnelTime()
 	{
@@ -33,7 +33,7 @@ public class TunnelChecker
 
 		bool result = tunnelInterval > 0 && presetsCount >= tunnelInterval;
 		if (result)
-			presetsCount = 1;
+			presetsCount = 0;
 
 		return result;
 	}

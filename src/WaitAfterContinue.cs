@@ -41,7 +41,7 @@ public class WaitAfterContinue : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		// The pause subscription is not removed here.
 		HApi.Gameplay.OnGameContinue -= Show;
+		HApi.Gameplay.OnGamePause -= OnPause;
 	}
 }

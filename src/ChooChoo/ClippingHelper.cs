@@ -26,9 +26,8 @@ namespace ChooChoo {
             // Checked once a second through Invoke, not every frame.
             if (objectToTrack.localPosition.z >= distanceBoundary) {
                 FixWorldPosition();
-                // The boundary doubles each time: 4500, 9000, 18000, so checks grow further apart
-                // while each shift is still 4500 back.
-                distanceBoundary += distanceBoundary;
+                // The boundary moves on by each shift: 4500, 9000, 13500.
+                distanceBoundary -= distanceToMove;
             }
             Invoke("CheckIfWorldPositionShouldBeFixed", 1);
         }

@@ -102,10 +102,9 @@ namespace ChooChoo {
         }
 
         private void ResetTracks(BlockWorld block, GameObject defaultTrack, int count) {
-            BlockWorld[] worlds = gameObject.GetComponentsInChildren<BlockWorld>();
-            // Every BlockWorld child is reset, whatever the block and count passed in.
-            foreach (BlockWorld b in worlds) {
-                b.ResetTracks(defaultTrack);
+            // Resets count blocks along the spawn chain, from the collision block on.
+            for (; block != null && count > 0; block = block.NextBlock, count--) {
+                block.ResetTracks(defaultTrack);
             }
         }
     }

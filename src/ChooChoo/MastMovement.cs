@@ -41,6 +41,8 @@ namespace ChooChoo
             // Each step is a random change of up to plus or minus maxRotationChange degrees.
             float rotationChange = Random.Range(-maxRotationChange, maxRotationChange);
             Vector3 currentRotation = transform.localRotation.eulerAngles;
+            // Euler angles come back in 0..360, so a swing to -10 reads 350; it is taken as -10.
+            if (currentRotation.y > 180) currentRotation.y -= 360;
 
             // If the step would leave the plus or minus maxRotation band, it is applied in the
             // opposite direction instead.

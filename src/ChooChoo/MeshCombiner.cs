@@ -24,9 +24,9 @@ namespace ChooChoo
             for (int i = 0; i < meshFilters.Length; i++)
             {
                 CI [i].mesh = meshFilters [i].sharedMesh;
-                // Bakes each part's world transform into the merged mesh, so the parts keep their
-                // placement once hidden.
-                CI [i].transform = meshFilters [i].transform.localToWorldMatrix;
+                // Bakes each part's placement relative to this object into the merged mesh, so the
+                // parts keep their placement once hidden.
+                CI [i].transform = transform.worldToLocalMatrix * meshFilters [i].transform.localToWorldMatrix;
                 meshFilters [i].gameObject.SetActive(false);
             }
             

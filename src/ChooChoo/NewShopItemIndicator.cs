@@ -84,7 +84,7 @@ namespace ChooChoo
             try
             {
                 // The try/catch keeps teardown going if the unsubscribe throws.
-                HApi.Economy.OnCustomizationItemActivated -= DisableItself;
+                HApi.Economy.OnCustomizationItemActivated -= OnItemActivated;
             }
             catch { }
         }

@@ -81,13 +81,14 @@ namespace ChooChoo
 
 
                 // Compact windows close on a timer. Otherwise the window stays open until the next
-                // game start fires Hide, and that subscription is added again on every Show.
+                // game start fires Hide, subscribed once however often the window shows.
                 if (autoClose && autoCloseAfter > 0)
                 {
                     Invoke(nameof(Hide), autoCloseAfter);
                 }
                 else
                 {
+                    GameController.Instance.OnGameStart -= this.Hide;
                     GameController.Instance.OnGameStart += this.Hide;
                 }
 
@@ -267,6 +268,7 @@ namespace ChooChoo
                 if (nextStreakQuest == null)
                 {
                     Debug.Log("No nextStreakQuest for new quest window after reward claim");
+                    buttonConfirm.text = buttonOkText;
                     Disable();
                     return;
                 }

@@ -45,7 +45,8 @@ namespace ChooChoo
             AnimatedDot.Play("MapDotIdle");
             MapPin.SetActive(false);
             DynamicMap.SetActive(false);
-            Init();
+            // Shown and moving once the game starts; OnDestroy unsubscribes.
+            GameController.Instance.OnGameStart += Init;
             levelController = FindObjectOfType<LevelController>();
         }
 

@@ -102,6 +102,7 @@ namespace ChooChoo
             else
             {
                 Destroy(gameObject);
+                return;
             }
 
             Init();
@@ -113,6 +114,7 @@ namespace ChooChoo
             {
                 Debug.Log("No CustomConfig attached to Settings object");
                 gameObject.SetActive(false);
+                return;
             }
 
             initialDestroyDelay = DestroyDelay;
@@ -214,6 +216,11 @@ namespace ChooChoo
             }
 
             if (spawnedBlocks < raiseSpeedEachBlocksModifier)
+            {
+                return;
+            }
+
+            if (TrainSpeed >= CustomConfig.TrainTopSpeed)
             {
                 return;
             }

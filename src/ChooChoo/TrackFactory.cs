@@ -46,9 +46,8 @@ namespace ChooChoo
                 // If several prefabs match the rail type, one is picked at random.
                 var prefabs = Prefabs.Where(p => p.Type.Equals(rail.RailType)).ToArray();
                 
-                // With zero matches, Random.Range(0,0) returns 0 and indexing the empty array
-                // throws.
-                var track = prefabs.Length == 1 ? prefabs[0] : prefabs[Random.Range(0, prefabs.Length)];
+                // With zero matches the default prefab stays.
+                var track = prefabs.Length == 0 ? null : prefabs.Length == 1 ? prefabs[0] : prefabs[Random.Range(0, prefabs.Length)];
                 if (track != null)
                 {
                     prefab = track.gameObject;

@@ -61,6 +61,18 @@ namespace ChooChoo
         {
             // Fires for any collider that leaves, not only the train.
             OnSwitchExit();
+            // A switch left behind no longer takes the UI toggle or Space.
+            switchEnabled = false;
+            GUIController.Instance.OnTrackSwitchUiToggle -= Switch;
+        }
+
+        private void Update()
+        {
+            // Key-down holds for one frame only, so it is polled every frame, not per physics step.
+            if (switchEnabled && !switched && Input.GetKeyDown(KeyCode.Space))
+            {
+                Switch();
+            }
         }
 
         private void OnTriggerStay(Collider other)
@@ -73,11 +85,6 @@ namespace ChooChoo
             // Called every physics step while a collider stays; switchEnabled makes the
             // subscription happen once.
             EnableSwitch();
-
-            if(Input.GetKeyDown(KeyCode.Space))
-            {
-                Switch();
-            }
         }
 
         private void EnableSwitch()
@@ -89,7 +96,7 @@ namespace ChooChoo
 
             switchEnabled = true;
             OnSwitchEnable();
-            // OnDestroy unsubscribes only when this ran, matching the switchEnabled check there.
+            // OnTriggerExit and OnDestroy unsubscribe.
             GUIController.Instance.OnTrackSwitchUiToggle += Switch;
         }
 

@@ -13,7 +13,6 @@ namespace ChooChoo
 			GameController.Instance.OnGameStart += InvokeShow;
 			GameController.Instance.OnGameOver += HideOnGameOver;
 			HApi.Gameplay.OnGamePause += HideOnPause;
-			// This swipe subscription is not removed in OnDestroy.
 			CustomInput.Instance.TouchInput.OnSwipe += Hide;
 		}
 
@@ -52,6 +51,7 @@ namespace ChooChoo
 		{
 			try
 			{
+				CustomInput.Instance.TouchInput.OnSwipe -= Hide;
 				GameController.Instance.OnGameStart -= InvokeShow;
 				GameController.Instance.OnGameOver -= HideOnGameOver;
 				HApi.Gameplay.OnGamePause -= HideOnPause;

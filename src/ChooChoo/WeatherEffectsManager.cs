@@ -119,20 +119,18 @@ namespace ChooChoo
 
 		private void ToggleCurrentEmission(bool isActive)
 		{
-			// With no current effect the flag is left unchanged, so entering a tunnel during clear
-			// weather does not record the pause.
+			// Recorded even with no current effect, so a weather change inside a tunnel stays paused.
+			isEmitting = isActive;
 			if (currentEffect == null)
 				return;
 
-			isEmitting = isActive;
 			var emission = currentEffect.emission;
 			emission.enabled = isActive;
 		}
 		/// <summary>
-		/// Unsubscribes on disable but only subscribes in Start, so re-enabling leaves the events
-		/// unhooked.
+		/// Subscribed in Start, so released at destroy.
 		/// </summary>
-		private void OnDisable()
+		private void OnDestroy()
 		{
 			LevelController.OnWeatherChanged -= ChangeWeatherEffect;
 			Train.OnTunnelEnter -= PauseEmission;

@@ -134,7 +134,7 @@ namespace ChooChoo.QuestSystem
 
         public QuestDetails GetCurrentQuestSessionSummary()
         {
-            return currentStreak.GetActiveQuestDetails();
+            return currentStreak?.GetActiveQuestDetails();
         }
 
         public QuestDetails FinalizeQuestSession()

@@ -77,6 +77,11 @@ namespace Game.Tests.Game
             Assert.Contains("SwitchLeftTrack(Clone)", endless);
             Assert.Contains("WagonTrack(Clone)", endless);
             Assert.Contains("EnemyTrainTrack(Clone)", endless);
+            // At interval 5 four level presets and a tunnel lie between two tunnels: at least 62 blocks of 6 m.
+            var tunnels = Regex.Matches(run, @"TunnelBegin\(Clone\) \(0\.00, 0\.00, ([\d.]+)\)")
+                .Select(m => System.MathF.Round(float.Parse(m.Groups[1].Value))).Distinct().OrderBy(z => z).ToArray();
+            Assert.True(tunnels.Length >= 3);
+            Assert.All(tunnels.Zip(tunnels.Skip(1), (a, b) => b - a), gap => Assert.True(gap >= 372, gap.ToString()));
         }
 
         [Fact]
