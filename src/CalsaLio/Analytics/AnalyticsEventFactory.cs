@@ -46,7 +46,7 @@ namespace CalsaLio.Analytics {
                 .Parameter("online", ConnectionMonitor.IsConnected)
                 .Parameter("chips", economy.SoftCurrency)
                 .Parameter("best_score", score.BestScore)
-                .Parameter("taps", (long)lifestimeStats.TapsCount)
+                .Parameter("taps", lifestimeStats.TapsCount)
                 .Parameter("games", lifestimeStats.GamesPlayed)
                 .Parameter("gifts_claimed", economyStats.RetentionBonusesClaimed)
                 .Parameter("chips_added", economyStats.SoftCurrencyBalance.added)

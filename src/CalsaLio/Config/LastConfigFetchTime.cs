@@ -4,8 +4,7 @@ namespace CalsaLio.Config
 {
     /// <summary>
     /// The time of the last remote config fetch as saved text, or "never" while no fetch has
-    /// happened. The remote service saves it under the key when it fetches; the stand-in remote
-    /// service never does.
+    /// happened. The remote service saves it under the key when it fetches.
     /// </summary>
     public class LastConfigFetchTime : ILastConfigFetchTime
     {

@@ -12,14 +12,13 @@ namespace CalsaLio.Firebase
 
 		private static global::Firebase.AppOptions GetFirebaseAppOptions(FirebaseProjectConfig projectConfig)
 		{
-			global::Firebase.AppOptions options = new global::Firebase.AppOptions
+			return new global::Firebase.AppOptions
 			{
 				// Throws if the URL is empty or malformed.
 				DatabaseUrl = new Uri(projectConfig.databaseURL),
 				ApiKey = projectConfig.apiKey,
 				ProjectId = projectConfig.projectID
 			};
-			return options;
 		}
 	}
 }

@@ -87,9 +87,9 @@ namespace CalsaLio.Leaderboards
         /// </summary>
         private LeaderboardNodeData CreateScoreNode(string uid, Dictionary<string, object> value)
         {
-            long score = value.ContainsKey("Score") ? (long)value["Score"] : 0;
-            string nickname = value.ContainsKey("Nickname") ? (string)value["Nickname"] : string.Empty;
-            long avatar = value.ContainsKey("Avatar") ? (long)value["Avatar"] : 0;
+            long score = value.ContainsKey(DB.Leaderboard.SCORE) ? (long)value[DB.Leaderboard.SCORE] : 0;
+            string nickname = value.ContainsKey(DB.Leaderboard.NICKNAME) ? (string)value[DB.Leaderboard.NICKNAME] : string.Empty;
+            long avatar = value.ContainsKey(DB.Leaderboard.AVATAR) ? (long)value[DB.Leaderboard.AVATAR] : 0;
             bool myNode = uid.Equals(cachedUID);
 
             return new LeaderboardNodeData()

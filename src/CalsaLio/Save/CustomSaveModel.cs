@@ -21,8 +21,7 @@ namespace CalsaLio.Save
             if (HPlayerPrefs.HasKey(savePath))
             {
                 string json = HPlayerPrefs.GetString(savePath, string.Empty);
-                T obj = JsonUtility.FromJson<T>(json);
-                return obj;
+                return JsonUtility.FromJson<T>(json);
             }
 
             return new T();

@@ -13,8 +13,7 @@ namespace CalsaLio.Score
 
         public void SetScore(int score)
         {
-            string text = string.Format(bestScorePattern, score);
-            SetText(text);
+            SetText(string.Format(bestScorePattern, score));
         }
     }
 }

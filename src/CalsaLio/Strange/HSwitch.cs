@@ -97,12 +97,12 @@ namespace CalsaLio.Strange
                 {
                     // Pointer on or right of the switch centre means the on side, unless inverted
                     // flips it.
-                    var isMoved1 = HInput.GetInputPosition().x >= toggleTransform.position.x;
-                    var isMoved2 = inverted ? !Toggle.isOn : Toggle.isOn;
+                    var isPointerOnRight = HInput.GetInputPosition().x >= toggleTransform.position.x;
+                    var isHandleOnRight = inverted ? !Toggle.isOn : Toggle.isOn;
 
                     // Flipping isOn raises onValueChanged, which animates the handle through
                     // ClickHandler.
-                    if (isMoved1 != isMoved2)
+                    if (isPointerOnRight != isHandleOnRight)
                         Toggle.isOn = !Toggle.isOn;
                 }
 

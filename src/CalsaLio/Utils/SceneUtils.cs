@@ -20,7 +20,7 @@ namespace CalsaLio.Utils {
 		public static void LoadNextScene() {
 			Scene currentlyActiveScene = SceneManager.GetActiveScene();
 			// Example: with 3 scenes and active index 2, 3 clamps to 2.
-			int targetSceneIndex = (int) Mathf.Clamp(currentlyActiveScene.buildIndex + 1, 0, SceneManager.sceneCountInBuildSettings - 1);
+			int targetSceneIndex = Mathf.Clamp(currentlyActiveScene.buildIndex + 1, 0, SceneManager.sceneCountInBuildSettings - 1);
 			if (targetSceneIndex >= SceneManager.sceneCountInBuildSettings) {
 				targetSceneIndex = SceneManager.sceneCountInBuildSettings;
 			}

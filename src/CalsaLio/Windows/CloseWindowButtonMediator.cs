@@ -4,13 +4,13 @@ using UnityEngine;
 
 namespace CalsaLio.Windows {
 	public class CloseWindowButtonMediator : HButtonMediator<HButton> {
-		[Inject] private IWindowModel window;
+		[Inject] private IWindowModel windowModel;
 
 		protected override void OnClick() {
 			Window parentWindow = GetParentWindow();
 			if (parentWindow != null) {
 				// The window model hides the window, not the button itself.
-				window.Hide(parentWindow);
+				windowModel.Hide(parentWindow);
 			}
 			else {
 				Debug.LogWarningFormat(this, "Cant find parent window");

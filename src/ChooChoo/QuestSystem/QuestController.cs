@@ -1,5 +1,4 @@
 using CalsaLio.API;
-using CalsaLio.API.Configuration;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -57,7 +57,7 @@ namespace CalsaLio.Analytics.Models
         /// </summary>
         private string GenerateString(bool adsStatus)
         {
-            var allPlacements = ((AdPlacement[]) AdPlacement.GetValues(typeof(AdPlacement))).Cast<AdPlacement>();
+            var allPlacements = ((AdPlacement[]) AdPlacement.GetValues(typeof(AdPlacement)));
             var rewardedPlacements = adsStatus ? allPlacements.Where(x=>x.IsRewarded()) : allPlacements.Where(x=>x.IsRewarded() && CanRewardedBeShown(x));
             return string.Join(",", rewardedPlacements.Select(placement => placement.ToString("G")).ToArray());
         }

@@ -61,8 +61,8 @@ namespace CalsaLio.Analytics.Models
         private void LogPresetUnlockedWithIap(API.CustomizationID customizationID)
         {
             var productID = paidItemsModel.GetProductId(customizationID);
-            var customizationsProduct = config.GetConfig<ProductsConfig>();
-            var productInfo = customizationsProduct.GetProductInfo(productID);
+            var productsConfig = config.GetConfig<ProductsConfig>();
+            var productInfo = productsConfig.GetProductInfo(productID);
 
             analytics.LogEvent(factory.CreateEvent("preset_unlocked")
                 .ST1("menu")

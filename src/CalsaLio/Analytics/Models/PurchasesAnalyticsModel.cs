@@ -78,7 +78,7 @@ namespace CalsaLio.Analytics.Models
                 "menu",
                 null,
                 productInfo.ShopId,
-                (int)productInfo.PriceCents);
+                productInfo.PriceCents);
         }
 
         private void LogPurchaseEvent(ProductInfo productInfo, string eventName)

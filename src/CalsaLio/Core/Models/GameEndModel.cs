@@ -60,9 +60,9 @@ namespace CalsaLio.Core.Models
             var config = configService.GetConfig<ContinueAdConfig>();
             // Runs shorter than the configured minimum get no continue button. For example, with a
             // minimum of 30, a run of 29 gets none.
-            var timeToDeath = gameplayStatistics.LastGameDuration >= config.ButtonMinGameplayTime;
+            var playedLongEnough = gameplayStatistics.LastGameDuration >= config.ButtonMinGameplayTime;
             return adsEnabledModel.ShouldShowRewardedPlacement(AdPlacement.Continue)
-                    && config.IsAdEnabled && timeToDeath;
+                    && config.IsAdEnabled && playedLongEnough;
         }
 
         #endregion

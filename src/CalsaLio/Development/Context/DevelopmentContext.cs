@@ -15,13 +15,13 @@ namespace CalsaLio.Development.Context
     /// </summary>
     public class DevelopmentContext : HContext
     {
-        private readonly DevelopmentContextView devContext;
+        private readonly DevelopmentContextView contextView;
 
         public DevelopmentContext(MonoBehaviour view) : base(view)
         {
             // This cast gives null if the view is not a DevelopmentContextView, and mapBindings
-            // then fails at its first use of devContext.
-            devContext = view as DevelopmentContextView;
+            // then fails at its first use of contextView.
+            contextView = view as DevelopmentContextView;
         }
 
         #region Methods
@@ -33,10 +33,10 @@ namespace CalsaLio.Development.Context
 
             // A named int binding, so only injections keyed by DevKeys.SoftCurrencyValue receive
             // this amount.
-            injectionBinder.Bind<int>().ToValue(devContext.SoftCurrencyValue)
+            injectionBinder.Bind<int>().ToValue(contextView.SoftCurrencyValue)
                 .ToName(DevKeys.SoftCurrencyValue);
-            injectionBinder.Bind<FPSCounterText>().ToValue(devContext.FPS);
-            injectionBinder.Bind<ConfigsWindow>().ToValue(devContext.ConfigsWindow);
+            injectionBinder.Bind<FPSCounterText>().ToValue(contextView.FPS);
+            injectionBinder.Bind<ConfigsWindow>().ToValue(contextView.ConfigsWindow);
             injectionBinder.Bind<IHOptionsService>().To<HOptionsService>()
                 .ToSingleton()
                 .CrossContext();

@@ -146,8 +146,7 @@ namespace CalsaLio.Economy.Customization
         /// </summary>
         private void OnCustomizationItemUnlocked(CustomizationID itemIdentifier)
         {
-            bool isAboutThis = View.ID.Equals(itemIdentifier);
-            if (isAboutThis)
+            if (View.ID.Equals(itemIdentifier))
             {
                 View.SetOwned();
             }

@@ -28,12 +28,12 @@ namespace CalsaLio.GameplayUI.BottomMenu
 		private float changingStateAnimationDuration = 0.5f;
 
 		private Sequence changingStateAnimationSequence;
-		private bool isCollected;
+		private bool isBonusToCollect;
 
 		protected override void Awake()
 		{
 			base.Awake();
-			// Starts on the customization icon to match the initial not-collected state.
+			// Starts on the customization icon to match the initial no-bonus state.
 			ShowCustomizationIcon();
 		}
 
@@ -55,14 +55,14 @@ namespace CalsaLio.GameplayUI.BottomMenu
 		/// </summary>
 		public void TrySetBonusToCollect(bool isToCollect)
 		{
-			if (isToCollect && !isCollected)
+			if (isToCollect && !isBonusToCollect)
 			{
-				isCollected = true;
+				isBonusToCollect = true;
 				PlayChangingStateAnimation(ShowRetentionBonusIcon);
 			}
-			else if (!isToCollect && isCollected)
+			else if (!isToCollect && isBonusToCollect)
 			{
-				isCollected = false;
+				isBonusToCollect = false;
 				PlayChangingStateAnimation(ShowCustomizationIcon);
 			}
 		}

@@ -17,10 +17,10 @@ namespace CalsaLio.GameplayUI.Config
         public Sprite GetSpriteByType(GameplayUISpriteType type)
         {
             // silently fail with null sprite
-            var foundSprite = sprites.FirstOrDefault(x => x.type == type);
-            if (foundSprite != null)
+            var foundEntry = sprites.FirstOrDefault(x => x.type == type);
+            if (foundEntry != null)
             {
-                return foundSprite.sprite;
+                return foundEntry.sprite;
             }
             return null;
         }

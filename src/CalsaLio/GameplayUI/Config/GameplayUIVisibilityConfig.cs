@@ -72,8 +72,7 @@ namespace CalsaLio.GameplayUI.Config
             var values = Enum.GetValues(typeof(GameplayUIElementType)).Cast<GameplayUIElementType>().ToList();
             values.Remove(GameplayUIElementType.Empty);
             var enumeratedItems = visibilityDataList.Select(x => x.Type);
-            var missingStates = values.Except(enumeratedItems).ToList();
-            return missingStates;
+            return values.Except(enumeratedItems).ToList();
         }
 
         void IGameplayUIVisibilityConfigEditor.AddMissingItems()

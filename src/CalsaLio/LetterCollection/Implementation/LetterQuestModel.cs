@@ -148,8 +148,7 @@ namespace CalsaLio.LetterCollection.Implementation
             {
                 // Read after TryClaimWord, so the dispatched word is whatever CurrentWord holds
                 // once the claim is made.
-                var claimedWord = WordData.CurrentWord;
-                onWordClaimed.Dispatch(claimedWord);
+                onWordClaimed.Dispatch(WordData.CurrentWord);
             }
         }
 

@@ -106,8 +106,7 @@ namespace CalsaLio.LetterCollection.Implementation
         public void Refresh()
         {
             // Picks a new word, leaving out words already recorded as collected.
-            var newWord = sharedConfig.GetRandomWord(collectedWords.Value);
-            CurrentWord = newWord;
+            CurrentWord = sharedConfig.GetRandomWord(collectedWords.Value);
             CollectedString = string.Empty;
             TimerBoostCount = 0;
         }

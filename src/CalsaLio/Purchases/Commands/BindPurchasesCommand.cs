@@ -4,7 +4,6 @@ using CalsaLio.Purchases.Implementation.Models;
 using CalsaLio.Purchases.Implementation.Signals;
 using CalsaLio.Purchases.Implementation.Signals.IOS;
 using CalsaLio.Strange;
-using CalsaLio.Strange.API;
 using CalsaLio.Strange.Extensions ;
 
 

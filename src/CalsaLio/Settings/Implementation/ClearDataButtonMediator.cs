@@ -54,8 +54,7 @@ namespace CalsaLio.Settings.Implementation
         
         protected override void OnClick()
         {
-            WindowFactoryData<ClearDataWindow> windowFactoryData = windowFactory.CreateWindow<ClearDataWindow>();
-            windowFactoryData.Show();
+            windowFactory.CreateWindow<ClearDataWindow>().Show();
         }
     }
 }

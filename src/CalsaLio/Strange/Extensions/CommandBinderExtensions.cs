@@ -10,8 +10,7 @@ namespace CalsaLio.Strange.Extensions
 		/// </summary>
 		public static ICommandBinding TryBind<T>(this ICommandBinder commandBinder)
 		{
-			ICommandBinding binding = commandBinder.GetBinding<T>();
-			return binding ?? commandBinder.Bind<T>();
+			return commandBinder.GetBinding<T>() ?? commandBinder.Bind<T>();
 		}
 	}
 }

@@ -6,10 +6,10 @@ namespace CalsaLio.Windows.Commands {
 	/// </summary>
 	public class InitWindowModelCommand : HCommand {
 		[Inject]
-		private IWindowModel window;
+		private IWindowModel windowModel;
 		
 		public override void Execute() {
-			window.Init();
+			windowModel.Init();
 		}
 	}
 }

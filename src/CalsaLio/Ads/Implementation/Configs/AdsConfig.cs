@@ -65,9 +65,7 @@ namespace CalsaLio.Ads.Implementation.Configs
         /// </summary>
         public AdPlacementData GetAdPlacementData(AdPlacement placement)
         {
-            var adPlacementData = placements.FirstOrDefault(data => data.Placement == placement);
-
-            return adPlacementData;
+            return placements.FirstOrDefault(data => data.Placement == placement);
         }
 
         /// <summary>
@@ -76,9 +74,7 @@ namespace CalsaLio.Ads.Implementation.Configs
         /// </summary>
         public AdPlacementData GetAdPlacementData(string adUnitID)
         {
-            var adPlacementData = placements.FirstOrDefault(data => data.ID == adUnitID);
-
-            return adPlacementData;
+            return placements.FirstOrDefault(data => data.ID == adUnitID);
         }
     }
 }

@@ -13,9 +13,9 @@ namespace CalsaLio.Ads.Implementation.Models
     {
         private readonly IFullscreenAdsProviderService adsProviderService;
 
-        public FullscreenAdsModel(IFullscreenAdsProviderService adsProviderAdsService)
+        public FullscreenAdsModel(IFullscreenAdsProviderService adsProviderService)
         {
-            this.adsProviderService = adsProviderAdsService;
+            this.adsProviderService = adsProviderService;
             adsProviderService.OnAdComplete += AdCompleted;
             adsProviderService.OnAdClick += AdClicked;
         }

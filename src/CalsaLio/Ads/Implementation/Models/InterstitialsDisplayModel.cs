@@ -72,8 +72,7 @@ namespace CalsaLio.Ads.Implementation.Models
                 : sessionStatistics.AdsTimeStatistics.LastInterstitialAdTime;
 
             // Measured in unscaled time, so pausing or slow motion does not change the interval.
-            var secondsFromLastAdViewed = Time.unscaledTime - lastAdTime;
-            return secondsFromLastAdViewed;
+            return Time.unscaledTime - lastAdTime;
         }
 
         private int GetDeathsFromLastAdViewed()
@@ -82,8 +81,7 @@ namespace CalsaLio.Ads.Implementation.Models
                 ? sessionStatistics.AdsDeathsAndLevelsStatistics.LastAdDeathsAndLevelsCount
                 : sessionStatistics.AdsDeathsAndLevelsStatistics.LastInterstitialCount;
 
-            var deathsFromLastAdViewed = sessionStatistics.DeathsAndLevelsCount - lastAdCount;
-            return deathsFromLastAdViewed;
+            return sessionStatistics.DeathsAndLevelsCount - lastAdCount;
         }
     }
 }

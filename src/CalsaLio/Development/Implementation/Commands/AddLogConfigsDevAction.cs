@@ -33,8 +33,7 @@ namespace CalsaLio.Development.Implementation.Commands
                 .ToArray();
             configsWindow.Show();
             configsWindow.PopulateConfigs(configs);
-            var lastFetchTimeValue = lastConfigFetchTime.Value;
-            configsWindow.SetLastFetch(lastFetchTimeValue);
+            configsWindow.SetLastFetch(lastConfigFetchTime.Value);
             
             foreach (var config in configs)
             {

@@ -1,6 +1,5 @@
 using CalsaLio.GameplayUI.TopBar;
 using UnityEngine;
-using UnityEngine.Events;
 
 namespace CalsaLio.Development.Implementation.Commands
 {
@@ -13,8 +12,7 @@ namespace CalsaLio.Development.Implementation.Commands
 
 		protected override void AddCommand()
 		{
-			// The cast picks the UnityAction overload of AddCustomAction.
-			AddCustomAction("Toggle Debug SafeArea", (UnityAction)SafeAreaDebug.ToggleDebugSafeAreaVisibility);
+			AddCustomAction("Toggle Debug SafeArea", SafeAreaDebug.ToggleDebugSafeAreaVisibility);
 		}
 		
 		#endregion

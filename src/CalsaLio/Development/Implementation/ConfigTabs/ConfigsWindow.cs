@@ -45,8 +45,7 @@ namespace CalsaLio.Development.Implementation.ConfigTabs
             List<Text> texts = new List<Text>();
 
             // Pretty-printed output has newlines for the splitter below to cut at.
-            var json = JsonUtility.ToJson(config, true);
-            var text = json;
+            var text = JsonUtility.ToJson(config, true);
 
             while (text.Length > 0)
             {

@@ -6,7 +6,7 @@ using UnityEngine.Events;
 namespace CalsaLio.Development.Implementation.Models
 {
     /// <summary>
-    /// Per its messages this serves production builds: every call only logs an error and registers
+    /// Serves production builds: every call only logs an error and registers
     /// nothing.
     /// </summary>
     [UsedImplicitly]

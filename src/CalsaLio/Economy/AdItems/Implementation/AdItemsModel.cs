@@ -81,8 +81,7 @@ namespace CalsaLio.Economy.AdItems.Implementation
 			{
 				return false;
 			}
-			AdItemConfigData itemData = AdItemConfig.GetItem(customizationID);
-			return itemData != null;
+			return AdItemConfig.GetItem(customizationID) != null;
 		}
 
 		/// <summary>

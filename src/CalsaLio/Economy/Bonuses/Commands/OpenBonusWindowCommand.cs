@@ -44,15 +44,15 @@ namespace CalsaLio.Economy.Bonuses.Commands
 
 		private void ShowCurrencyBonusWindow()
 		{
-			var createWindow = new CurrencyBonusWindowConstructor(bonusData.Amount);
-			windowFactory.CreateWindow<CurrencyBonusWindow, CurrencyBonusWindowConstructor>(createWindow)
+			var windowConstructor = new CurrencyBonusWindowConstructor(bonusData.Amount);
+			windowFactory.CreateWindow<CurrencyBonusWindow, CurrencyBonusWindowConstructor>(windowConstructor)
 			             .Show();
 		}
 
 		private void ShowItemBonusWindow()
 		{
-			var createWindow = new RetentionBonusWindowConstructor(Icon);
-			windowFactory.CreateWindow<RetentionBonusWindow, RetentionBonusWindowConstructor>(createWindow)
+			var windowConstructor = new RetentionBonusWindowConstructor(Icon);
+			windowFactory.CreateWindow<RetentionBonusWindow, RetentionBonusWindowConstructor>(windowConstructor)
 			             .Show();
 		}
 	}

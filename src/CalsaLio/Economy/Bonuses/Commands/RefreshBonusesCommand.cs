@@ -17,8 +17,7 @@ namespace CalsaLio.Economy.Bonuses.Commands
 
 		public override void Execute()
 		{
-			// The true argument is passed to the retention refresh; its meaning is set by that
-			// model.
+			// keepProgress: the time already waited is kept.
 			retentionBonusModel.Refresh(true);
 			lettersBonusModel.Refresh();
 		}

@@ -51,7 +51,6 @@ namespace CalsaLio.Economy.Bonuses.Currency
 			// The rebuild waits a frame so the new text size is applied before the layout is
 			// recalculated.
 			CoroutineManager.StartCoroutine(RebuildLayout());
-			// Throws if nothing listens, unless Dispatch is an extension that checks for null.
 			OnCurrencyShow.Dispatch(Amount);
 		}
 

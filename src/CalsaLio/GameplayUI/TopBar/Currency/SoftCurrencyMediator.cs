@@ -22,10 +22,9 @@ namespace CalsaLio.GameplayUI.TopBar.Currency
     private void InitializeView()
     {
       var configs = configService.GetConfig<EconomyConfig>();
-      bool shouldHide = configs.shouldHideSoftCurrency;
       // Hiding only deactivates the text, so it still receives updates and shows the current
       // amount if it is activated again.
-      if(shouldHide)
+      if(configs.shouldHideSoftCurrency)
       {
         View.Hide();
       }

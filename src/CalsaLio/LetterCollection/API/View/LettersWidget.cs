@@ -136,21 +136,21 @@ namespace CalsaLio.LetterCollection.API.View
         /// </summary>
         private UILetter GetAvailableLetterObject()
         {
-            UILetter tmp;
+            UILetter letter;
 
             if (pool != null && pool.Count > 0)
             {
-                tmp = pool.Dequeue();
-                tmp.gameObject.SetActive(true);
+                letter = pool.Dequeue();
+                letter.gameObject.SetActive(true);
             }
             else
             {
-                tmp = Instantiate(uiLetterTemplate, transform);
+                letter = Instantiate(uiLetterTemplate, transform);
             }
 
-            spawnedLetters.Add(tmp);
+            spawnedLetters.Add(letter);
 
-            return tmp;
+            return letter;
         }
     }
 }

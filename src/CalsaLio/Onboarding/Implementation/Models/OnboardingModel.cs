@@ -113,9 +113,9 @@ namespace CalsaLio.Onboarding.Implementation.Models
             // With no met rule, every not-yet-unlocked element is hidden.
             if (firstWithCompletedRule == null)
             {
-                var originalRulesReferences = notTriggeredStates
+                var notTriggeredElementTypes = notTriggeredStates
                     .Select(x => x.ConfigRule.ElementType);
-                elementsToHide = new HashSet<GameplayUIElementType>(originalRulesReferences);
+                elementsToHide = new HashSet<GameplayUIElementType>(notTriggeredElementTypes);
                 return;
             }
             // E.g. priorities 1, 1, 2 all met: both priority-1 elements unlock, the priority-2 one

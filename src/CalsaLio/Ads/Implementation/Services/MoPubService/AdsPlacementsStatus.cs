@@ -14,9 +14,9 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 		{
 			private readonly Dictionary<string, bool> placementStatuses = new Dictionary<string, bool>();
 
-			public void SetStatus(string placement, bool status)
+			public void SetStatus(string adUnitID, bool status)
 			{
-				placementStatuses[placement] = status;
+				placementStatuses[adUnitID] = status;
 			}
 	
 			/// <summary>
@@ -30,9 +30,7 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 				{
 					return false;
 				}
-				string placement = placementData.ID;
-
-				return GetStatusByAdUnit(placement);
+				return GetStatusByAdUnit(placementData.ID);
 			}
 	
 			public bool GetStatusByAdUnit(string adUnitID)

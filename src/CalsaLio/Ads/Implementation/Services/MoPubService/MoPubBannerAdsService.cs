@@ -22,7 +22,7 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 		/// <summary>
 		/// Ad unit of the banner asked for and not destroyed, or null.
 		/// </summary>
-		private string banner;
+		private string bannerAdUnitID;
 
 		public MoPubBannerAdsService(AdsProviderConfig config, bool consent)
 		{
@@ -48,29 +48,29 @@ namespace CalsaLio.Ads.Implementation.Services.MoPubService
 		public void CreateBanner(AdPlacement placement)
 		{
 			string adUnitID = config.GetAdPlacementData(placement)?.ID;
-			if (string.IsNullOrEmpty(adUnitID) || adUnitID == banner)
+			if (string.IsNullOrEmpty(adUnitID) || adUnitID == bannerAdUnitID)
 			{
 				return;
 			}
 			DestroyBanner(placement);
-			banner = adUnitID;
+			bannerAdUnitID = adUnitID;
 			Request();
 		}
 
 		public void DestroyBanner(AdPlacement placement)
 		{
-			if (banner != null)
+			if (bannerAdUnitID != null)
 			{
-				MoPub.DestroyBanner(banner);
-				banner = null;
+				MoPub.DestroyBanner(bannerAdUnitID);
+				bannerAdUnitID = null;
 			}
 		}
 
 		private void Request()
 		{
-			if (isSdkReady && banner != null)
+			if (isSdkReady && bannerAdUnitID != null)
 			{
-				MoPub.RequestBanner(banner, MoPub.AdPosition.BottomCenter);
+				MoPub.RequestBanner(bannerAdUnitID, MoPub.AdPosition.BottomCenter);
 			}
 		}
 	}

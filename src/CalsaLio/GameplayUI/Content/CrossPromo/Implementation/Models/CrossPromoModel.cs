@@ -113,8 +113,7 @@ namespace CalsaLio.GameplayUI.Content.CrossPromo.Implementation.Models
         currentIndex = NextIndex(currentIndex, maxIndex);
       }
 
-      var gameData = games[currentIndex];
-      return gameData;
+      return games[currentIndex];
     }
 
     /// <summary>

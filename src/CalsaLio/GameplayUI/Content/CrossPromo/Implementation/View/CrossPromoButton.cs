@@ -31,9 +31,9 @@ namespace CalsaLio.GameplayUI.Content.CrossPromo.Implementation.View
     private Vector3 OffScreenPosition => destination.position.Modify(x: destination.position.x * -1);
     private Sequence shakeSeq;
 
-    public void ChangePromotedGame(Sprite promoGame, string bundleId)
+    public void ChangePromotedGame(Sprite icon, string bundleId)
     {
-      promotedGameImage.sprite = promoGame;
+      promotedGameImage.sprite = icon;
       PromotedGameName = GameName.BundleIdToGameName(bundleId);
     }
 

@@ -1,4 +1,0 @@
-// QuestController imports this namespace; nothing in it is used yet.
-namespace CalsaLio.API.Configuration
-{
-}
