@@ -51,12 +51,12 @@ public class Fog : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the fog colour at once to color1 and then drifts it toward color2.
+    /// Sets the fog colour at once to startColor and then drifts it toward endColor.
     /// </summary>
-    public void ChangeFogColor(Color color1, Color color2)
+    public void ChangeFogColor(Color startColor, Color endColor)
     {
-        colorStart = color1;
-        colorEnd = color2;
+        colorStart = startColor;
+        colorEnd = endColor;
 
         colorCurrent = colorStart;
 

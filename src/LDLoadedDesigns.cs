@@ -16,9 +16,8 @@ public class LDLoadedDesigns : MonoBehaviour
         // The label set here becomes the item's Name when the item starts, and SaveLevel matches
         // on that Name.
         item.GetComponentInChildren<Text>().text = itemName;
-        var itm = item.GetComponent<LDListItem>();
-        itm.LevelNameText = LevelNameText;
-        ItemList.Add(itm);
+        item.LevelNameText = LevelNameText;
+        ItemList.Add(item);
     }
 
     public void DisableAll()

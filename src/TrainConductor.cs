@@ -71,8 +71,7 @@ public class TrainConductor : MonoBehaviour
         locomotive = Cars[0];
         TrainDirection.OnTurnLeft += OnTurnLeft;
         TrainDirection.OnTurnRight += OnTurnRight;
-        GameController gc = GameController.Instance;
-        gc.OnGameOver += Pause;
+        GameController.Instance.OnGameOver += Pause;
     }
 
     private void OnTurnLeft()

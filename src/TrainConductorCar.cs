@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public class TrainConductorCar : MonoBehaviour
 {
-    public UnityEngine.Events.UnityAction<Position> OnLastTurn = new UnityEngine.Events.UnityAction<Position>((position)=>{ });
+    public UnityEngine.Events.UnityAction<Position> OnLastTurn = delegate { };
     
     private readonly Vector3 Forward = new Vector3(0f, 0f, 10000f);
 
@@ -72,7 +72,7 @@ public class TrainConductorCar : MonoBehaviour
         // Index of the turn's end point; reaching it raises OnLastTurn.
         lastWaypointIndex = currentSequence.Count - 2;
 
-        var t = transform.DOPath(currentSequence.ToArray(), CountSequenceTime(currentSequence, speed, standardTurnDistance), PathType.Linear, PathMode.Full3D).OnWaypointChange(OnWaypointChange);
+        transform.DOPath(currentSequence.ToArray(), CountSequenceTime(currentSequence, speed, standardTurnDistance), PathType.Linear, PathMode.Full3D).OnWaypointChange(OnWaypointChange);
         
         waypointCalculated = false;
     }

@@ -33,7 +33,7 @@ namespace ChooChoo {
             get {
                 // Fraction of the stage covered; negative before stageStart and above 1 past the
                 // end.
-                return ((float)TotalDistance - (float)stageStart) / (float)NumberOfBlocksInStage;
+                return ((float)TotalDistance - stageStart) / NumberOfBlocksInStage;
             }
         }
         private int stageEnd;

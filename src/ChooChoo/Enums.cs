@@ -24,11 +24,3 @@ namespace ChooChoo
     /// </summary>
     public enum CameraPosition { Back, Front }
 }
-
-namespace ChooChoo.Gift
-{
-    /// <summary>
-    /// Placeholder: LevelController imports this namespace, but no gift code is in the source.
-    /// </summary>
-    internal static class GiftNamespace { }
-}

@@ -71,8 +71,7 @@ namespace ChooChoo {
             RailTrigger rt = go.GetComponentInChildren<RailTrigger>();
             rt.OnExit += destroyer.Destroy;
             // Each block gets its own copy of the template as the occluded parent.
-            Transform occObject = Instantiate(occludedObjects, objToSpawn.transform).transform;
-            rt.OccludedParent = occObject.gameObject;
+            rt.OccludedParent = Instantiate(occludedObjects, objToSpawn.transform);
 
             foreach (Spawner spawner in Spawners) {
                 spawner.Spawn(objToSpawn.transform, objToSpawn.transform, blockPreset);
@@ -96,7 +95,6 @@ namespace ChooChoo {
             if (!isGameOver) {
                 // ResetTracks
                 TrackFactory tf = Spawners.FirstOrDefault(s => s.ObjectFactory.GetType() == typeof(TrackFactory)).ObjectFactory as TrackFactory; Track t = tf.DefaultPrefab;
-                BlockWorld wb = GameController.Instance.CollisionBlock;
                 ResetTracks(GameController.Instance.CollisionBlock, t.gameObject, Settings.Instance.CustomConfig.BlocksToResetAfterContinue);
             }
         }

@@ -12,8 +12,8 @@ namespace ChooChoo
         {
             DesignSchemeManager.Instance.SpawnBlock();
             currentPosition = transform.localPosition;
-            // Moves up 200 local units per added block, so the button stays below the newest one.
-            currentPosition.y += 200;
+            // Moves up one block row per added block, so the button stays below the newest one.
+            currentPosition.y += DesignSchemeManager.Instance.DistanceBetweenBlocks;
             transform.localPosition = currentPosition;
         }
     }

@@ -35,7 +35,7 @@ namespace ChooChoo
         {
         };
 
-        Vector2 mouseLastPosition = Vector2.zero;
+        Vector2 mousePressPosition = Vector2.zero;
         bool isDragging = false;
 
         private void Update()
@@ -43,7 +43,7 @@ namespace ChooChoo
             if (Input.GetMouseButtonDown(MOUSE_BUTTON_LEFT_ID))
             {
                 // The press position stays the reference point for the whole drag.
-                mouseLastPosition = Input.mousePosition;
+                mousePressPosition = Input.mousePosition;
                 isDragging = true;
             }
 
@@ -64,7 +64,7 @@ namespace ChooChoo
         void ProcessMouseDown(float mousePositionX)
         {
             // A positive distance means the pointer moved left of where it was pressed.
-            float distance = mouseLastPosition.x - mousePositionX;
+            float distance = mousePressPosition.x - mousePositionX;
 
             // Moves shorter than the threshold raise OnMouseDragAborted, which can happen on each
             // frame before the drag gets long enough.
@@ -93,7 +93,7 @@ namespace ChooChoo
         /// </summary>
         void ProcessMouseUp(float mousePositionX)
         {
-            float distance = mouseLastPosition.x - mousePositionX;
+            float distance = mousePressPosition.x - mousePositionX;
 
             if (Mathf.Abs(distance) < minimumMouseDragDistance)
             {

@@ -171,8 +171,8 @@ namespace ChooChoo
             {
                 nextStreakAvailable = true;
                 // Hide compares this text with buttonClaimText to decide whether a press is a
-                // claim, so the two strings have to stay equal.
-                buttonConfirm.text = "CLAIM";
+                // claim.
+                buttonConfirm.text = buttonClaimText;
                 confirmButton.SetClaimColor();
                 nextStreakQuest = currentQuest;
                 this.nextAwardName = nextAwardName;

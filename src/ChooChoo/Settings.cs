@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.Events;
 
 namespace ChooChoo
 {
@@ -244,8 +243,8 @@ namespace ChooChoo
             }
             catch { }
 
-            CalsaLio.API.HApi.Development.AddCustomDevAction("Toggle always play tutorial", new UnityAction(ToggleAlwaysPlayTutorial), "Game");
-            CalsaLio.API.HApi.Development.AddCustomDevAction("Toggle ghost mode (no collisions)", new UnityAction(ToggleGhostMode), "Game");
+            CalsaLio.API.HApi.Development.AddCustomDevAction("Toggle always play tutorial", ToggleAlwaysPlayTutorial, "Game");
+            CalsaLio.API.HApi.Development.AddCustomDevAction("Toggle ghost mode (no collisions)", ToggleGhostMode, "Game");
         }
 
         /// <summary>

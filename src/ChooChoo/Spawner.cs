@@ -16,7 +16,7 @@ namespace ChooChoo
         {
             // Subscribes to the singleton, so GameController must already exist when a Spawner is
             // built.
-            GameController.Instance.OnGameStart += UseInitialPositionOffsetAfterDelay;
+            GameController.Instance.OnGameStart += UseInitialPositionOffset;
             ObjectFactory = objectFactory;
 
             useOffset = false;
@@ -63,7 +63,7 @@ namespace ChooChoo
             }
         }
 
-        void UseInitialPositionOffsetAfterDelay()
+        void UseInitialPositionOffset()
         {
             useOffset = true;
             initialPositionOffset = new Vector3(0, -10, 15);
@@ -77,7 +77,7 @@ namespace ChooChoo
         {
             try
             {
-                GameController.Instance.OnGameStart -= UseInitialPositionOffsetAfterDelay;
+                GameController.Instance.OnGameStart -= UseInitialPositionOffset;
             }
             catch
             {

@@ -28,9 +28,9 @@ namespace ChooChoo
         /// <summary>
         /// A pause event with false resumes time, and with true stops it.
         /// </summary>
-        private void ToggleTime(bool enable)
+        private void ToggleTime(bool isPaused)
         {
-            if (!enable)
+            if (!isPaused)
             {
                 StartTime();
             }

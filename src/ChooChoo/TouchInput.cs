@@ -24,7 +24,7 @@ namespace ChooChoo
         float swipeDistance;
         bool firstTouchDone;
         Vector2 initialTouchPosition;
-        Vector2 currentTouchPosition;
+        Vector2 touchOffset;
         Touch touch;
 
         private void Awake()
@@ -63,7 +63,7 @@ namespace ChooChoo
             {
                 // Zero or several fingers reset the gesture; only a second finger also aborts the
                 // swipe being shown.
-                initialTouchPosition = currentTouchPosition = Vector2.zero;
+                initialTouchPosition = touchOffset = Vector2.zero;
                 if(Input.touchCount > 1)
                 {
                     AbortSwipe();
@@ -89,7 +89,7 @@ namespace ChooChoo
                 }
                 else
                 {
-                    currentTouchPosition = initialTouchPosition = Vector2.zero;
+                    touchOffset = initialTouchPosition = Vector2.zero;
                     AbortSwipe();
                 }
                 return;
@@ -101,9 +101,7 @@ namespace ChooChoo
             }
             else if (touch.phase.Equals(TouchPhase.Moved))
             {
-                // currentTouchPosition holds the offset from the start point, not a screen
-                // position.
-                currentTouchPosition = touch.position - initialTouchPosition;
+                touchOffset = touch.position - initialTouchPosition;
                 if (!IsSwiping())
                 {
                     AbortSwipe();
@@ -124,7 +122,7 @@ namespace ChooChoo
         /// </summary>
         private bool IsSwiping()
         {
-            if(currentTouchPosition.magnitude < swipeDistance)
+            if(touchOffset.magnitude < swipeDistance)
             {
                 return false;
             }
@@ -161,7 +159,7 @@ namespace ChooChoo
         /// </summary>
         private Position SwipeDirection()
         {
-            if(Mathf.Abs(currentTouchPosition.x) > Mathf.Abs(currentTouchPosition.y))
+            if(Mathf.Abs(touchOffset.x) > Mathf.Abs(touchOffset.y))
             {
                 return HorizontalSwipe();
             }
@@ -175,7 +173,7 @@ namespace ChooChoo
 
         private Position HorizontalSwipe()
         {
-            if(currentTouchPosition.x > 0)
+            if(touchOffset.x > 0)
             {
                 return Position.Right;
             }
@@ -185,7 +183,7 @@ namespace ChooChoo
 
         private Position VerticalSwipe()
         {
-            if(currentTouchPosition.y > 0)
+            if(touchOffset.y > 0)
             {
                 return Position.Up;
             }

@@ -29,8 +29,7 @@ namespace ChooChoo
 
         private Vector3 CountMiddlePosition (Vector3 v1, Vector3 v2)
         {
-            Vector3 pos = (v1 + v2) / 2;
-            return pos;
+            return (v1 + v2) / 2;
         }
     }
 }

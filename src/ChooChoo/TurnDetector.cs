@@ -8,7 +8,7 @@ namespace ChooChoo
         public Action OnCantTurn;
         public Action OnCanTurn;
 
-        private const string Y = "y";
+        private const string TurnAllowedTag = "y";
 
         private Transform transform;
 
@@ -62,7 +62,7 @@ namespace ChooChoo
         private void OnTriggerEnter(Collider other)
         {
             // Only a collider tagged "y" allows a turn; any other trigger revokes it.
-            if (other.tag.Equals(Y))
+            if (other.tag.Equals(TurnAllowedTag))
             {
                 CanTurn = true;
             }
