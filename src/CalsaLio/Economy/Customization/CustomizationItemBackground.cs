@@ -1,5 +1,5 @@
 using System;
-using UI.Extensions;
+using UnityEngine.UI.Extensions;
 using UnityEngine;
 
 namespace CalsaLio.Economy.Customization

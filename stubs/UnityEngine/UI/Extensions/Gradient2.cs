@@ -1,9 +1,8 @@
-// Stand-in for Gradient2 of the Unity UI Extensions package, in the namespace the project imports it
-// from (`using UI.Extensions;`): keeps the gradient; no mesh is coloured.
+// Stand-in for Gradient2 of the Unity UI Extensions package: keeps the gradient; no mesh is coloured.
 using UnityEngine;
 using UnityEngine.UI;
 
-namespace UI.Extensions
+namespace UnityEngine.UI.Extensions
 {
     public class Gradient2 : BaseMeshEffect
     {
