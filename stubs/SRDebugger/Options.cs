@@ -1,5 +1,5 @@
 // Stand-in for SRDebugger's options: IOptionsService, its default implementation, OptionDefinition and the
-// SROptions attributes. A container's public properties and parameterless void methods become options.
+// option attributes. A container's public properties and parameterless void methods become options.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -136,12 +136,12 @@ namespace SRDebugger.Internal
 
         private static string CategoryOf(MemberInfo member) => member.GetCustomAttribute<CategoryAttribute>()?.Category ?? DefaultCategory;
 
-        private static int SortOf(MemberInfo member) => member.GetCustomAttribute<SROptions.SortAttribute>()?.SortPriority ?? 0;
+        private static int SortOf(MemberInfo member) => member.GetCustomAttribute<SortAttribute>()?.SortPriority ?? 0;
     }
 }
 
-// A namespace, as the project imports it (`using SROptions;`); the attributes SRDebugger reads on option members.
-namespace SROptions
+// The attributes SRDebugger reads on the members of an options container.
+namespace SRDebugger
 {
     [AttributeUsage(AttributeTargets.Property | AttributeTargets.Method)]
     public sealed class SortAttribute : Attribute

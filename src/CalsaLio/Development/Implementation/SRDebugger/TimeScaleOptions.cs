@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Collections;
 using CalsaLio.Utils;
 using JetBrains.Annotations;
-using SROptions;
+using SRDebugger;
 using UnityEngine;
 
 namespace CalsaLio.Development.Implementation.SRDebugger
